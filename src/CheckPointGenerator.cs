@@ -1,0 +1,153 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+using UnityEngine.Advertisements;
+
+public class CheckPointGenerator : MonoBehaviour
+{
+    /// <summary>
+    /// Static, so the count is shared by all instances; Start resets it on each scene load.
+    /// </summary>
+    public static int passedCheckPoints = 0;
+    Vector3 lastPosition;
+    public GameObject player;
+
+    bool once, once111, Startonce;
+    float previousTime;
+    public static int passedWithBooster;
+    public Text checkPointTextAnimation, TimeExtendedBy;
+    public Animator gamePlayTextAnim;
+    public float timercounter;
+
+    public AudioSource checkPointReached;
+
+    // Use this for initialization
+    void Start()
+    {
+        once = true;
+        once111 = false;
+        timercounter = 0;
+        passedCheckPoints = 0;
+        Startonce = true;
+
+        gamePlayTextAnim.SetBool("TimeExtend", false);
+        gamePlayTextAnim.SetBool("CheckPointReach", false);
+
+        passedWithBooster = 0;
+        checkPointTextAnimation.gameObject.SetActive(false);
+        TimeExtendedBy.gameObject.SetActive(false);
+        // Overrides any player assigned in the Inspector with the object tagged "Player".
+        player = GameObject.FindGameObjectWithTag("Player");
+    }
+
+    void Voisjaio()
+    {
+        once111 = false;
+    }
+
+    /// <summary>
+    /// Counts a pass when a "Child" collider leaves the trigger. once111 blocks repeat exits until
+    /// Voisjaio clears it 0.5 s later, so one crossing is counted once.
+    /// </summary>
+    public void OnTriggerExit(Collider col)
+    {
+        if (col.gameObject.tag == "Child" && !once111)
+        {
+            once = true;
+            once111 = true;
+            checkPointReached.Play();
+            // Timeline after a pass: texts swap at 1.2 s, the checkpoint moves ahead at 2.5 s, and
+            // the texts hide at 3.7 s (1.2 + 2.5).
+            Invoke("Oncerrr", 2.5f);
+
+            Invoke("Voisjaio", 0.5f);
+            Invoke("timerSaved", 1.2f);
+            // Read before Gametime is overwritten, so "Time Saved" shows the time left at the
+            // moment of crossing.
+            timercounter = ActivatePlayerCar.Instance.Gametime;
+
+            checkPointTextAnimation.gameObject.SetActive(true);
+
+            gamePlayTextAnim.SetBool("TimeExtend", false);
+            gamePlayTextAnim.SetBool("CheckPointReach", true);
+
+            int a, b;
+
+            a = 32;
+            b = 50;
+
+            // The int overload excludes the upper bound, so the new time is 32 to 49.
+            ActivatePlayerCar.Instance.Gametime = UnityEngine.Random.Range(a, b);
+
+            // Set maxValue first so the new value is not clamped to the old maximum.
+            ActivatePlayerCar.Instance.timerSlider.maxValue = ActivatePlayerCar.Instance.Gametime;
+            ActivatePlayerCar.Instance.timerSlider.value = ActivatePlayerCar.Instance.Gametime;
+
+            passedCheckPoints++;
+            checkPointTextAnimation.text = " Reach CheckPoint # " + passedCheckPoints.ToString();
+
+            if (ActivatePlayerCar.isBoosterEnabled)
+            {
+                passedWithBooster++;
+            }
+        }
+    }
+
+    void timerSaved()
+    {
+        TimeExtendedBy.gameObject.SetActive(true);
+        gamePlayTextAnim.SetBool("TimeExtend", true);
+        TimeExtendedBy.text = " Time Saved : " + timercounter.ToString();
+
+        checkPointTextAnimation.gameObject.SetActive(false);
+        gamePlayTextAnim.SetBool("CheckPointReach", false);
+        Invoke("CheckPoint", 2.5f);
+    }
+
+    void CheckPoint()
+    {
+        gamePlayTextAnim.SetBool("TimeExtend", false);
+        gamePlayTextAnim.SetBool("CheckPointReach", false);
+        checkPointTextAnimation.gameObject.SetActive(false);
+        TimeExtendedBy.gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// Moves the checkpoint only once per pass, and only while the game is running. It is placed at
+    /// x = 0, y = 0, 3000 units ahead of the player.
+    /// </summary>
+    public void Oncerrr()
+    {
+        if (StartingManager.isGameStarted)
+        {
+            if (once == true)
+            {
+                once = false;
+                lastPosition = player.transform.position;
+                transform.position = new Vector3(0, 0, player.transform.position.z + 3000);
+            }
+        }
+
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (StartingManager.isGameStarted)
+        {
+            // Places the first checkpoint 3000 ahead once, on the first frame after the game
+            // starts.
+            if (Startonce == true)
+            {
+                Startonce = false;
+                lastPosition = player.transform.position;
+                transform.position = new Vector3(0, 0, player.transform.position.z + 3000);
+            }
+        }
+
+        if (once == false)
+            previousTime += Time.deltaTime;
+
+    }
+}

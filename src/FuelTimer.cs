@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class FuelTimer : MonoBehaviour
+{
+    public static float timerrrr;
+    // Use this for initialization
+    void Start()
+    {
+        // Resumes the total saved under "GameTime", otherwise starts from zero.
+        if(!PlayerPrefs.HasKey("GameTime"))
+        {
+            timerrrr = 0;
+        }
+        else
+        {
+            timerrrr = PlayerPrefs.GetFloat("GameTime");
+        }
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // deltaTime is scaled, so the total stops growing while Time.timeScale is 0.
+        timerrrr += Time.deltaTime;
+    }
+}

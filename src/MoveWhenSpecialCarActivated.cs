@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class MoveWhenSpecialCarActivated : MonoBehaviour {
+
+	public GameObject playerrrr;
+	private float dis;
+
+
+	void Start(){
+
+		// Targets the first child of the Player-tagged object, which must exist when Start runs.
+		playerrrr = GameObject.FindGameObjectWithTag ("Player").transform.GetChild (0).gameObject;
+
+	}
+
+	public void functions(){
+
+		dis = Vector3.Distance (transform.position, playerrrr.transform.position);
+
+
+		// Coins within 100 units are pulled toward the player at 90 units per second.
+		if (dis <=100) {
+
+			transform.position = Vector3.MoveTowards (transform.position, playerrrr.transform.position, Time.deltaTime*90);
+
+		}
+
+	}
+
+
+	// Update is called once per frame
+	void Update () {
+
+		if (gameObject.tag == "Coins" || gameObject.tag == "BigCoins") {
+
+			functions ();
+		}
+
+		if(gameObject.tag == "Turbo"|| gameObject.tag == "Shield" ){
+
+			// Turbo and shield pickups are removed while specialNumber is 2, 3, 4 or 5.
+			if (ActivatePlayerCar.specialNumber == 3 || ActivatePlayerCar.specialNumber ==2 || ActivatePlayerCar.specialNumber ==4 || ActivatePlayerCar.specialNumber ==5 ) {
+
+				Destroy (gameObject);
+			}
+
+		}
+
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class PoliceCarDistanceFromPlayer : MonoBehaviour {
+
+    float dis;
+    GameObject player;
+    AudioSource source;
+
+    void Start()
+    {
+        player = GameObject.FindGameObjectWithTag("Player");
+        source = gameObject.GetComponent<AudioSource>();
+    }
+	
+	void Update ()
+    {
+		if(StartingManager.isGameStarted && !GamePlayManager.isPaused && !ActivatePlayerCar.isGameOver)
+		{
+	        dis = Vector3.Distance(transform.position, player.transform.position);
+	        // The siren plays only within 80 units of the player and is left as it is while paused
+	        // or after game over.
+	        if (dis <= 80f)
+	        {
+	            source.UnPause();
+	        }
+	        else
+	        {
+	            source.Pause();
+	        }
+		}
+	}
+}

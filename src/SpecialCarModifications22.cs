@@ -1,0 +1,232 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shop panel for one special car, chosen by CarSelection.spcialCarNumberrr. It sells up to ten
+/// upgrades, keeps the count in PlayerPrefs and shows one bar per upgrade bought.
+/// </summary>
+public class SpecialCarModifications22 : MonoBehaviour
+{
+	private void Start()
+	{
+		// Creates the count key with 0 on first run. Each special car has its own key because the
+		// car number is appended to it.
+		if (!PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.spcialCarNumberrr))
+		{
+			this.ModifiedTimes = 0;
+			PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr, this.ModifiedTimes);
+		}
+		else if (PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.spcialCarNumberrr))
+		{
+			this.ModifiedTimes = PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr);
+		}
+	}
+
+	public void Shield()
+	{
+		// A purchase is tried only while the count saved under "specialCarUpgrations" is not 10.
+		if (PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr) != 10)
+		{
+			// The index comes from the "NumberUpgradation" key, not from the field that Start
+			// loaded. Both keys get the same value on every purchase.
+			this.ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.spcialCarNumberrr);
+			if (CarSelection.cash >= this.price[this.ModifiedTimes])
+			{
+				// Cash is taken and saved under "Cash" before the count goes up. With price[2] =
+				// 500 and cash 800, cash becomes 300 and the count becomes 3.
+				CarSelection.cash -= this.price[this.ModifiedTimes];
+				PlayerPrefs.SetInt("Cash", CarSelection.cash);
+				this.ModifiedTimes++;
+				// After the increment, the text shows the price of the next upgrade.
+				this.priceText.text = this.price[this.ModifiedTimes].ToString();
+				// Both count keys are written together so that Start, Shield and Update see the
+				// same level.
+				PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr, this.ModifiedTimes);
+				PlayerPrefs.SetInt("NumberUpgradation" + CarSelection.spcialCarNumberrr, this.ModifiedTimes);
+			}
+			else if (CarSelection.cash < this.price[this.ModifiedTimes])
+			{
+				// The warning is only switched on here. Nothing in this class hides it again.
+				this.notenoght.SetActive(true);
+			}
+		}
+		// The count is read again after a purchase, so the tenth upgrade shows "Maxed" at once.
+		if (PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr) == 10)
+		{
+			this.priceText.text = " Maxed ".ToString();
+		}
+	}
+
+	/// <summary>
+	/// Runs every frame and reloads the count from PlayerPrefs, so the bars and the price follow
+	/// the saved value. The code expects a count from 0 to 10. The price array must cover every
+	/// count below 10, and there must be at least ten bars.
+	/// </summary>
+	private void Update()
+	{
+		this.ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.spcialCarNumberrr);
+		if (this.ModifiedTimes == 10)
+		{
+			this.priceText.text = " Maxed ".ToString();
+		}
+		else
+		{
+			this.priceText.text = this.price[this.ModifiedTimes].ToString();
+		}
+		// A count of n turns on the first n bars and turns off the rest. For example, a count of 3
+		// turns on bars 0, 1 and 2.
+		if (this.ModifiedTimes == 0)
+		{
+			this.UpdarationImagesSpecialCars[0].SetActive(false);
+			this.UpdarationImagesSpecialCars[1].SetActive(false);
+			this.UpdarationImagesSpecialCars[2].SetActive(false);
+			this.UpdarationImagesSpecialCars[3].SetActive(false);
+			this.UpdarationImagesSpecialCars[4].SetActive(false);
+			this.UpdarationImagesSpecialCars[5].SetActive(false);
+			this.UpdarationImagesSpecialCars[6].SetActive(false);
+			this.UpdarationImagesSpecialCars[7].SetActive(false);
+			this.UpdarationImagesSpecialCars[8].SetActive(false);
+			this.UpdarationImagesSpecialCars[9].SetActive(false);
+		}
+		if (this.ModifiedTimes == 1)
+		{
+			this.UpdarationImagesSpecialCars[0].SetActive(true);
+			this.UpdarationImagesSpecialCars[1].SetActive(false);
+			this.UpdarationImagesSpecialCars[2].SetActive(false);
+			this.UpdarationImagesSpecialCars[3].SetActive(false);
+			this.UpdarationImagesSpecialCars[4].SetActive(false);
+			this.UpdarationImagesSpecialCars[5].SetActive(false);
+			this.UpdarationImagesSpecialCars[6].SetActive(false);
+			this.UpdarationImagesSpecialCars[7].SetActive(false);
+			this.UpdarationImagesSpecialCars[8].SetActive(false);
+			this.UpdarationImagesSpecialCars[9].SetActive(false);
+		}
+		if (this.ModifiedTimes == 2)
+		{
+			this.UpdarationImagesSpecialCars[0].SetActive(true);
+			this.UpdarationImagesSpecialCars[1].SetActive(true);
+			this.UpdarationImagesSpecialCars[2].SetActive(false);
+			this.UpdarationImagesSpecialCars[3].SetActive(false);
+			this.UpdarationImagesSpecialCars[4].SetActive(false);
+			this.UpdarationImagesSpecialCars[5].SetActive(false);
+			this.UpdarationImagesSpecialCars[6].SetActive(false);
+			this.UpdarationImagesSpecialCars[7].SetActive(false);
+			this.UpdarationImagesSpecialCars[8].SetActive(false);
+			this.UpdarationImagesSpecialCars[9].SetActive(false);
+		}
+		if (this.ModifiedTimes == 3)
+		{
+			this.UpdarationImagesSpecialCars[0].SetActive(true);
+			this.UpdarationImagesSpecialCars[1].SetActive(true);
+			this.UpdarationImagesSpecialCars[2].SetActive(true);
+			this.UpdarationImagesSpecialCars[3].SetActive(false);
+			this.UpdarationImagesSpecialCars[4].SetActive(false);
+			this.UpdarationImagesSpecialCars[5].SetActive(false);
+			this.UpdarationImagesSpecialCars[6].SetActive(false);
+			this.UpdarationImagesSpecialCars[7].SetActive(false);
+			this.UpdarationImagesSpecialCars[8].SetActive(false);
+			this.UpdarationImagesSpecialCars[9].SetActive(false);
+		}
+		if (this.ModifiedTimes == 4)
+		{
+			this.UpdarationImagesSpecialCars[0].SetActive(true);
+			this.UpdarationImagesSpecialCars[1].SetActive(true);
+			this.UpdarationImagesSpecialCars[2].SetActive(true);
+			this.UpdarationImagesSpecialCars[3].SetActive(true);
+			this.UpdarationImagesSpecialCars[4].SetActive(false);
+			this.UpdarationImagesSpecialCars[5].SetActive(false);
+			this.UpdarationImagesSpecialCars[6].SetActive(false);
+			this.UpdarationImagesSpecialCars[7].SetActive(false);
+			this.UpdarationImagesSpecialCars[8].SetActive(false);
+			this.UpdarationImagesSpecialCars[9].SetActive(false);
+		}
+		if (this.ModifiedTimes == 5)
+		{
+			this.UpdarationImagesSpecialCars[0].SetActive(true);
+			this.UpdarationImagesSpecialCars[1].SetActive(true);
+			this.UpdarationImagesSpecialCars[2].SetActive(true);
+			this.UpdarationImagesSpecialCars[3].SetActive(true);
+			this.UpdarationImagesSpecialCars[4].SetActive(true);
+			this.UpdarationImagesSpecialCars[5].SetActive(false);
+			this.UpdarationImagesSpecialCars[6].SetActive(false);
+			this.UpdarationImagesSpecialCars[7].SetActive(false);
+			this.UpdarationImagesSpecialCars[8].SetActive(false);
+			this.UpdarationImagesSpecialCars[9].SetActive(false);
+		}
+		if (this.ModifiedTimes == 6)
+		{
+			this.UpdarationImagesSpecialCars[0].SetActive(true);
+			this.UpdarationImagesSpecialCars[1].SetActive(true);
+			this.UpdarationImagesSpecialCars[2].SetActive(true);
+			this.UpdarationImagesSpecialCars[3].SetActive(true);
+			this.UpdarationImagesSpecialCars[4].SetActive(true);
+			this.UpdarationImagesSpecialCars[5].SetActive(true);
+			this.UpdarationImagesSpecialCars[6].SetActive(false);
+			this.UpdarationImagesSpecialCars[7].SetActive(false);
+			this.UpdarationImagesSpecialCars[8].SetActive(false);
+			this.UpdarationImagesSpecialCars[9].SetActive(false);
+		}
+		if (this.ModifiedTimes == 7)
+		{
+			this.UpdarationImagesSpecialCars[0].SetActive(true);
+			this.UpdarationImagesSpecialCars[1].SetActive(true);
+			this.UpdarationImagesSpecialCars[2].SetActive(true);
+			this.UpdarationImagesSpecialCars[3].SetActive(true);
+			this.UpdarationImagesSpecialCars[4].SetActive(true);
+			this.UpdarationImagesSpecialCars[5].SetActive(true);
+			this.UpdarationImagesSpecialCars[6].SetActive(true);
+			this.UpdarationImagesSpecialCars[7].SetActive(false);
+			this.UpdarationImagesSpecialCars[8].SetActive(false);
+			this.UpdarationImagesSpecialCars[9].SetActive(false);
+		}
+		if (this.ModifiedTimes == 8)
+		{
+			this.UpdarationImagesSpecialCars[0].SetActive(true);
+			this.UpdarationImagesSpecialCars[1].SetActive(true);
+			this.UpdarationImagesSpecialCars[2].SetActive(true);
+			this.UpdarationImagesSpecialCars[3].SetActive(true);
+			this.UpdarationImagesSpecialCars[4].SetActive(true);
+			this.UpdarationImagesSpecialCars[5].SetActive(true);
+			this.UpdarationImagesSpecialCars[6].SetActive(true);
+			this.UpdarationImagesSpecialCars[7].SetActive(true);
+			this.UpdarationImagesSpecialCars[8].SetActive(false);
+			this.UpdarationImagesSpecialCars[9].SetActive(false);
+		}
+		if (this.ModifiedTimes == 9)
+		{
+			this.UpdarationImagesSpecialCars[0].SetActive(true);
+			this.UpdarationImagesSpecialCars[1].SetActive(true);
+			this.UpdarationImagesSpecialCars[2].SetActive(true);
+			this.UpdarationImagesSpecialCars[3].SetActive(true);
+			this.UpdarationImagesSpecialCars[4].SetActive(true);
+			this.UpdarationImagesSpecialCars[5].SetActive(true);
+			this.UpdarationImagesSpecialCars[6].SetActive(true);
+			this.UpdarationImagesSpecialCars[7].SetActive(true);
+			this.UpdarationImagesSpecialCars[8].SetActive(true);
+			this.UpdarationImagesSpecialCars[9].SetActive(false);
+		}
+		if (this.ModifiedTimes == 10)
+		{
+			this.UpdarationImagesSpecialCars[0].SetActive(true);
+			this.UpdarationImagesSpecialCars[1].SetActive(true);
+			this.UpdarationImagesSpecialCars[2].SetActive(true);
+			this.UpdarationImagesSpecialCars[3].SetActive(true);
+			this.UpdarationImagesSpecialCars[4].SetActive(true);
+			this.UpdarationImagesSpecialCars[5].SetActive(true);
+			this.UpdarationImagesSpecialCars[6].SetActive(true);
+			this.UpdarationImagesSpecialCars[7].SetActive(true);
+			this.UpdarationImagesSpecialCars[8].SetActive(true);
+			this.UpdarationImagesSpecialCars[9].SetActive(true);
+		}
+	}
+
+	private int ModifiedTimes;
+
+	public int[] price;
+
+	public Text priceText;
+
+	public GameObject notenoght;
+
+	public GameObject[] UpdarationImagesSpecialCars;
+}
