@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelsRunGoals : MonoBehaviour
+{
+	public static bool isGoalCompleted;
+}
