@@ -28,6 +28,11 @@ public class PoliceCarBackColliders : MonoBehaviour {
 		once = false;
 	}
 
+	void DestroyRoot()
+	{
+		Destroy(roots);
+	}
+
 	/// <summary>
 	/// The extra 0.1 s means a police bump catches up about 2.09 s after contact.
 	/// </summary>
