@@ -568,9 +568,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
         isGetBigfoot = catergorizeValues[10];
         isCarDestroyWithBigfoot = catergorizeValues[11];
         isCheckpointWithTurbo = catergorizeValues[12];
-        // This overwrites the value assigned from index 0. For goals other than 0 and 13 both
-        // reads are false, so the result does not change.
-        isCollectCoins = catergorizeValues[13];
+        isCollectCoins = catergorizeValues[0] || catergorizeValues[13];
         isDestroyCarsInTurbo = catergorizeValues[14];
         isDestroyCarsWithSpecialCars = catergorizeValues[15];
         isReachCombo = catergorizeValues[16];
@@ -660,7 +658,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
         isGetBigfoot = catergorizeValues[10];
         isCarDestroyWithBigfoot = catergorizeValues[11];
         isCheckpointWithTurbo = catergorizeValues[12];
-        isCollectCoins = catergorizeValues[13];
+        isCollectCoins = catergorizeValues[0] || catergorizeValues[13];
         isDestroyCarsInTurbo = catergorizeValues[14];
         isDestroyCarsWithSpecialCars = catergorizeValues[15];
         isReachCombo = catergorizeValues[16];
