@@ -741,9 +741,9 @@ public class ActivatePlayerCar : MonoBehaviour
                
                      if (!StartingManager.startBoosters)
                 {
-                     // The duration uses the level stored under the "Shield" key for this car,
+                     // The duration uses the level stored under the "Turbo" key for this car,
                      // through powerUpArrays.
-                     boosterTime = powerUpArrays[PlayerPrefs.GetInt("Shield" + CarSelection.carcounter)];
+                     boosterTime = powerUpArrays[PlayerPrefs.GetInt("Turbo" + CarSelection.carcounter)];
                     Invoke("BoltFadeOut",boosterTime);
                     boosterPowerUp.SetActive(true);
                    boosterPowerUp.GetComponent<Animator>().speed = 0.97f;
