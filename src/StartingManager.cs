@@ -337,9 +337,8 @@ public class StartingManager : MonoBehaviour
         {
             if (CarSelection.cash >= 250)
             {
-                // This branch does not write cash to PlayerPrefs, unlike the other coin purchases.
-                // The deduction is held only in CarSelection.cash until something else saves it.
                 CarSelection.cash -= 250;
+                PlayerPrefs.SetInt("Cash", CarSelection.cash);
                 CarSelection.CoinsSpent += 250;
                 PlayerPrefs.SetInt("CoinsSpent", CarSelection.CoinsSpent);
                 // Buying turbo switches off a shield bought earlier.
