@@ -178,14 +178,13 @@ public class ReviveManager : MonoBehaviour
         ActivatePlayerCar.Instance.timerSlider.maxValue = 25;
     }
     /// <summary>
-    /// Counts the total up on ScoreTXT, then credits the shown value to cash. temp starts at 1 and
+    /// Counts the total up on ScoreTXT, then credits the total to cash. temp starts at 1 and
     /// loops while temp &lt;= currentScore, so the last shown value overshoots by up to one step;
-    /// for a total of 250 it shows 256, and that is what is credited.
+    /// for a total of 250 it shows 256, but 250 is credited.
     /// </summary>
     IEnumerator score(int currentScore)
     {
-        // With a total of 0 the loop never runs, and the number on ScoreTXT at that moment is
-        // credited.
+        // With a total of 0 the loop never runs.
         int temp = 1;
 
         while (temp <= currentScore)
@@ -243,7 +242,7 @@ public class ReviveManager : MonoBehaviour
         if (once)
         {
             once = false;
-            CarSelection.cash += Convert.ToInt32(ScoreTXT.text);
+            CarSelection.cash += currentScore;
             PlayerPrefs.SetInt("Cash", CarSelection.cash);
             // After crediting, the label is replaced with the sum of the five per-item labels as
             // they read now, not the counted value.
