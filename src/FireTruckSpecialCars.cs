@@ -67,6 +67,7 @@ public class FireTruckSpecialCars : MonoBehaviour
 
                 // Counts every qualifying hit, even when no lane matched, and saves it at once.
                 CarControlNew.FireTruckCarDestroyed++;
+                CarControlNew.currentFireTruckCarDestroyed++;
                 PlayerPrefs.SetInt("FireTruckCarDestroyed", CarControlNew.FireTruckCarDestroyed);
             }
         }
