@@ -23,6 +23,7 @@ public static class Commands
                 return "";
             case "click":
                 Click(words[1], words.Length > 2 ? words[2] : null);
+                Engine.Frame();
                 return "";
             case "swipe":
                 Swipe(words[1] == "left" ? -1 : 1);
