@@ -8,6 +8,17 @@ public sealed class Play : IDisposable
 {
     public Play(int scene) { Scenes.Boot(scene); }
 
+    /// <summary>A fresh start at the scene with these saved values (key, int or float, ...) set before it loads.</summary>
+    public Play(int scene, params object[] saved)
+    {
+        Scenes.Boot(-1);
+        for (int i = 0; i < saved.Length; i += 2)
+            if (saved[i + 1] is float) PlayerPrefs.SetFloat((string)saved[i], (float)saved[i + 1]);
+            else PlayerPrefs.SetInt((string)saved[i], (int)saved[i + 1]);
+        Engine.Load(scene);
+        Engine.Frame();
+    }
+
     public Play Wait(float seconds) { Engine.Run(seconds); return this; }
     public object Click(string target, string arg = null) { return Commands.Click(target, arg); }
     public Play Touch(string tag) { Commands.Touch(tag); return this; }
