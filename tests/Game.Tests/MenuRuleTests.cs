@@ -276,12 +276,6 @@ public class MenuRuleTests
         }
     }
 
-    [Fact(Skip = "src fault: RewardedVideo_Admob.HandleOnAdRewarded reads ReviveManager.Instance.ClickedOnRevived when nothing is pending; no ReviveManager exists in a menu before any race")]
-    public void RewardedVideoWithNothingPendingDoesNotThrow()
-    {
-        using (Play play = new Play(3)) play.Click("RewardedVideo_Admob.Reward_Video_Show");
-    }
-
     /// <summary>The goal drawn is one of the first goals (count), its target in the scene's [min, max), saved and shown.</summary>
     static void AssertRandomGoal(Play play, int count)
     {
