@@ -14,6 +14,7 @@ public static class Scenes
         Engine.Reset();
         PlayerPrefs.DeleteAll();
         AdsManager.Instance.Reset();
+        if (scene == 2) RaceScene.NewPlayerFromMenu();
         Engine.SceneBuilder = Build;
         Engine.Load(scene);
         Engine.Frame();
