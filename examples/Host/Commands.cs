@@ -32,7 +32,8 @@ public static class Commands
                 Engine.Frame();
                 return "";
             case "touch":
-                Touch(words[1]);
+                Touch(words[1], words.Length > 2 ? words[2] : "enter");
+                Engine.Frame();
                 return "";
             case "show":
                 return Show();
@@ -80,29 +81,42 @@ public static class Commands
         Engine.Frame();
     }
 
-    /// <summary>The player's car meets the nearest active object with that tag, delivered both ways.</summary>
-    public static void Touch(string tag)
+    /// <summary>
+    /// The player's car meets the nearest active object with that tag (nearest to the child tagged
+    /// Child, which carries the car sideways), delivered both ways; phase "enter" (a touch), "stay"
+    /// or "exit" (the car has passed through a trigger).
+    /// </summary>
+    public static void Touch(string tag, string phase = "enter")
     {
         GameObject player = GameObject.FindGameObjectWithTag("Player");
         if (player == null) throw new InvalidOperationException("no player car in scene " + Engine.LoadedScene);
+        Collider childCollider = ChildCollider(player);
+        Vector3 at = childCollider != null ? childCollider.transform.position : player.transform.position;
         GameObject other = GameObject.FindGameObjectsWithTag(tag)
             .Where(go => go.GetComponent<Collider>() != null && go.GetComponent<Collider>().enabled)
-            .OrderBy(go => Vector3.Distance(go.transform.position, player.transform.position)).FirstOrDefault();
+            .OrderBy(go => Vector3.Distance(go.transform.position, at)).FirstOrDefault();
         if (other == null) throw new InvalidOperationException("no active " + tag + " with a collider");
-        Engine.Contact(PlayerCollider(player, other), other.GetComponent<Collider>());
+        Engine.Contact(PlayerCollider(player, other), other.GetComponent<Collider>(),
+            char.ToUpperInvariant(phase[0]) + phase.Substring(1).ToLowerInvariant());
     }
 
     /// <summary>
     /// Which of the car's colliders meets the object: the body for solid objects, the child tagged
-    /// Child (the pickup, near-miss and edge triggers) for triggers.
+    /// Child (the pickup, near-miss and edge triggers) for triggers, and for all when the car has
+    /// no collider of its own (the race's car: its Child is its body).
     /// </summary>
     static Collider PlayerCollider(GameObject player, GameObject other)
     {
         Collider body = player.GetComponent<Collider>();
         if (!other.GetComponent<Collider>().isTrigger && body != null) return body;
+        return ChildCollider(player) ?? body;
+    }
+
+    static Collider ChildCollider(GameObject player)
+    {
         foreach (Transform child in player.transform)
             if (child.tag == "Child" && child.GetComponent<Collider>() != null) return child.GetComponent<Collider>();
-        return body;
+        return null;
     }
 
     /// <summary>The screen as text: scene, texts, the scripts' active panels and buttons, ads, the car.</summary>
@@ -120,7 +134,8 @@ public static class Commands
                 foreach (FieldInfo f in mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
                 {
                     string n = f.Name.ToLowerInvariant();
-                    if (f.FieldType != typeof(GameObject) || !(n.Contains("panel") || n.Contains("canvas") || n.Contains("button") || n.Contains("btn") || n.Contains("panall"))) continue;
+                    if (f.FieldType != typeof(GameObject) || !(n.Contains("panel") || n.Contains("canvas") || n.Contains("button") || n.Contains("btn") || n.Contains("panal")
+                        || n.Contains("notenough") || n.Contains("fail"))) continue;
                     GameObject g = (GameObject)f.GetValue(mb);
                     string entry = "  on " + mb.GetType().Name + "." + f.Name;
                     if (g != null && g.activeInHierarchy && shown.Add(entry)) s.AppendLine(entry);
@@ -129,10 +144,14 @@ public static class Commands
         s.AppendLine("  banner " + (ads.bannerShown ? ads.bannerPosition : "hidden") + ", native " + (ads.nativeShown ? "shown" : "hidden")
             + ", interstitials " + ads.interstitialsShown + ", fail ads " + ads.failAdsShown);
         if (Application.lastURL != null) s.AppendLine("  url " + Application.lastURL);
-        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        // The race's car: its child 0 carries it across the lanes (its tags change at game over).
+        GameObject player = GameObject.FindGameObjectWithTag("Player") ?? (CarControlNew.Instance != null ? CarControlNew.Instance.gameObject : null);
         if (player != null)
+        {
+            Transform car = player.transform.childCount > 0 ? player.transform.GetChild(0) : player.transform;
             s.AppendLine(string.Format(CultureInfo.InvariantCulture, "  car x {0:F1}, z {1:F1}, speed {2:F1}",
-                player.transform.position.x, player.transform.position.z, CarControlNew.carSpeed));
+                car.position.x, car.position.z, CarControlNew.carSpeed));
+        }
         return s.ToString();
     }
 }
