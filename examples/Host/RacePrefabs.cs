@@ -43,20 +43,17 @@ public class RacePrefabs
         bullet22 = Prefab(Bullet("PlaneBullet22").AddComponent<PlaneCarDestroying22>().gameObject);
         bullet22.GetComponent<PlaneCarDestroying22>().InstantiatePoint = new[] { explosion, smoke };
 
-        bolt = Prefab(Pickup("Bolt", "Turbo", null).AddComponent<MoveWhenSpecialCarActivated>().gameObject);
-        magnet = Scenes.Make("MagnetPickup");
-        Pickup("Magnet", "Magnet", magnet.transform);
-        magnet.AddComponent<MoveForwardBoosters>();
-        Prefab(magnet);
-        shield = Scenes.Make("ShieldPickup");
-        Pickup("Shield", "Shield", shield.transform).AddComponent<MoveWhenSpecialCarActivated22>();
-        shield.AddComponent<MoveForwardBoosters>();
-        Prefab(shield);
-        boosters[0] = Prefab(CoinRow("CoinsLine", null, 0f, 5, false, true));
-        boosters[1] = Prefab(CoinRow("CoinsLong", null, 0f, 8, false, true));
-        boosters[2] = Prefab(CoinRow("BigCoins", null, 0f, 3, true, true));
-        boosters[3] = bolt;
-        boosters[4] = Prefab(CoinRow("CoinsAndBigCoin", null, 0f, 5, true, true));
+        // What can come after the game is over (the bolt on its repeating timer, the magnet and the
+        // shield on a pending Invoke) carries no script that looks for the Player tag at Start: at
+        // game over the car is tagged DummyPlayer.
+        bolt = Prefab(Pickup("Bolt", "Turbo", null));
+        magnet = Prefab(Pickup("Magnet", "Magnet", null).AddComponent<MoveForwardBoosters>().gameObject);
+        shield = Prefab(Pickup("Shield", "Shield", null).AddComponent<MoveForwardBoosters>().gameObject);
+        boosters[0] = Prefab(CoinRow("CoinsLine", null, 0f, 5, null, typeof(MovemnetTowardPlayersss)));
+        boosters[1] = Prefab(CoinRow("CoinsLong", null, 0f, 8, null, typeof(MovemnetTowardPlayersss)));
+        boosters[2] = Prefab(CoinRow("CoinsAndBigCoin", null, 0f, 4, "BigCoins", typeof(MoveWhenSpecialCarActivated)));
+        boosters[3] = Prefab(CoinRow("CoinsAndTurbo", null, 0f, 5, "Turbo", typeof(MoveWhenSpecialCarActivated)));
+        boosters[4] = Prefab(CoinRow("CoinsAndShield", null, 0f, 5, "Shield", typeof(MoveWhenSpecialCarActivated22)));
         boosters[5] = magnet;
         boosters[6] = magnet;
         boosters[7] = shield;
@@ -111,22 +108,21 @@ public class RacePrefabs
     }
 
     /// <summary>
-    /// A row of coins along z, the row a container that goes when its last coin is taken. Road
-    /// coins come to the magnet or a special car (MovemnetTowardPlayer), spawned rows to the magnet
-    /// (MovemnetTowardPlayersss); a big coin, if any, ends the row.
+    /// A row of pickups along z, the row a container that goes when its last one is taken: coins,
+    /// the last one tagged last (BigCoins, Turbo, Shield) if given, each with the mover given (road
+    /// coins come to the magnet or a special car, spawned ones as their mover says).
     /// </summary>
-    public static GameObject CoinRow(string name, Transform parent, float x, int coins, bool bigCoin, bool spawned)
+    public static GameObject CoinRow(string name, Transform parent, float x, int coins, string last, System.Type mover)
     {
         GameObject row = Scenes.Make(name, parent);
         row.transform.localPosition = new Vector3(x, 0f, 0f);
         row.AddComponent<CoinDestroyWhenEmpty>();
         for (int i = 0; i < coins; i++)
         {
-            bool big = bigCoin && i == coins - 1;
-            GameObject coin = Pickup(big ? "BigCoin" : "Coin", big ? "BigCoins" : "Coins", row.transform);
+            string tag = last != null && i == coins - 1 ? last : "Coins";
+            GameObject coin = Pickup(tag == "Coins" ? "Coin" : tag == "BigCoins" ? "BigCoin" : tag, tag, row.transform);
             coin.transform.localPosition = new Vector3(0f, 1f, i * 8f);
-            if (spawned) coin.AddComponent<MovemnetTowardPlayersss>();
-            else coin.AddComponent<MovemnetTowardPlayer>();
+            coin.AddComponent(mover);
         }
         return row;
     }
@@ -208,7 +204,7 @@ public class RacePrefabs
         float[] rows = start ? new[] { 60f, 180f, 320f, 480f } : new[] { -450f, -150f, 150f, 450f };
         for (int i = 0; i < rows.Length; i++)
         {
-            GameObject row = CoinRow("CoinRow", root.transform, Lanes[(variant + i * 2) % 5], 5, i == rows.Length - 1, false);
+            GameObject row = CoinRow("CoinRow", root.transform, Lanes[(variant + i * 2) % 5], 5, i == rows.Length - 1 ? "BigCoins" : null, typeof(MovemnetTowardPlayer));
             row.transform.localPosition += new Vector3(0f, 0f, rows[i]);
         }
         if (environment == 2)

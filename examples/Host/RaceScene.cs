@@ -99,6 +99,7 @@ public static class RaceScene
         cam.AddComponent<RFX4_CameraShake>();
         cam.AddComponent<CameraController>();
         cam.AddComponent<CameraScript>().lights = sun.gameObject;
+        // CameraShake's camTransform stays unset: it shakes its own object.
         Scenes.Make<CameraShake>("CameraShake", cam.transform);
 
         // ---- UI: booster shop, controls, HUD, pause, revive, tally ----
@@ -228,9 +229,11 @@ public static class RaceScene
             shot.gameObject.AddComponent<TankShootDestroyCars>().InstantiatedEffects = new[] { prefabs.explosion, prefabs.smoke };
         FireTruckSpecialCars water = Trigger("FireWater", specials[2].transform, "SpecialCars").AddComponent<FireTruckSpecialCars>();
         water.InstantiatedEffects = new[] { prefabs.splash };
+        Scenes.Fill(water);
         GameObject[] planePoints = { Scenes.Make("PlaneGunLeft", specials[3].transform), Scenes.Make("PlaneGunRight", specials[3].transform) };
         PlaneShootingControl gun = planePoints[0].AddComponent<PlaneShootingControl>();
         gun.InstantiatePoint = new[] { prefabs.bullet, Scenes.Make("GunPoint1", planePoints[0].transform), Scenes.Make("GunPoint2", planePoints[0].transform) };
+        Scenes.Fill(gun);
         PlaneShootingControl22 gun22 = planePoints[1].AddComponent<PlaneShootingControl22>();
         gun22.InstantiatePoint = new[] { prefabs.bullet22, Scenes.Make("GunPoint1", planePoints[1].transform), Scenes.Make("GunPoint2", planePoints[1].transform) };
         Trigger("PlaneFire", specials[3].transform, "SpecialCars").AddComponent<ParticleCollisionWithTrafficCars>();
