@@ -188,6 +188,8 @@ public static class RaceScene
         Text adInfo = Scenes.Label("AdInfoText", canvas);
 
         // ---- the player's car ----
+        // ActivatePlayerCar before CarControlNew: the car starts on the ground (CarControlNew.Start
+        // sets isGrounded after ActivatePlayerCar.Start has cleared it).
         GameObject player = Scenes.Make("Player", null, "Player");
         player.AddComponent<Rigidbody>();
         Animator carAnimator = player.AddComponent<Animator>();
@@ -446,13 +448,17 @@ public static class RaceScene
         spawner.availableSpcialCars = new GameObject[] { prefabs.swaps[0], null, null, null, null };
         Scenes.Make<TrafficestroyManager>("TrafficestroyManager");
 
-        // ---- police: three cars under one holder that keeps pace until they join ----
-        GameObject policeHolder = Scenes.Make("PoliceCars");
+        // ---- police: three cars under one holder that keeps pace until they join and goes when
+        // they are all gone; the rig's root has an effect at child 1 (a plane's hit plays it) ----
+        GameObject policeRig = Scenes.Make("Police");
+        GameObject policeHolder = Scenes.Make("PoliceCars", policeRig.transform);
+        Particles("PoliceHitEffect", policeRig.transform);
         policeHolder.transform.position = new Vector3(0f, 0f, -60f);
         GameObject[] police = new GameObject[3];
         float[] policeLanes = { -5.8f, 5.8f, 0f };
         for (int i = 0; i < 3; i++) police[i] = PoliceCar("TrafficAs" + (i + 1), policeHolder.transform, policeLanes[i], lanes, prefabs);
         PoliceCarSpecialNumber1 police1 = police[0].AddComponent<PoliceCarSpecialNumber1>();
+        // Each of the two numbered cars watches the other two (car 1's second is in policeCar1).
         police1.policeCar2 = police[1];
         police1.policeCar1 = police[2];
         PoliceCarSpecialNumber2 police2 = police[1].AddComponent<PoliceCarSpecialNumber2>();
