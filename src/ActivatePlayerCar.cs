@@ -802,6 +802,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 if (specialCarActiveTimerr <= 0)
                 {
                     specialCarActivated = false;
+                    isBlinking = false;
                     isBlinkingOnce = false;
                     StopCoroutine("BlinkingFunctionddd");
                     // The timer is left at 10 so the blink check above does not fire again until a
