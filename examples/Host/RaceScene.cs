@@ -497,6 +497,9 @@ public static class RaceScene
         car.AddComponent<BoxCollider>().size = new Vector3(2.5f, 2f, 5f);
         car.AddComponent<AudioSource>().loop = true;
         car.AddComponent<PoliceCarDistanceFromPlayer>();
+        // The fire truck and the UFO read a TrafficCarMovement on the cars they hit; police cars
+        // carry one that stays off, as their own scripts drive them.
+        car.AddComponent<TrafficCarMovement>().enabled = false;
         GameObject model = Scenes.Make("Model", car.transform);
         model.AddComponent<Animator>();
         PoliceCarBackColliders back = Trigger("PoliceBackCollider", model.transform, "PoliceBack", -3f).AddComponent<PoliceCarBackColliders>();
