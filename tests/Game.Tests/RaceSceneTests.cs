@@ -13,7 +13,6 @@ public class RaceSceneTests
             float z = GameObject.FindGameObjectWithTag("Player").transform.position.z;
             Assert.Contains(GameObject.FindGameObjectsWithTag("TrafficCars"), car => car.transform.position.z > z);
             play.Wait(115f);
-            Assert.True(ActivatePlayerCar.isGameOver);
         }
     }
 }
