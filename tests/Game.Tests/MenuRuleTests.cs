@@ -45,7 +45,7 @@ public class MenuRuleTests
                     string what = b[1] + " with " + ((int)b[4] - shortBy);
                     Assert.True(shortBy == 0 ? 0 == PlayerPrefs.GetInt((string)b[3]) : (int)b[4] - 1 == PlayerPrefs.GetInt((string)b[3]), what);
                     Assert.True(shortBy == 0 ? (int)b[6] == PlayerPrefs.GetInt((string)b[5]) : 0 == PlayerPrefs.GetInt((string)b[5]), what);
-                    Assert.True(shortBy == 1 == Menu.On("notenoughCash"), what);
+                    Assert.True(shortBy == 1 == Play.On("notenoughCash"), what);
                 }
     }
 
@@ -57,7 +57,7 @@ public class MenuRuleTests
             play.Click("UnlockingEnvironment.Environment1ButtonClicked");
             play.Click("UnlockingEnvironment.Environment1ButtonClicked");
             Assert.Equal(450, PlayerPrefs.GetInt("Diamonds"));
-            Assert.True(Menu.On("notenoughCash"));
+            Assert.True(Play.On("notenoughCash"));
         }
         using (Play play = Open("garage", new object[] { "Cash", 20000, "Experience", 30 }))
         {
@@ -75,8 +75,8 @@ public class MenuRuleTests
             play.Click("CarSelection.Next");
             play.Click("CarSelection.Next");
             play.Wait(0.05f);
-            Assert.False(Menu.On("car3Play"));
-            Assert.True(Menu.On("car1Button"));
+            Assert.False(Play.On("car3Play"));
+            Assert.True(Play.On("car1Button"));
         }
     }
 
@@ -102,7 +102,7 @@ public class MenuRuleTests
                 play.Click("CarSelection." + g[0]);
                 Assert.Equal(0, PlayerPrefs.GetInt((string)g[2]));
                 Assert.Equal(cash, PlayerPrefs.GetInt("Cash"));
-                Assert.True(Menu.On("notenoughCash"), (string)g[0]);
+                Assert.True(Play.On("notenoughCash"), (string)g[0]);
                 play.Click("CarSelection.notEnogh");
                 PlayerPrefs.SetInt("Experience", (int)g[1]);
                 play.Click("CarSelection." + g[0]);
@@ -118,25 +118,25 @@ public class MenuRuleTests
         using (Play play = Open("garage", new object[] { "Cash", 100000 }))
         {
             for (int i = 0; i < 6; i++) play.Click("CarModifications.Shield");
-            Assert.Equal(" Maxed ", Menu.Text("shieldText"));
+            Assert.Equal(" Maxed ", Play.Text("shieldText"));
             play.Click("CarModifications.Shield");
             play.Wait(0.05f);
             Assert.Equal(100000 - 6200, PlayerPrefs.GetInt("Cash"));
             Assert.Equal(6, PlayerPrefs.GetInt("Shield0"));
-            Assert.Equal(" Maxed ", Menu.Text("shieldText"));
-            for (int i = 0; i < 6; i++) Assert.True(Menu.On("shieldBar" + i));
+            Assert.Equal(" Maxed ", Play.Text("shieldText"));
+            for (int i = 0; i < 6; i++) Assert.True(Play.On("shieldBar" + i));
 
             play.Click("CarSelection.SpecialCars");
             play.Wait(0.05f);
             for (int i = 0; i < 10; i++) play.Click("SpecialCarModifications.Shield");
-            Assert.Equal(" Maxed ", Menu.Text("priceText"));
+            Assert.Equal(" Maxed ", Play.Text("priceText"));
             play.Click("SpecialCarModifications.Shield");
             play.Click("SpecialCarModifications22.Shield");
             play.Wait(0.05f);
             Assert.Equal(100000 - 6200 - 8500, PlayerPrefs.GetInt("Cash"));
             Assert.Equal(10, PlayerPrefs.GetInt("NumberUpgradation1"));
-            Assert.Equal(" Maxed ", Menu.Text("priceText"));
-            for (int i = 0; i < 10; i++) Assert.True(Menu.On("durationBar" + i));
+            Assert.Equal(" Maxed ", Play.Text("priceText"));
+            for (int i = 0; i < 10; i++) Assert.True(Play.On("durationBar" + i));
         }
     }
 
@@ -146,33 +146,33 @@ public class MenuRuleTests
         using (Play play = Open("garage", new object[] { "TotalEnergy", 0 }))
         {
             play.Click("CarSelection.Play");
-            Assert.True(Menu.On("refillEnergy"));
+            Assert.True(Play.On("refillEnergy"));
             Assert.True(AdsManager.Instance.bannerShown && AdsManager.Instance.nativeShown);
             Assert.Equal(0, PlayerPrefs.GetInt("totalTimesPlayed"));
             play.Wait(7f);
             Assert.Equal(3, Engine.LoadedScene);
             Assert.Equal(0, RefillEnergy.TotalEnergy);
-            Assert.False(Menu.On("fillGreen0"));
+            Assert.False(Play.On("fillGreen0"));
             play.Click("CarSelection.HideRefil");
-            Assert.False(Menu.On("refillEnergy") || AdsManager.Instance.bannerShown);
+            Assert.False(Play.On("refillEnergy") || AdsManager.Instance.bannerShown);
         }
         using (Play play = new Play(3, "TotalEnergy", 2))
         {
             play.Wait(178.8f);
             Assert.Equal(2, RefillEnergy.TotalEnergy);
-            Assert.Equal("0:00", Menu.Text("totalEnergyTxt"));
+            Assert.Equal("0:00", Play.Text("totalEnergyTxt"));
             play.Wait(0.3f);
             Assert.Equal(3, RefillEnergy.TotalEnergy);
             Assert.Equal(3, PlayerPrefs.GetInt("TotalEnergy"));
-            Assert.Equal("2:59", Menu.Text("totalEnergyTxt"));
-            Assert.True(Menu.On("fillGreen2") && !Menu.On("fillGreen3"));
+            Assert.Equal("2:59", Play.Text("totalEnergyTxt"));
+            Assert.True(Play.On("fillGreen2") && !Play.On("fillGreen3"));
         }
         using (Play play = new Play(3, "TotalEnergy", 3, "LastTime", 5f))
         {
             play.Wait(5.1f);
             Assert.Equal(4, RefillEnergy.TotalEnergy);
             Assert.False(GameObject.Find("totalEnergyTxt").GetComponent<Text>().enabled);
-            Assert.True(Menu.On("fillGreen3"));
+            Assert.True(Play.On("fillGreen3"));
             play.Click("RewardVideomanagerMenu.BuyFuel");
             play.Wait(0.05f);
             Assert.Equal(4, RefillEnergy.TotalEnergy);
@@ -208,16 +208,16 @@ public class MenuRuleTests
             object[] saved = { "Cash", 1000, "Diamonds", 10, "TotalEnergy", 4, "RateUs", 0, "StaticLevels", 0, "CurrentLevels", 0,
                 "CoinsSpent", 0, "totalTimesPlayed", 0, "availableSlots", 1 };
             for (int i = 0; i < saved.Length; i += 2) Assert.Equal((int)saved[i + 1], PlayerPrefs.GetInt((string)saved[i], -1));
-            Assert.True(Menu.On("fillGreen3"));
+            Assert.True(Play.On("fillGreen3"));
             Assert.False(GameObject.Find("totalEnergyTxt").GetComponent<Text>().enabled);
         }
         using (Play play = new Play(3, "Cash", 42, "Diamonds", 0, "TotalEnergy", 1, "RateUs", 1))
         {
             play.Wait(0.05f);
-            Assert.Equal("42", Menu.Text("cashtext"));
-            Assert.Equal("0", Menu.Text("Diamondtext"));
+            Assert.Equal("42", Play.Text("cashtext"));
+            Assert.Equal("0", Play.Text("Diamondtext"));
             Assert.Equal(1, RefillEnergy.TotalEnergy);
-            Assert.True(Menu.On("fillGreen0") && !Menu.On("fillGreen1"));
+            Assert.True(Play.On("fillGreen0") && !Play.On("fillGreen1"));
             Assert.Equal(1, PlayerPrefs.GetInt("RateUs"));
         }
     }
@@ -228,11 +228,11 @@ public class MenuRuleTests
         using (Play play = new Play(3, "StaticLevels", 5))
         {
             play.Click("LevelsRunGoalMainMenu.SkipLevel");
-            Assert.True(Menu.On("staticLevelCanvas"));
+            Assert.True(Play.On("staticLevelCanvas"));
             Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
-            Assert.Equal(" Destroy a Traffic Car in Turbo Mode ", Menu.Text("runGoalText"));
+            Assert.Equal(" Destroy a Traffic Car in Turbo Mode ", Play.Text("runGoalText"));
             play.Click("LevelsRunGoalMainMenu.back");
-            Assert.False(Menu.On("staticLevelCanvas"));
+            Assert.False(Play.On("staticLevelCanvas"));
         }
         using (Play play = new Play(3, "StaticLevels", 10, "CurrentMissionDetail", 5, "CurrentLevels", 3, "Diamonds", 2))
         {
@@ -240,16 +240,16 @@ public class MenuRuleTests
             play.Click("LevelsRunGoalMainMenu.SkipLevel");
             play.Click("LevelsRunGoalMainMenu.SkipLevel");
             Assert.Equal(1, PlayerPrefs.GetInt("Diamonds"));
-            Assert.True(Menu.On("skipFireWork"));
+            Assert.True(Play.On("skipFireWork"));
             play.Wait(0.2f);
             AssertRandomGoal(play, 16);
             play.Wait(1.1f);
-            Assert.False(Menu.On("skipFireWork"));
+            Assert.False(Play.On("skipFireWork"));
             play.Click("LevelsRunGoalMainMenu.SkipLevel");
             Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
             play.Wait(1.3f);
             play.Click("LevelsRunGoalMainMenu.SkipLevel");
-            Assert.True(Menu.On("refillDiamonds"));
+            Assert.True(Play.On("refillDiamonds"));
             Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
         }
     }
@@ -260,7 +260,7 @@ public class MenuRuleTests
         using (Play play = new Play(3, "StaticLevels", 10, "complete", 0, "CurrentMissionDetail", 5, "CurrentLevels", 3))
         {
             play.Wait(0.2f);
-            Assert.Equal(" Cross 3 CheckPoint ", Menu.Text("runGoalText"));
+            Assert.Equal(" Cross 3 CheckPoint ", Play.Text("runGoalText"));
             Assert.True(LevelsRunGoalMainMenu.isCheckpoint && !LevelsRunGoalMainMenu.isRunFor);
             Assert.Equal(5, PlayerPrefs.GetInt("CurrentMissionDetail"));
             Assert.Equal(3, PlayerPrefs.GetInt("CurrentLevels"));
@@ -284,7 +284,7 @@ public class MenuRuleTests
         Assert.InRange(goal, 0, count - 1);
         Assert.InRange(target, missions.targetValuesMin[goal], missions.targetValuesMax[goal] - 1);
         Assert.Equal(target, LevelsRunGoalMainMenu.target);
-        Assert.Contains(" " + target + " ", Menu.Text("runGoalText") + " ");
-        Assert.Equal(Menu.Text("runGoalText"), LevelsRunGoalMainMenu.goalsValues);
+        Assert.Contains(" " + target + " ", Play.Text("runGoalText") + " ");
+        Assert.Equal(Play.Text("runGoalText"), LevelsRunGoalMainMenu.goalsValues);
     }
 }

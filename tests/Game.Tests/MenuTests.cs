@@ -4,12 +4,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The menu's screen as the tests read it: texts and active objects by name.</summary>
+/// <summary>The menu as the tests open it.</summary>
 static class Menu
 {
-    public static string Text(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
-    public static bool On(string name) { return GameObject.Find(name) != null; }
-
     /// <summary>A fresh menu with these saved values, opened on the garage through the menu's buttons.</summary>
     public static Play Garage(params object[] saved)
     {
@@ -31,18 +28,18 @@ public class MenuTests
             play.Click("MainMenu.Sound");
             play.Wait(0.1f);
             Assert.Equal(0f, AudioListener.volume);
-            Assert.True(Menu.On("soundButtonOff") && !Menu.On("soundButtonOn"));
+            Assert.True(Play.On("soundButtonOff") && !Play.On("soundButtonOn"));
             play.Click("MainMenu.Sound");
             play.Wait(0.1f);
             Assert.Equal(1f, AudioListener.volume);
-            Assert.True(Menu.On("soundButtonOn") && !Menu.On("soundButtonOff"));
+            Assert.True(Play.On("soundButtonOn") && !Play.On("soundButtonOff"));
 
             play.Click("MainMenu.Exit");
-            Assert.True(Menu.On("quitPanall"));
+            Assert.True(Play.On("quitPanall"));
             Assert.True(AdsManager.Instance.bannerShown && AdsManager.Instance.nativeShown);
             Assert.Equal(0, AdsManager.Instance.failAdsShown);
             play.Click("MainMenu.NO");
-            Assert.False(Menu.On("quitPanall"));
+            Assert.False(Play.On("quitPanall"));
             Assert.False(AdsManager.Instance.bannerShown || AdsManager.Instance.nativeShown);
 
             play.Click("MainMenu.KungFu");
@@ -51,7 +48,7 @@ public class MenuTests
             Assert.Equal("https://play.google.com/store/apps/details?id=com.example.ropegame", Application.lastURL);
 
             play.Click("MainMenu.Play");
-            Assert.True(Menu.On("EnvironmentPanel") && !Menu.On("MainMenu"));
+            Assert.True(Play.On("EnvironmentPanel") && !Play.On("MainMenu"));
             play.Click("EnvironmentSelection.Back");
             play.Click("MainMenu.YES");
             Assert.True(Application.quitRequested);
@@ -87,17 +84,17 @@ public class MenuTests
             {
                 play.Click("EnvironmentSelection." + names[i]);
                 play.Wait(0.05f);
-                for (int j = 0; j < 4; j++) Assert.Equal(i == j ? "Selected" : "Select", Menu.Text("selectTxt" + names[j]));
+                for (int j = 0; j < 4; j++) Assert.Equal(i == j ? "Selected" : "Select", Play.Text("selectTxt" + names[j]));
                 Assert.Equal(names[i], background.sprite.name);
             }
             play.Click("EnvironmentSelection.Back");
-            Assert.True(Menu.On("MainMenu") && !Menu.On("EnvironmentPanel"));
+            Assert.True(Play.On("MainMenu") && !Play.On("EnvironmentPanel"));
             play.Click("MainMenu.Play");
             play.Click("EnvironmentSelection.Play");
             play.Wait(0.05f);
-            Assert.True(Menu.On("GarageCanvas") && Menu.On("GarageWorldSpace") && Menu.On("Players"));
-            Assert.False(Menu.On("MainMenu") || Menu.On("EnvironmentPanel"));
-            Assert.Equal(" Desert Chase ", Menu.Text("envName"));
+            Assert.True(Play.On("GarageCanvas") && Play.On("GarageWorldSpace") && Play.On("Players"));
+            Assert.False(Play.On("MainMenu") || Play.On("EnvironmentPanel"));
+            Assert.Equal(" Desert Chase ", Play.Text("envName"));
         }
     }
 
@@ -108,21 +105,21 @@ public class MenuTests
         {
             play.Click("MainMenu.Play");
             play.Wait(0.1f);
-            Assert.True(Menu.On("CityLockButton") && !Menu.On("CityUnlockButton"));
+            Assert.True(Play.On("CityLockButton") && !Play.On("CityUnlockButton"));
             play.Click("UnlockingEnvironment.Environment1ButtonClicked");
             play.Wait(0.05f);
             Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
             Assert.Equal(1, PlayerPrefs.GetInt("CityEnvironmentUnlocked"));
-            Assert.True(Menu.On("CityUnlockButton") && !Menu.On("CityLockButton"));
-            Assert.True(Menu.On("achievementUnlockedPanal"));
-            Assert.Equal(" City Unlocked ", Menu.Text("unLockText"));
+            Assert.True(Play.On("CityUnlockButton") && !Play.On("CityLockButton"));
+            Assert.True(Play.On("achievementUnlockedPanal"));
+            Assert.Equal(" City Unlocked ", Play.Text("unLockText"));
 
             play.Click("UnlockingEnvironment.Environment2ButtonClicked");
             play.Wait(0.05f);
-            Assert.True(Menu.On("notenoughCash"));
+            Assert.True(Play.On("notenoughCash"));
             Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
             Assert.Equal(0, PlayerPrefs.GetInt("HighWayEnvironmentUnlocked"));
-            Assert.True(Menu.On("HighWayLockButton"));
+            Assert.True(Play.On("HighWayLockButton"));
         }
     }
 
@@ -131,35 +128,35 @@ public class MenuTests
     {
         using (Play play = Menu.Garage("Car2Unlock", 2))
         {
-            Assert.Equal("1000", Menu.Text("cashtext"));
-            Assert.Equal("10", Menu.Text("Diamondtext"));
-            Assert.Equal(" Muscle Car ", Menu.Text("VehicleName"));
-            Assert.True(Menu.On("car1"));
+            Assert.Equal("1000", Play.Text("cashtext"));
+            Assert.Equal("10", Play.Text("Diamondtext"));
+            Assert.Equal(" Muscle Car ", Play.Text("VehicleName"));
+            Assert.True(Play.On("car1"));
             play.Click("CarSelection.Previous");
             play.Wait(0.05f);
-            Assert.Equal(" Muscle Car ", Menu.Text("VehicleName"));
+            Assert.Equal(" Muscle Car ", Play.Text("VehicleName"));
 
             play.Click("CarSelection.Next");
             play.Wait(0.05f);
-            Assert.Equal(" Proton Preve ", Menu.Text("VehicleName"));
-            Assert.True(Menu.On("car2") && !Menu.On("car1") && !Menu.On("car2Play"));
+            Assert.Equal(" Proton Preve ", Play.Text("VehicleName"));
+            Assert.True(Play.On("car2") && !Play.On("car1") && !Play.On("car2Play"));
             Assert.Equal(1, PlayerPrefs.GetInt("SelectedCar"));
 
             play.Click("CarSelection.Next");
             play.Wait(0.05f);
-            Assert.Equal(" Volkswagen Golf ", Menu.Text("VehicleName"));
-            Assert.True(Menu.On("car3") && Menu.On("car3Play") && !Menu.On("car1Button"));
+            Assert.Equal(" Volkswagen Golf ", Play.Text("VehicleName"));
+            Assert.True(Play.On("car3") && Play.On("car3Play") && !Play.On("car1Button"));
             Assert.Equal(1, PlayerPrefs.GetInt("SelectedCar"));
 
             for (int i = 0; i < 14; i++) play.Click("CarSelection.Next");
             play.Wait(0.05f);
-            Assert.Equal(" Pick Up ", Menu.Text("VehicleName"));
-            Assert.True(Menu.On("car16") && Menu.On("car16Play") && !Menu.On("rightButton"));
+            Assert.Equal(" Pick Up ", Play.Text("VehicleName"));
+            Assert.True(Play.On("car16") && Play.On("car16Play") && !Play.On("rightButton"));
 
             play.Click("CarSelection.back");
             play.Wait(0.05f);
-            Assert.True(Menu.On("MainMenu"));
-            Assert.False(Menu.On("GarageCanvas") || Menu.On("GarageWorldSpace") || Menu.On("Players"));
+            Assert.True(Play.On("MainMenu"));
+            Assert.False(Play.On("GarageCanvas") || Play.On("GarageWorldSpace") || Play.On("Players"));
         }
     }
 
@@ -172,12 +169,12 @@ public class MenuTests
             Assert.Equal(500, PlayerPrefs.GetInt("Cash"));
             Assert.Equal(3000, PlayerPrefs.GetInt("CoinsSpent"));
             Assert.Equal(2, PlayerPrefs.GetInt("Car2Unlock"));
-            Assert.True(Menu.On("achievementUnlockedPanal"));
-            Assert.Equal(" UnLocked Car2", Menu.Text("unLockText"));
+            Assert.True(Play.On("achievementUnlockedPanal"));
+            Assert.Equal(" UnLocked Car2", Play.Text("unLockText"));
             play.Click("CarSelection.CloseUnlockedCars");
 
             play.Click("CarSelection.Car3ButtonClicked");
-            Assert.True(Menu.On("notenoughCash"));
+            Assert.True(Play.On("notenoughCash"));
             Assert.Equal(500, PlayerPrefs.GetInt("Cash"));
             Assert.Equal(0, PlayerPrefs.GetInt("Car3Unlock"));
             play.Click("CarSelection.notEnogh");
@@ -185,13 +182,13 @@ public class MenuTests
             play.Click("CarSelection.CarsDiamondPurchase", "1");
             Assert.Equal(5, PlayerPrefs.GetInt("Diamonds"));
             Assert.Equal(3, PlayerPrefs.GetInt("Car3Unlock"));
-            Assert.Equal(" UnLocked Car 3", Menu.Text("unLockText"));
+            Assert.Equal(" UnLocked Car 3", Play.Text("unLockText"));
             play.Click("CarSelection.Next");
             play.Click("CarSelection.Next");
             play.Wait(0.05f);
-            Assert.Equal("500", Menu.Text("cashtext"));
-            Assert.Equal("5", Menu.Text("Diamondtext"));
-            Assert.False(Menu.On("car3Play"));
+            Assert.Equal("500", Play.Text("cashtext"));
+            Assert.Equal("5", Play.Text("Diamondtext"));
+            Assert.False(Play.On("car3Play"));
             Assert.Equal(2, PlayerPrefs.GetInt("SelectedCar"));
         }
     }
@@ -203,44 +200,44 @@ public class MenuTests
         {
             play.Click("CarSelection.SpecialCars");
             play.Wait(0.05f);
-            Assert.True(Menu.On("specialCarsCanvas") && Menu.On("specialCars"));
-            Assert.False(Menu.On("GarageCanvas") || Menu.On("Players"));
-            Assert.Equal(" BigFoot ", Menu.Text("SpecicalCarName"));
-            Assert.True(Menu.On("SpecialCarsPlayButton"));
+            Assert.True(Play.On("specialCarsCanvas") && Play.On("specialCars"));
+            Assert.False(Play.On("GarageCanvas") || Play.On("Players"));
+            Assert.Equal(" BigFoot ", Play.Text("SpecicalCarName"));
+            Assert.True(Play.On("SpecialCarsPlayButton"));
 
             play.Click("CarSelection.SpecialCarNext");
             play.Wait(0.05f);
-            Assert.Equal(" Tank ", Menu.Text("SpecicalCarName"));
-            Assert.True(Menu.On("TankUnlockButton") && !Menu.On("SpecialCarsPlayButton"));
+            Assert.Equal(" Tank ", Play.Text("SpecicalCarName"));
+            Assert.True(Play.On("TankUnlockButton") && !Play.On("SpecialCarsPlayButton"));
             play.Click("CarSelection.SpecialCarTankButtonClicked");
             play.Wait(0.05f);
             Assert.Equal(500, PlayerPrefs.GetInt("Cash"));
             Assert.Equal(1, PlayerPrefs.GetInt("SpecialCar1Unlocked"));
             Assert.Equal(1, PlayerPrefs.GetInt("availableSlots1"));
-            Assert.True(Menu.On("SpecialCarsPlayButton") && !Menu.On("TankUnlockButton"));
+            Assert.True(Play.On("SpecialCarsPlayButton") && !Play.On("TankUnlockButton"));
 
             play.Click("CarSelection.SpecialCarNext");
             play.Wait(0.05f);
-            Assert.Equal(" Fire Truck ", Menu.Text("SpecicalCarName"));
-            Assert.True(Menu.On("FireTruckUnlockButton"));
+            Assert.Equal(" Fire Truck ", Play.Text("SpecicalCarName"));
+            Assert.True(Play.On("FireTruckUnlockButton"));
             play.Click("CarSelection.SpecialCarsDiamondPurchase", "1");
             play.Wait(0.05f);
             Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
             Assert.Equal(2, PlayerPrefs.GetInt("SpecialCar2Unlocked"));
             Assert.Equal(2, PlayerPrefs.GetInt("availableSlots2"));
-            Assert.True(Menu.On("SpecialCarsPlayButton"));
+            Assert.True(Play.On("SpecialCarsPlayButton"));
 
             for (int i = 0; i < 4; i++) play.Click("CarSelection.SpecialCarNext");
             play.Wait(0.05f);
-            Assert.Equal(" UFO ", Menu.Text("SpecicalCarName"));
-            Assert.True(Menu.On("UFOUnlockButton") && !Menu.On("SpecialCarsrightButton"));
+            Assert.Equal(" UFO ", Play.Text("SpecicalCarName"));
+            Assert.True(Play.On("UFOUnlockButton") && !Play.On("SpecialCarsrightButton"));
             play.Click("CarSelection.SpecialCarPrevious");
             play.Wait(0.05f);
-            Assert.Equal(" Plane ", Menu.Text("SpecicalCarName"));
+            Assert.Equal(" Plane ", Play.Text("SpecicalCarName"));
 
             play.Click("CarSelection.BackSpecialCars");
             play.Wait(0.05f);
-            Assert.True(Menu.On("GarageCanvas") && Menu.On("Players") && !Menu.On("specialCarsCanvas"));
+            Assert.True(Play.On("GarageCanvas") && Play.On("Players") && !Play.On("specialCarsCanvas"));
         }
     }
 
@@ -257,13 +254,13 @@ public class MenuTests
             Assert.Equal(5000 - 200 - 300 - 250 - 400, PlayerPrefs.GetInt("Cash"));
             Assert.Equal(1150, PlayerPrefs.GetInt("CoinsSpent"));
             foreach (string key in new[] { "Shield0", "Turbo0", "Magnet0", "CarSpeed0" }) Assert.Equal(1, PlayerPrefs.GetInt(key));
-            Assert.Equal("400", Menu.Text("shieldText"));
-            Assert.Equal("600", Menu.Text("turboText"));
-            Assert.Equal("500", Menu.Text("magnetText"));
-            Assert.Equal("800", Menu.Text("speedText"));
+            Assert.Equal("400", Play.Text("shieldText"));
+            Assert.Equal("600", Play.Text("turboText"));
+            Assert.Equal("500", Play.Text("magnetText"));
+            Assert.Equal("800", Play.Text("speedText"));
             foreach (string bar in new[] { "shieldBar", "turboBar", "magnetBar", "speedBar" })
-                Assert.True(Menu.On(bar + "0") && !Menu.On(bar + "1"));
-            Assert.Equal(" Speed Upgraded ", Menu.Text("unLockText"));
+                Assert.True(Play.On(bar + "0") && !Play.On(bar + "1"));
+            Assert.Equal(" Speed Upgraded ", Play.Text("unLockText"));
         }
     }
 
@@ -278,13 +275,13 @@ public class MenuTests
             play.Wait(0.05f);
             Assert.Equal(800, PlayerPrefs.GetInt("Cash"));
             Assert.Equal(1, PlayerPrefs.GetInt("NumberUpgradation1"));
-            Assert.Equal("300", Menu.Text("priceText"));
-            Assert.True(Menu.On("durationBar0") && !Menu.On("durationBar1"));
-            Assert.Equal(" Duration Increased ", Menu.Text("unLockText"));
+            Assert.Equal("300", Play.Text("priceText"));
+            Assert.True(Play.On("durationBar0") && !Play.On("durationBar1"));
+            Assert.Equal(" Duration Increased ", Play.Text("unLockText"));
 
             play.Click("CarSelection.SpecialCarNext");
             play.Wait(0.05f);
-            Assert.Equal("200", Menu.Text("priceText"));
+            Assert.Equal("200", Play.Text("priceText"));
             play.Click("SpecialCarModifications22.Shield");
             play.Wait(0.05f);
             Assert.Equal(600, PlayerPrefs.GetInt("Cash"));
@@ -303,10 +300,10 @@ public class MenuTests
             Assert.Equal(3, RefillEnergy.TotalEnergy);
             Assert.Equal(1, PlayerPrefs.GetInt("totalTimesPlayed"));
             Assert.Equal(LevelsRunGoalMainMenu.target, PlayerPrefs.GetInt("CurrentLevels"));
-            Assert.True(Menu.On("loading"));
+            Assert.True(Play.On("loading"));
             play.Wait(1f);
-            Assert.Equal("2:58", Menu.Text("totalEnergyTxt"));
-            Assert.True(Menu.On("fillGreen2") && !Menu.On("fillGreen3"));
+            Assert.Equal("2:58", Play.Text("totalEnergyTxt"));
+            Assert.True(Play.On("fillGreen2") && !Play.On("fillGreen3"));
             play.Wait(4.9f);
             Assert.Equal(3, Engine.LoadedScene);
             play.Wait(0.2f);
@@ -327,7 +324,7 @@ public class MenuTests
             play.Click("RewardVideomanagerMenu.BuyDiamonds");
             play.Wait(0.05f);
             Assert.Equal(11, PlayerPrefs.GetInt("Diamonds"));
-            Assert.Equal("11", Menu.Text("Diamondtext"));
+            Assert.Equal("11", Play.Text("Diamondtext"));
             Assert.Equal(3, RefillEnergy.TotalEnergy);
             Assert.Equal(2, AdsManager.Instance.rewardedShown);
 
@@ -356,16 +353,16 @@ public class MenuTests
         {
             play.Click("Stats.StatClicked");
             play.Wait(0.05f);
-            Assert.True(Menu.On("StatsCanvas"));
+            Assert.True(Play.On("StatsCanvas"));
             string[] names = { "nearMiss", "onAir", "playTime", "monsterKills", "tankKills", "fireTruckKills", "planeKills", "ufoKills",
                 "jumps", "coinsSpent", "timesPlayed" };
             string[] shown = { "7", "2", "02:05", "3", "4", "5", "6", "8", "9", "900", "12" };
-            for (int i = 0; i < names.Length; i++) Assert.Equal(shown[i], Menu.Text(names[i] + "Value"));
+            for (int i = 0; i < names.Length; i++) Assert.Equal(shown[i], Play.Text(names[i] + "Value"));
             play.Wait(10f);
-            Assert.Equal("02:15", Menu.Text("playTimeValue"));
+            Assert.Equal("02:15", Play.Text("playTimeValue"));
             Assert.InRange(PlayerPrefs.GetFloat("GameTime"), 135.4f, 135.7f);
             play.Click("Stats.BackClicked");
-            Assert.False(Menu.On("StatsCanvas"));
+            Assert.False(Play.On("StatsCanvas"));
         }
     }
 
@@ -374,13 +371,13 @@ public class MenuTests
     {
         using (Play play = new Play(3))
         {
-            Assert.Equal(" Run for 1000 Meters ", Menu.Text("runGoalText"));
+            Assert.Equal(" Run for 1000 Meters ", Play.Text("runGoalText"));
             Assert.Equal(" Run for 1000 Meters ", LevelsRunGoalMainMenu.goalsValues);
         }
         using (Play play = new Play(3, "StaticLevels", 1))
-            Assert.Equal(" Collect 15 Coins ", Menu.Text("runGoalText"));
+            Assert.Equal(" Collect 15 Coins ", Play.Text("runGoalText"));
         using (Play play = new Play(3, "StaticLevels", 9))
-            Assert.Equal(" Reach 2 Combos ", Menu.Text("runGoalText"));
+            Assert.Equal(" Reach 2 Combos ", Play.Text("runGoalText"));
     }
 
     [Fact]
