@@ -89,15 +89,17 @@ public static class RaceScene
         sun.type = LightType.Directional;
         sun.intensity = 0.7f;
 
-        // ---- camera ----
-        GameObject cam = Scenes.Make("Main Camera", null, "MainCamera");
-        cam.transform.position = new Vector3(0f, 11.770023f, -18f);
+        // ---- camera: CameraController drives an unpitched rig along the road (it translates
+        // along its own forward); the pitched camera rides in it ----
+        GameObject rig = Scenes.Make("CameraRig");
+        rig.transform.position = new Vector3(0f, 11.770023f, -18f);
+        rig.AddComponent<CameraController>();
+        GameObject cam = Scenes.Make("Main Camera", rig.transform, "MainCamera");
         cam.transform.rotation = Quaternion.Euler(32f, 0f, 0f);
         cam.AddComponent<Camera>();
         cam.AddComponent<UnityStandardAssets.ImageEffects.MotionBlur>();
         cam.AddComponent<UnityStandardAssets.Cameras.AutoCam>();
         cam.AddComponent<RFX4_CameraShake>();
-        cam.AddComponent<CameraController>();
         cam.AddComponent<CameraScript>().lights = sun.gameObject;
         // CameraShake's camTransform stays unset: it shakes its own object.
         Scenes.Make<CameraShake>("CameraShake", cam.transform);
@@ -166,7 +168,8 @@ public static class RaceScene
         Text pauseMission = Scenes.Label("PauseMissionText", pausePanel.transform);
         Text energyTime = Scenes.Label("EnergyTimeText", pausePanel.transform);
         GameObject[] energyBars = Objects(pausePanel.transform, "EnergyBar0", "EnergyBar1", "EnergyBar2", "EnergyBar3");
-        GameObject refillPanel = Scenes.Make("RefillPanel", pausePanel.transform);
+        // FailRestart shows it on the game-over screen, where the pause panel is hidden.
+        GameObject refillPanel = Scenes.Make("RefillPanel", canvas);
 
         GameObject revivePanel = Scenes.Make("RevivePanel", canvas, null, false);
         Image reviveSlider = Scenes.Make<Image>("ReviveSlider", revivePanel.transform);
