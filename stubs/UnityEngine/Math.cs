@@ -124,7 +124,7 @@ namespace UnityEngine
             float wa = (float)Math.Sin((1 - t) * th) / s, wb = (float)Math.Sin(t * th) / s;
             return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
         }
-        static Quaternion Normalize(Quaternion q)
+        internal static Quaternion Normalize(Quaternion q)
         {
             float m = (float)Math.Sqrt(Dot(q, q));
             return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);

@@ -344,11 +344,11 @@ namespace UnityEngine
         public void Rotate(Vector3 eulers, Space relativeTo)
         {
             Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRot = localRot * q;
-            else rotation = q * rotation;
+            if (relativeTo == Space.Self) localRot = Quaternion.Normalize(localRot * q);
+            else rotation = Quaternion.Normalize(q * rotation);
         }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-        public void Rotate(Vector3 axis, float angle) { localRot = localRot * Quaternion.AngleAxis(angle, axis); }
+        public void Rotate(Vector3 axis, float angle) { localRot = Quaternion.Normalize(localRot * Quaternion.AngleAxis(angle, axis)); }
         public void LookAt(Transform target) { LookAt(target.position); }
         public void LookAt(Vector3 worldPosition)
         {
