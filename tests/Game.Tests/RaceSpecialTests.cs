@@ -1,0 +1,216 @@
+// The race's special cars, their powers, the air and the police (scene 2): jobs J24, J25, J26 and
+// J28, then the rules they rest on.
+using UnityEngine;
+using Xunit;
+
+public class RaceSpecialTests
+{
+    static readonly string[] SwapTags = { "BigFootSwap", "TankSwap", "FireTruckSwap", "PlaneSwap", "UFOSwap" };
+
+    static InstantiateTrafficCars Spawner { get { return Play.Find<InstantiateTrafficCars>(); } }
+
+    /// <summary>A copy of one of the race's own prefabs that far ahead of the car, in its lane, through its first frame.</summary>
+    static GameObject Ahead(GameObject prefab, float z = 20f)
+    {
+        GameObject go = Object.Instantiate(prefab, Race.Car.transform.GetChild(0).position + new Vector3(0f, 0f, z), Quaternion.identity);
+        Engine.Frame();
+        return go;
+    }
+
+    /// <summary>The car meets special car n's swap on the road (0 BigFoot, 1 Tank, 2 FireTruck, 3 Plane, 4 UFO).</summary>
+    static void Swap(Play play, int n)
+    {
+        Ahead(Spawner.SpcialCars[n], 40f);
+        play.Touch(SwapTags[n]).Wait(0.1f);
+    }
+
+    static Collider Col(GameObject go) { return go.GetComponent<Collider>(); }
+    static Collider Col(string name) { return GameObject.Find(name).GetComponent<Collider>(); }
+
+    /// <summary>Three bolts picked up on the road: the booster.</summary>
+    static void Booster(Play play)
+    {
+        for (int i = 0; i < 3; i++)
+        {
+            Ahead(Spawner.boltObject);
+            play.Touch("Turbo").Wait(0.1f);
+        }
+    }
+
+    /// <summary>Runs the frames of the given seconds; whether the model was hidden in any of them.</summary>
+    static bool Blinks(Play play, GameObject model, float seconds)
+    {
+        bool hidden = false;
+        for (float t = 0f; t < seconds; t += Engine.FrameTime)
+        {
+            play.Wait(Engine.FrameTime);
+            hidden |= !model.activeSelf;
+        }
+        return hidden;
+    }
+
+    [Fact]
+    public void J24_SpecialCarsBoughtOrTouchedLastTheirTimeBlinkingAtTheEnd()
+    {
+        using (Play play = new Play(2, "specialCarUpgrations5", 2, "specialCarUpgrations2", 1))
+        {
+            ActivatePlayerCar apc = ActivatePlayerCar.Instance;
+            play.Click("ActivatePlayerCar.SpecialCarSwaperStart", "4");
+            Assert.Equal(500, CarSelection.cash);
+            Assert.Equal(500, PlayerPrefs.GetInt("Cash"));
+            Assert.Equal("Purchased", Play.Text("SpecialCarPrice"));
+            play.Click("StartingManager.TouchButtons");
+            play.Wait(0.1f);
+            // The bought UFO: its level's 17 s and 10 more, on the road from the start.
+            Assert.True(apc.SpecialCars[4].activeSelf);
+            Assert.False(apc.PlayerCars[0].activeSelf);
+            GameObject model = apc.SpecialCars[4].transform.GetChild(0).gameObject;
+            Assert.False(Blinks(play, model, 23.7f));
+            Assert.True(Blinks(play, model, 3f));
+            play.Wait(0.3f);
+            Assert.False(apc.SpecialCars[4].activeSelf);
+            Assert.True(apc.PlayerCars[0].activeSelf);
+            Assert.Equal(0, ActivatePlayerCar.specialNumber);
+
+            // A touched tank: its level's 14 s.
+            Swap(play, 1);
+            Assert.True(apc.SpecialCars[1].activeSelf);
+            Assert.False(apc.PlayerCars[0].activeSelf);
+            Assert.Equal(2, ActivatePlayerCar.specialNumber);
+            Assert.Equal(14f, apc.specialCarActiveTimerr);
+        }
+    }
+
+    [Fact]
+    public void J25_EachSpecialPowerWrecksTrafficAndRaisesItsSavedTotal()
+    {
+        string[] saved = { "MonsterCarDestroyed", "tankCarDestroyed", "FireTruckCarDestroyed", "planeCarDestroyed", "UFOCarDestroyed" };
+        for (int n = 0; n < 5; n++)
+            using (Play play = Race.Start(saved[n], 4))
+            {
+                Swap(play, n);
+                GameObject car = Ahead(Spawner.TrafficCars[0]);
+                Collider back = car.transform.GetChild(0).Find("BackCollider").GetComponent<Collider>();
+                if (n == 0) play.Touch("BacCollider");
+                if (n == 1)
+                {
+                    // The tank fires left: its left collider is on for the shot.
+                    play.Click("CarControlNew.IsFucntionLeft", "true");
+                    Assert.True(Col("TankLeftCollider").enabled);
+                    Engine.Contact(Col("TankLeftCollider"), back);
+                }
+                if (n == 2) Engine.Contact(Col("FireWater"), Col(car));
+                if (n == 3)
+                {
+                    // The plane fires once on the ground.
+                    play.Touch("Ground").Wait(0.2f);
+                    Engine.Contact(Col("PlaneBullet(Clone)"), Col(car));
+                }
+                if (n == 4)
+                {
+                    Engine.Contact(Col("UFOBeam"), Col(car));
+                    Engine.Contact(Col("UFOBeam"), back);
+                }
+                play.Wait(1.3f);
+                Assert.Equal(5, PlayerPrefs.GetInt(saved[n]));
+                // The race's own tally, which its goals read, counts the kill too.
+                int[] race = { CarControlNew.currentMonsterCarDestroyed, CarControlNew.currenttankCarDestroyed, CarControlNew.currentFireTruckCarDestroyed,
+                    CarControlNew.currentplaneCarDestroyed, CarControlNew.currentUFOCarDestroyed };
+                Assert.Equal(1, race[n]);
+                if (n == 2) Assert.True(car.transform.GetChild(0).GetComponent<Animator>().enabled, "knocked out of its lane");
+                else Assert.True(car == null, "special car " + n + " wrecks the car");
+            }
+    }
+
+    [Fact]
+    public void J26_RampJumpLandingAndFlyingThroughTheHelicoptersBullsEye()
+    {
+        using (Play play = Race.Start("StaticLevels", 1, "jumps", 2, "OnAir", 5))
+        {
+            ActivatePlayerCar.Instance.Gametime = 100f;
+            CarControlNew control = CarControlNew.Instance;
+            Ahead(Spawner.TrafficCars[7]);
+            play.Touch("TruckTurbo").Wait(0.1f);
+            Assert.Equal(3, PlayerPrefs.GetInt("jumps"));
+            Assert.False(CarControlNew.isGrounded);
+            // In the air the car smashes what it meets.
+            GameObject hit = Ahead(Spawner.TrafficCars[0], 10f);
+            play.Touch("BacCollider").Wait(1f);
+            Assert.True(hit == null);
+            Assert.Equal(control.maxSpeed + 25f, CarControlNew.carSpeed);
+            play.Touch("Ground").Wait(0.05f);
+            Assert.True(control.LandingEffect[0].activeSelf);
+            Assert.True(control.Cameraaa.GetComponent<RFX4_CameraShake>().enabled);
+
+            OnAirManager air = Play.Find<OnAirManager>();
+            while (!air.helicopter.activeSelf && Time.time < 61f) play.Wait(0.1f);
+            Assert.InRange(Time.time, 30f, 60.1f);
+            play.Touch("OnAir").Wait(0.1f);
+            for (int i = 0; i < 30; i++)
+            {
+                Commands.Touch("OnAir", "stay");
+                play.Wait(Engine.FrameTime);
+            }
+            Commands.Touch("OnAir", "exit");
+            play.Wait(0.3f);
+            Assert.Equal(6, PlayerPrefs.GetInt("OnAir"));
+            Assert.Equal(1, control.onAirCounter);
+            // A coin falls at once and one every 0.22 s while in it, each one coin of cash, saved.
+            Assert.Equal(1004, CarSelection.cash);
+            Assert.Equal(1004, PlayerPrefs.GetInt("Cash"));
+        }
+    }
+
+    [Fact]
+    public void J28_PoliceJoinWithASirenAndTheBoosterDestroysThemAll()
+    {
+        using (Play play = Race.Start())
+        {
+            PoliceCarsManager manager = Play.Find<PoliceCarsManager>();
+            GameObject[] police = manager.policeCars;
+            PoliceDestroyeddd holder = Play.Find<PoliceDestroyeddd>();
+            manager.timerrr = 0f;
+            play.Wait(0.6f);
+            Assert.All(police, car => Assert.True(car.activeSelf));
+            Assert.Contains(manager.randomPoliceSounds, siren => siren.isPlaying);
+            Assert.Equal(CarControlNew.carSpeed + 20f, police[2].GetComponent<PoliceCarSpecial>().policeCarSpeed);
+            // A bump from behind slows the car to 40.
+            play.Touch("PoliceBack").Wait(0.05f);
+            Assert.Equal(40f, CarControlNew.carSpeed);
+
+            Booster(play);
+            for (int i = 1; i <= 3; i++)
+            {
+                play.Touch("PoliceBack").Wait(1f);
+                Assert.Equal(i, ActivatePlayerCar.PoliceCarDestroyed);
+                Assert.Equal(3 - i, System.Array.FindAll(police, car => car != null).Length);
+            }
+            play.Wait(0.3f);
+            Assert.True(holder.policeDestroyed.isPlaying);
+            Assert.True(holder == null);
+        }
+    }
+
+    [Fact]
+    public void SpecialCarTimeRunsOnTheGroundOnlyAndASecondCarAlsoBlinksAndEnds()
+    {
+        using (Play play = Race.Start())
+        {
+            ActivatePlayerCar apc = ActivatePlayerCar.Instance;
+            for (int n = 0; n < 5; n += 4)
+            {
+                Swap(play, n);
+                play.Wait(3f);
+                Assert.Equal(13f, apc.specialCarActiveTimerr);
+                play.Touch("Ground").Wait(9.9f);
+                GameObject model = apc.SpecialCars[n].transform.GetChild(0).gameObject;
+                Assert.True(Blinks(play, model, 3.2f), "special car " + n + " blinks");
+                Assert.False(apc.specialCarActivated);
+                Assert.False(apc.SpecialCars[n].activeSelf);
+                Assert.True(apc.PlayerCars[0].activeSelf);
+                play.Wait(1f);
+                Assert.True(Engine.Errors.Count == 0, "special car " + n + " ends cleanly");
+            }
+        }
+    }
+}
