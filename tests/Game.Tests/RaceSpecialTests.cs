@@ -192,12 +192,137 @@ public class RaceSpecialTests
     }
 
     [Fact]
+    public void ARampCountsOnceAndItsSmashingEndsASecondAfterLanding()
+    {
+        using (Play play = Race.Start())
+        {
+            Ahead(Spawner.TrafficCars[7]);
+            play.Touch("TruckTurbo").Touch("TruckTurbo").Wait(0.3f);
+            Assert.Equal(1, PlayerPrefs.GetInt("jumps"));
+            play.Touch("TruckTurbo").Wait(0.1f);
+            Assert.Equal(2, PlayerPrefs.GetInt("jumps"));
+            Assert.Equal(2, ActivatePlayerCar.jumpsCounter);
+            play.Touch("Ground").Wait(1.1f);
+            Assert.False(CarControlNew.Instance.LandingEffect[0].activeSelf);
+            // On the ground again a car's back is a crash: the car slows to 40, the other stays.
+            GameObject car = Ahead(Spawner.TrafficCars[0], 10f);
+            play.Touch("BacCollider").Wait(1f);
+            Assert.True(car != null);
+            Assert.Equal(0, TrafficestroyManager.destroyedCarsBooster);
+            Assert.InRange(CarControlNew.carSpeed, 40f, 41f);
+        }
+    }
+
+    [Fact]
+    public void TheBullsEyeCountsEachPassOnceAndTheHelicopterLeavesAfterItsWindow()
+    {
+        using (Play play = Race.Start())
+        {
+            OnAirManager air = Play.Find<OnAirManager>();
+            air.Invoke("helicopterManager", 0f);
+            play.Wait(0.1f);
+            Assert.True(air.helicopter.activeSelf);
+            float window = air.randomTimer;
+            Assert.InRange(window, 6.8f, 10f);
+            for (int pass = 1; pass <= 2; pass++)
+            {
+                play.Touch("OnAir").Wait(0.1f);
+                Commands.Touch("OnAir", "stay");
+                play.Touch("OnAir").Wait(0.1f);
+                Assert.Equal(pass, CarControlNew.Instance.onAirCounter);
+                Commands.Touch("OnAir", "exit");
+            }
+            Assert.Equal(2, PlayerPrefs.GetInt("OnAir"));
+            // It blinks in its last 2 s, then goes.
+            play.Wait(window - 2.8f);
+            Assert.True(air.bullsEye.enabled);
+            Assert.True(Blinks(play, air.helicopter.transform.GetChild(0).gameObject, 1f));
+            play.Wait(1.5f);
+            Assert.False(air.helicopter.activeSelf);
+            Assert.False(OnAirManager.isOnAirActivated);
+        }
+    }
+
+    [Fact]
+    public void PoliceComeAfterTheirTimeOneByOneAndTheSirenSoundsOnlyNearTheCar()
+    {
+        using (Play play = Race.Start("StaticLevels", 1))
+        {
+            ActivatePlayerCar.Instance.Gametime = 200f;
+            PoliceCarsManager manager = Play.Find<PoliceCarsManager>();
+            GameObject[] police = manager.policeCars;
+            float due = manager.timerrr;
+            Assert.InRange(due, 39.8f, 99f);
+            play.Wait(due - 0.2f);
+            Assert.All(police, car => Assert.False(car.activeSelf));
+            // They join 0.2, 0.3 and 0.5 s after it.
+            play.Wait(0.45f);
+            Assert.True(police[0].activeSelf);
+            Assert.False(police[1].activeSelf);
+            play.Wait(0.15f);
+            Assert.True(police[1].activeSelf);
+            Assert.False(police[2].activeSelf);
+            play.Wait(0.2f);
+            Assert.True(police[2].activeSelf);
+            play.Wait(0.2f);
+            Assert.True(manager == null);
+            // They come from far behind, 20 faster: the siren sounds once within 80.
+            AudioSource siren = police[0].GetComponent<AudioSource>();
+            Assert.True(Vector3.Distance(police[0].transform.position, Race.Car.transform.position) > 80f);
+            Assert.False(siren.isPlaying);
+            for (int i = 0; i < 300 && Vector3.Distance(police[0].transform.position, Race.Car.transform.position) > 79f; i++) play.Wait(0.1f);
+            Assert.True(siren.isPlaying);
+        }
+    }
+
+    [Fact]
+    public void BigFootTankAndUFODestroyAPoliceCarAndCountIt()
+    {
+        foreach (int n in new[] { 0, 1, 4 })
+            using (Play play = Race.Start("MonsterCarDestroyed", 2))
+            {
+                Swap(play, n);
+                Play.Find<PoliceCarsManager>().timerrr = 0f;
+                play.Wait(0.6f);
+                GameObject police = Play.Find<PoliceCarsManager>().policeCars[0];
+                Collider back = police.GetComponentInChildren<PoliceCarBackColliders>().GetComponent<Collider>();
+                // BigFoot's body, the tank's shot or the UFO's beam meets its back.
+                if (n == 0) Engine.Contact(Col(Race.Car.transform.GetChild(0).gameObject), back);
+                if (n == 1) Engine.Contact(Col("TankLeftCollider"), back);
+                // Issue 7.1: an abducted police car was never removed.
+                if (n == 4) Engine.Contact(Col("UFOBeam"), back);
+                play.Wait(1.3f);
+                Assert.True(police == null, "special car " + n + " destroys the police car");
+                Assert.Equal(1, ActivatePlayerCar.PoliceCarDestroyed);
+                Assert.Equal(n == 0 ? 3 : 2, PlayerPrefs.GetInt("MonsterCarDestroyed"));
+            }
+    }
+
+    [Fact]
+    public void ASpecialCarBeforeTheStartNeedsAll500Coins()
+    {
+        foreach (int cash in new[] { 499, 500 })
+            using (Play play = new Play(2, "Cash", cash))
+            {
+                CarSelection.cash = cash;
+                play.Click("ActivatePlayerCar.SpecialCarSwaperStart", "1");
+                Assert.Equal(cash < 500, Play.On("NotEnoughCash"));
+                play.Click("StartingManager.TouchButtons");
+                play.Wait(0.1f);
+                Assert.Equal(cash == 500, ActivatePlayerCar.Instance.SpecialCars[1].activeSelf);
+                Assert.Equal(cash % 500, CarSelection.cash);
+                Assert.Equal(cash % 500, PlayerPrefs.GetInt("Cash"));
+            }
+    }
+
+    [Fact]
     public void SpecialCarTimeRunsOnTheGroundOnlyAndASecondCarAlsoBlinksAndEnds()
     {
         using (Play play = Race.Start())
         {
             ActivatePlayerCar apc = ActivatePlayerCar.Instance;
-            for (int n = 0; n < 5; n += 4)
+            // BigFoot, then the UFO in the same race; in the air their time stands still.
+            foreach (int n in new[] { 0, 4 })
             {
                 Swap(play, n);
                 play.Wait(3f);
