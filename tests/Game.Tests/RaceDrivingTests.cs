@@ -293,13 +293,8 @@ public class RaceDrivingTests
     [Fact]
     public void TunnelDimsTheLightAndAShakeRestsAfterItsDuration()
     {
-        using (Play play = new Play(-1))
+        using (Play play = Race.StartIn(2))
         {
-            RaceScene.NewPlayerFromMenu();
-            EnvironmentSelection.environmentNumber = 2;
-            Engine.Load(2);
-            Engine.Frame();
-            play.Click("StartingManager.TouchButtons");
             Light sun = Play.Find<CameraScript>().lights.GetComponent<Light>();
             Commands.Touch("TunnelEnter");
             play.Wait(1f);

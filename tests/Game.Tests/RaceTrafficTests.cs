@@ -18,19 +18,6 @@ public class RaceTrafficTests
         return play;
     }
 
-    /// <summary>A new player's race in the city, the environment the menu chose (it has a tunnel).</summary>
-    static Play City()
-    {
-        Play play = new Play(-1);
-        RaceScene.NewPlayerFromMenu();
-        EnvironmentSelection.environmentNumber = 2;
-        Engine.Load(2);
-        Engine.Frame();
-        play.Click("StartingManager.TouchButtons");
-        play.Wait(0.1f);
-        return play;
-    }
-
     /// <summary>The car's body: the collider that meets what is on the road.</summary>
     static Collider Body { get { return Race.Car.transform.GetChild(0).GetComponent<Collider>(); } }
 
@@ -70,7 +57,7 @@ public class RaceTrafficTests
     [Fact]
     public void J20_TrafficAheadInLanesAt45_BlinksAndLightsInTunnels_PickupsCome_EdgesRemoveWhatPassed()
     {
-        using (Play play = City())
+        using (Play play = Race.StartIn(2))
         {
             play.Wait(1f);
             GameObject first = Cars()[0];
