@@ -18,7 +18,6 @@ namespace UnityStandardAssets.Cameras
     }
 }
 
-[StandIn]
 public class RFX4_CameraShake : Behaviour
 {
 }

@@ -5,13 +5,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class AudioClip : Object { }
-
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
-        public float volume = 1f, pitch = 1f;
-        public bool loop, mute, playOnAwake = true;
+        public float volume = 1f;
+        public bool loop, mute;
         public bool isPlaying { get; private set; }
         /// <summary>How many times the sound was started, for the host and the tests.</summary>
         public int timesPlayed;
@@ -19,7 +16,6 @@ namespace UnityEngine
         public void Stop() { isPlaying = false; }
         public void Pause() { isPlaying = false; }
         public void UnPause() { isPlaying = true; }
-        public void PlayOneShot(AudioClip c) { timesPlayed++; }
     }
 
     public static class AudioListener
@@ -32,13 +28,10 @@ namespace UnityEngine
         public float speed = 1f;
         public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public void SetBool(string name, bool value) { parameters[name] = value; }
-        public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
         public void SetTrigger(string name) { parameters[name] = true; }
         public void ResetTrigger(string name) { parameters[name] = false; }
         public void SetLayerWeight(int layer, float weight) { parameters["layer" + layer] = weight; }
-        public void Play(string state) { parameters["state"] = state; }
     }
 
     public enum RigidbodyConstraints
@@ -46,24 +39,16 @@ namespace UnityEngine
         None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16,
         FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
     }
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
     /// <summary>Keeps what it is given; nothing moves, as there is no simulation.</summary>
     public class Rigidbody : Component
     {
-        public Vector3 velocity, angularVelocity;
-        public float mass = 1f, drag, angularDrag;
-        public bool isKinematic, useGravity = true;
+        public bool isKinematic;
         public RigidbodyConstraints constraints;
         public Vector3 totalForce, totalTorque;
         public void AddForce(Vector3 f) { totalForce += f; }
-        public void AddForce(Vector3 f, ForceMode mode) { totalForce += f; }
-        public void AddForce(float x, float y, float z) { totalForce += new Vector3(x, y, z); }
         public void AddRelativeForce(Vector3 f) { totalForce += transform.rotation * f; }
-        public void AddRelativeForce(Vector3 f, ForceMode mode) { totalForce += transform.rotation * f; }
         public void AddTorque(Vector3 t) { totalTorque += t; }
-        public void AddTorque(Vector3 t, ForceMode mode) { totalTorque += t; }
-        public void AddTorque(float x, float y, float z) { totalTorque += new Vector3(x, y, z); }
     }
 
     public class PhysicMaterial : Object { }
@@ -92,11 +77,6 @@ namespace UnityEngine
     {
         public Vector3 center, size = Vector3.one;
     }
-    public class SphereCollider : Collider
-    {
-        public float radius = 0.5f;
-    }
-    public class MeshCollider : Collider { }
 
     public class Collision
     {
@@ -133,34 +113,29 @@ namespace UnityEngine
         }
     }
 
-    public class Texture : Object { }
     public class Sprite : Object { }
     public class Material : Object
     {
         public Color color = Color.white;
-        public Texture mainTexture;
     }
     public class Renderer : Component
     {
         internal bool isEnabled = true;
         public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
         public Material material;
-        public Material[] materials = new Material[0];
-        public Material sharedMaterial { get { return material; } set { material = value; } }
     }
     public class MeshRenderer : Renderer { }
 
     public enum LightType { Spot, Directional, Point, Area }
     public class Light : Behaviour
     {
-        public float intensity = 1f, range = 10f;
+        public float intensity = 1f;
         public LightType type = LightType.Point;
         public Color color = Color.white;
     }
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60f;
         public static Camera main
         {
             get

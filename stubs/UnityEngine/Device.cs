@@ -8,12 +8,12 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time, deltaTime, unscaledDeltaTime, timeScale = 1f;
+        public static float time, deltaTime, timeScale = 1f;
         public static float fixedDeltaTime = 0.02f;
         public static int frameCount;
         internal static void Reset()
         {
-            time = 0f; deltaTime = 0f; unscaledDeltaTime = 0f; timeScale = 1f; frameCount = 0;
+            time = 0f; deltaTime = 0f; timeScale = 1f; frameCount = 0;
         }
     }
 
@@ -23,7 +23,6 @@ namespace UnityEngine
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public static void SetInt(string key, int value) { values[key] = value; }
         public static void SetFloat(string key, float value) { values[key] = value; }
-        public static void SetString(string key, string value) { values[key] = value; }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue)
         {
@@ -36,14 +35,7 @@ namespace UnityEngine
             object v;
             return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
         }
-        public static string GetString(string key) { return GetString(key, ""); }
-        public static string GetString(string key, string defaultValue)
-        {
-            object v;
-            return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
-        }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); }
         public static void DeleteAll() { values.Clear(); }
         public static void Save() { }
     }
@@ -63,13 +55,10 @@ namespace UnityEngine
         public static void SetMouse(bool pressed, Vector3 at) { held = pressed; position = at; }
 
         public static bool GetKeyUp(KeyCode key) { return releasing.Contains(key); }
-        public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKey(KeyCode key) { return false; }
         public static bool GetMouseButton(int button) { return button == 0 && wasHeld; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
         public static Vector3 mousePosition { get { return position; } }
-        public static int touchCount { get { return wasHeld ? 1 : 0; } }
 
         internal static void BeginFrame()
         {
@@ -87,7 +76,6 @@ namespace UnityEngine
     {
         /// <summary>The game's bundle id; a plain placeholder here.</summary>
         public static string bundleIdentifier = "com.example.trafficracing";
-        public static string identifier { get { return bundleIdentifier; } }
         public static bool quitRequested;
         public static string lastURL;
         public static void Quit() { quitRequested = true; }
@@ -115,7 +103,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { }
-        public static void LogWarning(object message) { }
         public static void LogError(object message) { Console.Error.WriteLine(message); }
     }
 

@@ -52,8 +52,7 @@ namespace UnityEngine
         /// <summary>Ends every object of the current scene and builds scene index in its place.</summary>
         public static void Load(int index)
         {
-            foreach (GameObject go in roots.ToArray())
-                if (!go.keepOnLoad) DestroyNow(go);
+            foreach (GameObject go in roots.ToArray()) DestroyNow(go);
             destroys.RemoveAll(d => d.Key.destroyed);
             LoadedScene = index;
             loading = true;
@@ -160,7 +159,6 @@ namespace UnityEngine
             Input.BeginFrame();
             float dt = FrameTime * Time.timeScale;
             Time.frameCount++;
-            Time.unscaledDeltaTime = FrameTime;
             Starts();
             fixedAccumulator += dt;
             while (fixedAccumulator >= Time.fixedDeltaTime - 1e-6f)
@@ -346,10 +344,9 @@ namespace UnityEngine
             Step(co);
             return co;
         }
-        internal static void StopCoroutines(MonoBehaviour mb, string name, Coroutine routine)
+        internal static void StopCoroutines(MonoBehaviour mb, string name)
         {
-            foreach (Coroutine co in coroutines.FindAll(c => c.owner == (object)mb
-                && (routine == null || c == routine) && (name == null || c.name == name)))
+            foreach (Coroutine co in coroutines.FindAll(c => c.owner == (object)mb && c.name == name))
             {
                 co.done = true;
                 coroutines.Remove(co);
@@ -493,7 +490,7 @@ namespace UnityEngine
         {
             for (Type t = from.GetType(); t != typeof(Object); t = t.BaseType)
             {
-                bool engineType = t.Namespace != null || t.Assembly != typeof(Engine).Assembly || IsStandIn(t);
+                bool engineType = t.Namespace != null;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (structural.Contains(f.Name) || f.IsNotSerialized || f.IsInitOnly) continue;
@@ -502,7 +499,6 @@ namespace UnityEngine
                 }
             }
         }
-        static bool IsStandIn(Type t) { return t.GetCustomAttribute<StandInAttribute>() != null; }
 
         static object Remap(object value, Dictionary<object, object> map)
         {
@@ -526,8 +522,4 @@ namespace UnityEngine
             return value;
         }
     }
-
-    /// <summary>Marks a stand-in component outside the engine's namespaces whose whole state is kept by Instantiate.</summary>
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class StandInAttribute : Attribute { }
 }

@@ -4,16 +4,6 @@ using System;
 
 namespace UnityEngine
 {
-    public struct Vector2
-    {
-        public float x, y;
-        public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
-        public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-        public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-    }
-
     public struct Vector3
     {
         public float x, y, z;
@@ -164,8 +154,6 @@ namespace UnityEngine
         public const float Infinity = float.PositiveInfinity;
         public static float Abs(float f) { return Math.Abs(f); }
         public static int Abs(int f) { return Math.Abs(f); }
-        public static float Sin(float f) { return (float)Math.Sin(f); }
-        public static float Cos(float f) { return (float)Math.Cos(f); }
         public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
         public static float Min(float a, float b) { return a < b ? a : b; }
         public static float Max(float a, float b) { return a > b ? a : b; }
@@ -174,7 +162,6 @@ namespace UnityEngine
         public static float Floor(float f) { return (float)Math.Floor(f); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
         public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
-        public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
         public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
         public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
         public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
@@ -186,10 +173,6 @@ namespace UnityEngine
             return a + d * Clamp01(t);
         }
         public static float Repeat(float t, float length) { return Clamp(t - Floor(t / length) * length, 0f, length); }
-        public static float MoveTowards(float current, float target, float maxDelta)
-        {
-            return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
-        }
         public static float SmoothDamp(float current, float target, ref float velocity, float smoothTime)
         {
             smoothTime = Max(0.0001f, smoothTime);
@@ -212,7 +195,6 @@ namespace UnityEngine
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
         /// <summary>Real numbers: both ends included.</summary>
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-        public static float value { get { return (float)rng.NextDouble(); } }
         public static Vector3 insideUnitSphere
         {
             get
@@ -230,7 +212,6 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
         public static Color white { get { return new Color(1, 1, 1, 1); } }
-        public static Color black { get { return new Color(0, 0, 0, 1); } }
         public static Color operator +(Color x, Color y) { return new Color(x.r + y.r, x.g + y.g, x.b + y.b, x.a + y.a); }
         public static Color operator -(Color x, Color y) { return new Color(x.r - y.r, x.g - y.g, x.b - y.b, x.a - y.a); }
         public static Color operator /(Color x, float d) { return new Color(x.r / d, x.g / d, x.b / d, x.a / d); }

@@ -29,11 +29,6 @@ namespace UnityEngine
         public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
         public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-        public static void DontDestroyOnLoad(Object obj)
-        {
-            GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject.keepOnLoad = true;
-        }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -60,7 +55,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool selfActive = true;
         internal bool isPrefab;
-        internal bool keepOnLoad;
         readonly Transform ownTransform;
         public string tag = "Untagged";
         public int layer;
@@ -154,8 +148,6 @@ namespace UnityEngine
                 Collect(child.gameObject, includeInactive, list);
         }
 
-        public void SendMessage(string methodName) { Engine.Send(this, methodName); }
-
         /// <summary>An active object of the loaded scene by name, or by a path of names.</summary>
         public static GameObject Find(string name)
         {
@@ -180,7 +172,6 @@ namespace UnityEngine
                 if (go.tag == tag) return go;
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             List<GameObject> list = new List<GameObject>();
@@ -205,7 +196,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive) { return owner.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
-        public void SendMessage(string methodName) { owner.SendMessage(methodName); }
     }
 
     public class Behaviour : Component
@@ -221,7 +211,6 @@ namespace UnityEngine
                 Engine.EnabledChanged(this);
             }
         }
-        public bool isActiveAndEnabled { get { return isEnabled && owner.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -233,13 +222,10 @@ namespace UnityEngine
         public void CancelInvoke() { Engine.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
         public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
-        public bool IsInvoking() { return Engine.IsInvoking(this, null); }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
         public Coroutine StartCoroutine(string methodName) { return Engine.StartCoroutine(this, null, methodName); }
-        public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName, null); }
-        public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, null, routine); }
-        public void StopAllCoroutines() { Engine.StopCoroutines(this, null, null); }
+        public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
 
         public static void print(object message) { Debug.Log(message); }
     }
@@ -268,7 +254,6 @@ namespace UnityEngine
         public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
         public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
         public Vector3 localScale { get { return localScl; } set { localScl = value; } }
-        public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler(value); } }
 
         public Vector3 lossyScale
         {
@@ -295,7 +280,6 @@ namespace UnityEngine
             Vector3 s = lossyScale, q = Quaternion.Inverse(rotation) * (p - position);
             return new Vector3(s.x == 0 ? 0 : q.x / s.x, s.y == 0 ? 0 : q.y / s.y, s.z == 0 ? 0 : q.z / s.z);
         }
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
         public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
