@@ -273,10 +273,12 @@ namespace UnityEngine
         /// <summary>
         /// A contact between two colliders, as physics would report it: trigger messages when either
         /// is a trigger, else collision messages, to both objects (and to a parent that carries the
-        /// collider's rigidbody). phase is "Enter", "Stay" or "Exit".
+        /// collider's rigidbody). phase is "Enter", "Stay" or "Exit". Physics runs after the Start of
+        /// every object made before it, so those Starts run first.
         /// </summary>
         public static void Contact(Collider a, Collider b, string phase = "Enter")
         {
+            Starts();
             bool trigger = a.isTrigger || b.isTrigger;
             Deliver(a, b, trigger, phase);
             Deliver(b, a, trigger, phase);
