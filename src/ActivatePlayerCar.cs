@@ -375,9 +375,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 getUFO++;
                 Invoke("UFO",0.2f);
                 blastParticle.Play();
-                // This copies specialNumber before it is set to 5 below, so it takes whatever
-                // value specialNumber held before this pickup.
-                CarSelection.spcialCarNumberrr = specialNumber;
+                CarSelection.spcialCarNumberrr = 5;
                 specialCarActivated = true;
                 PlayerCars[CarSelection.carcounter].SetActive(false);
                 specialNumber = 5;

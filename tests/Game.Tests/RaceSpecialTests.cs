@@ -325,6 +325,8 @@ public class RaceSpecialTests
             foreach (int n in new[] { 0, 4 })
             {
                 Swap(play, n);
+                // The shared number of the car in use is this car's, the UFO's too.
+                Assert.Equal(n + 1, CarSelection.spcialCarNumberrr);
                 play.Wait(3f);
                 Assert.Equal(13f, apc.specialCarActiveTimerr);
                 play.Touch("Ground").Wait(9.9f);
