@@ -234,7 +234,10 @@ public class PoliceCarBackColliders : MonoBehaviour {
 				Animator animator = (gameObject.transform.parent).gameObject.GetComponent<Animator>();
 				animator.enabled = true;
 				animator.SetBool("UfoAbduct", true);
-				roots.GetComponent<TrafficCarMovement>().speed = CarControlNew.carSpeed + 100f;
+				if(roots.GetComponent<TrafficCarMovement>() != null)
+				{
+					roots.GetComponent<TrafficCarMovement>().speed = CarControlNew.carSpeed + 100f;
+				}
 				roots.transform.SetParent(col.gameObject.transform.root.GetChild(0));
 			}
 		}
