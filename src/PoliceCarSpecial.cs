@@ -202,33 +202,33 @@ public class PoliceCarSpecial : MonoBehaviour {
 
 		if(isTrafficOnWay){
 
-			// The checks run in sequence on the updated index, so one call can move it more than
-			// once. From 4 it ends at 2, and from 1 it returns to 1 with both direction flags set.
+			// Only the first matching check runs, so one call moves index one lane: 0 and 1 go
+			// right, 2 to 4 go left.
 			if(index >= 4){
 
 				index --;
 				islefttttt = true;
 			}
-			if(index == 1){
+			else if(index == 1){
 				
 				index ++;
 				isrighttttt = true;
 			}
 			
-			if(index == 2){
+			else if(index == 2){
 				
 				index --;
 				islefttttt = true;
 			}
 			
 			
-			if(index == 3){
+			else if(index == 3){
 				
 				index --;
 				islefttttt = true;
 			}
 			
-			if(index <= 0){
+			else if(index <= 0){
 
 				index ++;
 				isrighttttt = true;
@@ -261,11 +261,11 @@ public class PoliceCarSpecial : MonoBehaviour {
 		}
 
 
-		if (iswayclear == false) {
+		if (iswayclear == false && !IsInvoking ("ChnageLane")) {
 
 
-			// This is scheduled on every frame the flag is set, so several ChnageLane calls can be
-			// pending, each firing 0.43 s later.
+			// This is scheduled only when no ChnageLane call is pending, so the lane changes once
+			// per 0.43 s while the flag is set.
 			Invoke ("ChnageLane", 0.43f);
 
 		}

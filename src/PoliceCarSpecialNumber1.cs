@@ -72,7 +72,7 @@ public class PoliceCarSpecialNumber1 : MonoBehaviour
 					transform.Translate (0f, 0f, policeCarSpeed * Time.deltaTime);
 				}
 				
-				if (policeCar2.gameObject != null && PoliceCar1FollowPlayer.isPoliceCar1Collided == true) {
+				if (policeCar2.gameObject != null && policeCar1.gameObject != null && PoliceCar1FollowPlayer.isPoliceCar1Collided == true) {
 					policeCarSpeed = CarControlNew.carSpeed;
 					transform.Translate (0f, 0f, policeCarSpeed * Time.deltaTime);
 				}
@@ -205,25 +205,24 @@ public class PoliceCarSpecialNumber1 : MonoBehaviour
 	{
 		if (isTrafficOnWay == true) {
 			
-			// The checks run one after another, so one call can move index more than once: from 2
-			// it goes to 1 and then back to 2, and from 3 it goes to 2 and then to 1.
+			// One lane per call, away from the traffic: 0 and 1 go right, 2 to 4 go left.
 			if (index >= 4) {
 				index--;
 				islefttttt = true;
 			}
-			if (index == 1) {
+			else if (index == 1) {
 				index++;
 				isrighttttt = true;
 			}
-			if (index == 2) {
+			else if (index == 2) {
 				index--;
 				islefttttt = true;
 			}
-			if (index == 3) {
+			else if (index == 3) {
 				index--;
 				islefttttt = true;
 			}
-			if (index <= 0) {
+			else if (index <= 0) {
 					
 				index++;
 				isrighttttt = true;
@@ -251,9 +250,9 @@ public class PoliceCarSpecialNumber1 : MonoBehaviour
 			index = 0;
 		}
 		
-		if (iswayclear == false) {
-			// Update calls this every frame while the way is blocked, so several delayed
-			// ChnageLane calls can be queued at once, and each one moves the index again.
+		if (iswayclear == false && !IsInvoking ("ChnageLane")) {
+			// Only one delayed ChnageLane call is pending at a time while the way is blocked, so
+			// the index moves one lane per delay.
 			Invoke ("ChnageLane", 0.33f);
 		}
 		

@@ -74,7 +74,7 @@ public class PoliceCarSpecialNumber2 : MonoBehaviour
 					transform.Translate (0f, 0f, policeCarSpeed * Time.deltaTime);
 				}
 		
-				if (PoliceCar1FollowPlayer.isPoliceCar2Collided == true && policeCar3.gameObject != null) {
+				if (PoliceCar1FollowPlayer.isPoliceCar2Collided == true && policeCar3.gameObject != null && policeCar1.gameObject != null) {
 					policeCarSpeed = CarControlNew.carSpeed;
 					transform.Translate (0f, 0f, policeCarSpeed * Time.deltaTime);
 				}
@@ -209,25 +209,24 @@ public class PoliceCarSpecialNumber2 : MonoBehaviour
 	{
 		if (isTrafficOnWay == true) {
 			
-			// The checks are sequential, so some starting lanes move twice in one call, for
-			// example 2 → 1 → 2.
+			// One lane per call, away from the traffic: 0 and 1 go right, 2 to 4 go left.
 			if (index >= 4) {
 				index--;
 				islefttttt = true;
 			}
-			if (index == 1) {
+			else if (index == 1) {
 				index++;
 				isrighttttt = true;
 			}
-			if (index == 2) {
+			else if (index == 2) {
 				index--;
 				islefttttt = true;
 			}
-			if (index == 3) {
+			else if (index == 3) {
 				index--;
 				islefttttt = true;
 			}
-			if (index <= 0) {
+			else if (index <= 0) {
 			
 				index++;
 				isrighttttt = true;
@@ -254,9 +253,9 @@ public class PoliceCarSpecialNumber2 : MonoBehaviour
 			index = 0;
 		}
 		
-		if (iswayclear == false) {
-			// This is queued each frame while the way is blocked, so multiple delayed calls pile
-			// up.
+		if (iswayclear == false && !IsInvoking ("ChnageLane")) {
+			// One delayed call at a time while the way is blocked, so the car moves one lane per
+			// delay.
 			Invoke ("ChnageLane", 0.33f);
 		}
 		

@@ -276,6 +276,49 @@ public class RaceSpecialTests
     }
 
     [Fact]
+    public void PoliceCarsChangeOneLaneAtATimeAndFallBackOnceAPartnerIsGone()
+    {
+        // Car 1 gone and car 2 bumped, then car 3 gone and car 1 bumped.
+        foreach (int gone in new[] { 0, 2 })
+            using (Play play = Race.Start())
+            {
+                PoliceCarsManager manager = Play.Find<PoliceCarsManager>();
+                GameObject[] police = manager.policeCars;
+                PoliceCarSpecialNumber1 one = police[0].GetComponent<PoliceCarSpecialNumber1>();
+                PoliceCarSpecialNumber2 two = police[1].GetComponent<PoliceCarSpecialNumber2>();
+                PoliceCarSpecial three = police[2].GetComponent<PoliceCarSpecial>();
+                System.Func<int>[] lane = { () => one.index, () => two.index, () => three.index };
+                manager.timerrr = 0f;
+                // Their way stays blocked (the stand-in's rays meet nothing): half a second after
+                // it joins, each is one lane off the middle, not at the edge.
+                int[] frames = new int[3], at = { -9, -9, -9 };
+                while (at[2] == -9)
+                {
+                    play.Wait(Engine.FrameTime);
+                    for (int i = 0; i < 3; i++)
+                        if (police[i].activeSelf && ++frames[i] == 30) at[i] = lane[i]();
+                }
+                Assert.All(at, i => Assert.Equal(1, System.Math.Abs(i - 2)));
+                // Traffic ahead, not the player: from lane 4 one lane left, from lane 1 one right.
+                one.iswayclear = two.iswayclear = three.iswayclear = true;
+                one.isTrafficOnWay = two.isTrafficOnWay = three.isTrafficOnWay = true;
+                one.index = 4;
+                two.index = three.index = 1;
+                play.Wait(Engine.FrameTime);
+                Assert.Equal(new[] { 3, 2, 2 }, new[] { one.index, two.index, three.index });
+                // A car rammed and gone, a partner of it bumped from behind: that one falls back.
+                GameObject bumped = police[gone == 0 ? 1 : 0];
+                Engine.Contact(Col(Race.Car.transform.GetChild(0).gameObject), Col(police[gone]));
+                play.Wait(1.1f);
+                Assert.True(police[gone] == null);
+                Engine.Contact(Play.Find<PoliceCar1FollowPlayer>().GetComponent<Collider>(), Col(bumped));
+                float car = Race.Car.transform.position.z, z = bumped.transform.position.z;
+                play.Wait(0.5f);
+                Assert.True(bumped.transform.position.z - z < Race.Car.transform.position.z - car, "car " + (gone + 1) + " gone: the bumped one falls back");
+            }
+    }
+
+    [Fact]
     public void BigFootTankAndUFODestroyAPoliceCarAndCountIt()
     {
         foreach (int n in new[] { 0, 1, 4 })
