@@ -628,12 +628,12 @@ public class CarControlNew : MonoBehaviour
 
 	public void TankLeft()
 	{
-		this.SpecialCars[0].transform.rotation = Quaternion.Lerp(this.SpecialCars[0].transform.rotation, Quaternion.Euler(this.SpecialCars[0].transform.rotation.x, -15f, this.SpecialCars[0].transform.rotation.z), Time.deltaTime);
+		this.SpecialCars[0].transform.rotation = Quaternion.Lerp(this.SpecialCars[0].transform.rotation, Quaternion.Euler(this.SpecialCars[0].transform.eulerAngles.x, -15f, this.SpecialCars[0].transform.eulerAngles.z), Time.deltaTime);
 	}
 
 	public void TankRight()
 	{
-		this.SpecialCars[0].transform.rotation = Quaternion.Lerp(this.SpecialCars[0].transform.rotation, Quaternion.Euler(this.SpecialCars[0].transform.rotation.x, 15f, this.SpecialCars[0].transform.rotation.z), Time.deltaTime);
+		this.SpecialCars[0].transform.rotation = Quaternion.Lerp(this.SpecialCars[0].transform.rotation, Quaternion.Euler(this.SpecialCars[0].transform.eulerAngles.x, 15f, this.SpecialCars[0].transform.eulerAngles.z), Time.deltaTime);
 	}
 
 	/// <summary>

@@ -10,11 +10,12 @@ public class PoliceDestroyeddd : MonoBehaviour {
     {
 		 
     
-            // Once all children are gone, plays the sound and removes this object 0.2 s later.
+            // Once all children are gone, plays the sound once and removes this object 0.2 s later.
             if (gameObject.transform.childCount == 0)
             {
                 policeDestroyed.Play();
                 Destroy(this.gameObject, 0.2f);
+                enabled = false;
             }
 
     }

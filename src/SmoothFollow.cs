@@ -4,6 +4,7 @@ using UnityEngine;
 /// Camera follow that damps only the y rotation and the height, then places the camera distance
 /// behind the target and aims at it.
 /// </summary>
+[AddComponentMenu("Camera-Control/Smooth Follow")]
 public class SmoothFollow : MonoBehaviour
 {
     // The target we are following
@@ -16,7 +17,6 @@ public class SmoothFollow : MonoBehaviour
     public float heightDamping = 2.0f;
     public float rotationDamping = 3.0f;
 
-    [AddComponentMenu("Camera-Control/Smooth Follow")]
     void LateUpdate()
     {
         // Early out if we don't have a target
