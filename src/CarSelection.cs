@@ -183,7 +183,7 @@ public class CarSelection : MonoBehaviour
         car4Price = 6000;
         car5Price = 8000;
         car6Price = 10000;
-        car7Price = 1200;
+        car7Price = 12000;
         car8Price = 14000;
         car9Price = 15000;
         car10Price = 18000;

@@ -115,7 +115,7 @@ public static class MenuScene
         cars.rightButton = Scenes.Make("rightButton", gc);
         cars.car1Button = Scenes.Make("car1Button", gc);
         cars.diamondCarPrice = new[] { 10, 15, 20, 25, 30, 35, 40, 45, 50, 60, 70, 80, 90, 100, 120 };
-        int[] coinPrices = { 3000, 5000, 6000, 8000, 10000, 1200, 14000, 15000, 18000, 20000, 25000, 25000, 25000, 25000, 25000 };
+        int[] coinPrices = { 3000, 5000, 6000, 8000, 10000, 12000, 14000, 15000, 18000, 20000, 25000, 25000, 25000, 25000, 25000 };
         GameObject[] buyPanels = new GameObject[15];
         for (int n = 2; n <= 16; n++)
         {

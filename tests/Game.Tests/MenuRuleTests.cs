@@ -30,6 +30,7 @@ public class MenuRuleTests
             new object[] { "env", "UnlockingEnvironment.Environment1ButtonClicked", null, "Diamonds", 50, "CityEnvironmentUnlocked", 1 },
             new object[] { "env", "UnlockingEnvironment.Environment3ButtonClicked", null, "Diamonds", 200, "DesertEnvironmentUnlocked", 1 },
             new object[] { "garage", "CarSelection.Car2ButtonClicked", null, "Cash", 3000, "Car2Unlock", 2 },
+            new object[] { "garage", "CarSelection.Car7ButtonClicked", null, "Cash", 12000, "Car7Unlock", 7 },
             new object[] { "garage", "CarSelection.CarsDiamondPurchase", "0", "Diamonds", 10, "Car2Unlock", 2 },
             new object[] { "garage", "CarModifications.Shield", null, "Cash", 200, "Shield0", 1 },
             new object[] { "special", "CarSelection.SpecialCarTankButtonClicked", null, "Cash", 1000, "SpecialCar1Unlocked", 1 },
