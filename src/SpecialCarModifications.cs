@@ -54,18 +54,19 @@ public class SpecialCarModifications : MonoBehaviour
         { 
             buttonSound.Play();
             ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.spcialCarNumberrr);
-            // price must hold at least 11 entries (indices 0 to 10). A purchase at level 9 reads
-            // price[10] for the next label, so a 10-entry array throws there.
+            // price needs an entry for each level 0 to 9. After the tenth purchase no next price is
+            // read; the label turns to " Maxed " below.
             if (CarSelection.cash >= price[ModifiedTimes])
             {
-                // Cash is deducted and saved before the level rises. The UI and level writes come
-                // after, so an exception on the next lines leaves the coins spent without the
-                // upgrade recorded.
+                // Cash is deducted and saved before the level rises.
                 CarSelection.cash -= price[ModifiedTimes];
                
                 PlayerPrefs.SetInt("Cash", CarSelection.cash);
                 ModifiedTimes++;
-                priceText.text = price[ModifiedTimes].ToString();
+                if (ModifiedTimes < 10)
+                {
+                    priceText.text = price[ModifiedTimes].ToString();
+                }
                 // Both keys get the new level, so the cap check and the price index agree on the
                 // next press.
                 PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr, ModifiedTimes);

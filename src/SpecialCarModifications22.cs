@@ -37,8 +37,12 @@ public class SpecialCarModifications22 : MonoBehaviour
 				CarSelection.cash -= this.price[this.ModifiedTimes];
 				PlayerPrefs.SetInt("Cash", CarSelection.cash);
 				this.ModifiedTimes++;
-				// After the increment, the text shows the price of the next upgrade.
-				this.priceText.text = this.price[this.ModifiedTimes].ToString();
+				// After the increment, the text shows the price of the next upgrade. After the tenth
+				// there is none, and the text turns to " Maxed " below.
+				if (this.ModifiedTimes < 10)
+				{
+					this.priceText.text = this.price[this.ModifiedTimes].ToString();
+				}
 				// Both count keys are written together so that Start, Shield and Update see the
 				// same level.
 				PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr, this.ModifiedTimes);

@@ -203,7 +203,7 @@ public static class MenuScene
         GameObject durations = Scenes.Make("SpecialCarUpgrades", cars.modificationButton.transform);
         SpecialCarModifications duration = durations.AddComponent<SpecialCarModifications>();
         SpecialCarModifications22 duration22 = durations.AddComponent<SpecialCarModifications22>();
-        duration.price = duration22.price = new[] { 200, 300, 400, 500, 600, 800, 1000, 1200, 1500, 2000, 2500 };
+        duration.price = duration22.price = new[] { 200, 300, 400, 500, 600, 800, 1000, 1200, 1500, 2000 };
         duration.priceText = duration22.priceText = Scenes.Label("priceText", durations.transform);
         duration.UpdarationImagesSpecialCars = duration22.UpdarationImagesSpecialCars = Bars("durationBar", durations.transform, 10);
         duration.notenoght = duration22.notenoght = notenoughCash;

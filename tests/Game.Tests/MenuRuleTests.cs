@@ -138,6 +138,11 @@ public class MenuRuleTests
             Assert.Equal(10, PlayerPrefs.GetInt("NumberUpgradation1"));
             Assert.Equal(" Maxed ", Play.Text("priceText"));
             for (int i = 0; i < 10; i++) Assert.True(Play.On("durationBar" + i));
+            play.Click("CarSelection.SpecialCarNext");
+            for (int i = 0; i < 10; i++) play.Click("SpecialCarModifications22.Shield");
+            Assert.Equal(100000 - 6200 - 2 * 8500, PlayerPrefs.GetInt("Cash"));
+            Assert.Equal(10, PlayerPrefs.GetInt("NumberUpgradation2"));
+            Assert.Equal(" Maxed ", Play.Text("priceText"));
         }
     }
 
