@@ -271,7 +271,8 @@ public class MenuRuleTests
             Assert.Equal(5, PlayerPrefs.GetInt("CurrentMissionDetail"));
             Assert.Equal(3, PlayerPrefs.GetInt("CurrentLevels"));
         }
-        for (int seed = 0; seed < 6; seed++)
+        // Seed 35 draws goal 0, the coin goal.
+        foreach (int seed in new[] { 0, 1, 2, 3, 4, 5, 35 })
         {
             Random.InitState(seed);
             using (Play play = new Play(3, "StaticLevels", 10, "complete", 1, "Experience", seed < 3 ? 3 : 4))
@@ -292,5 +293,6 @@ public class MenuRuleTests
         Assert.Equal(target, LevelsRunGoalMainMenu.target);
         Assert.Contains(" " + target + " ", Play.Text("runGoalText") + " ");
         Assert.Equal(Play.Text("runGoalText"), LevelsRunGoalMainMenu.goalsValues);
+        Assert.Equal(goal == 0 || goal == 13, LevelsRunGoalMainMenu.isCollectCoins);
     }
 }
