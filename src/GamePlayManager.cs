@@ -142,9 +142,9 @@ public class GamePlayManager : MonoBehaviour {
 
 		if (RefillEnergy.TotalEnergy < 4) {
 			RefillEnergy.timerrrr -= Time.deltaTime;
-			// Formats the remaining seconds as m:ss, e.g. 125.4 gives "2:05" from
-			// Floor(125.4/60)=2 and 125.4%60=5.4.
-			string minutes = string.Format ("{0:0}:{1:00}", Mathf.Floor (RefillEnergy.timerrrr / 60f), (RefillEnergy.timerrrr % 60f));
+			// Formats the remaining seconds, rounded to whole ones, as m:ss, e.g. 125.4 gives "2:05"
+			// from Floor(125/60)=2 and 125%60=5, and 119.7 gives "2:00".
+			string minutes = string.Format ("{0:0}:{1:00}", Mathf.Floor (Mathf.RoundToInt (RefillEnergy.timerrrr) / 60f), (Mathf.RoundToInt (RefillEnergy.timerrrr) % 60));
 			totalEnergyTxt.GetComponent<Text> ().enabled = true;
 			totalEnergyTxt.text = minutes.ToString ();
 			if (RefillEnergy.timerrrr <= 0) {

@@ -67,8 +67,8 @@ public class RefillEnergy : MonoBehaviour {
 			
 			timerrrr -= 1f * Time.deltaTime;
 			
-			// Example: 125.4 shows as "2:05".
-			string timer = string.Format ("{0:0}:{1:00}", Mathf.Floor (timerrrr/ 60), timerrrr % 60);
+			// Example: 125.4 shows as "2:05", and 119.7 rounds to 120 and shows as "2:00".
+			string timer = string.Format ("{0:0}:{1:00}", Mathf.Floor (Mathf.RoundToInt (timerrrr)/ 60f), Mathf.RoundToInt (timerrrr) % 60);
 			totalEnergyTxt.GetComponent<Text> ().enabled = true;
 			totalEnergyTxt.text = timer.ToString ();
 			
