@@ -105,8 +105,9 @@ public class RewardedVideo_Admob : MonoBehaviour
 			ReviveManager.Instance.ReviveVideoReward();
 		}
 
-		// A fresh ad is requested after each reward so the next show can succeed.
-		this.loadRewardVideoAd();
+		// A fresh ad is requested after each reward so the next show can succeed. The handlers stay
+		// bound to the first instance, so the request goes through inst, the scene's live one.
+		inst.loadRewardVideoAd();
 	}
 
 	public void HandleOnAdLoaded(object sender, EventArgs args)
