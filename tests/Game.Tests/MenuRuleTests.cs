@@ -30,6 +30,7 @@ public class MenuRuleTests
             new object[] { "env", "UnlockingEnvironment.Environment1ButtonClicked", null, "Diamonds", 50, "CityEnvironmentUnlocked", 1 },
             new object[] { "env", "UnlockingEnvironment.Environment3ButtonClicked", null, "Diamonds", 200, "DesertEnvironmentUnlocked", 1 },
             new object[] { "garage", "CarSelection.Car2ButtonClicked", null, "Cash", 3000, "Car2Unlock", 2 },
+            new object[] { "garage", "CarSelection.Car7ButtonClicked", null, "Cash", 12000, "Car7Unlock", 7 },
             new object[] { "garage", "CarSelection.CarsDiamondPurchase", "0", "Diamonds", 10, "Car2Unlock", 2 },
             new object[] { "garage", "CarModifications.Shield", null, "Cash", 200, "Shield0", 1 },
             new object[] { "special", "CarSelection.SpecialCarTankButtonClicked", null, "Cash", 1000, "SpecialCar1Unlocked", 1 },
@@ -137,6 +138,11 @@ public class MenuRuleTests
             Assert.Equal(10, PlayerPrefs.GetInt("NumberUpgradation1"));
             Assert.Equal(" Maxed ", Play.Text("priceText"));
             for (int i = 0; i < 10; i++) Assert.True(Play.On("durationBar" + i));
+            play.Click("CarSelection.SpecialCarNext");
+            for (int i = 0; i < 10; i++) play.Click("SpecialCarModifications22.Shield");
+            Assert.Equal(100000 - 6200 - 2 * 8500, PlayerPrefs.GetInt("Cash"));
+            Assert.Equal(10, PlayerPrefs.GetInt("NumberUpgradation2"));
+            Assert.Equal(" Maxed ", Play.Text("priceText"));
         }
     }
 
@@ -265,7 +271,8 @@ public class MenuRuleTests
             Assert.Equal(5, PlayerPrefs.GetInt("CurrentMissionDetail"));
             Assert.Equal(3, PlayerPrefs.GetInt("CurrentLevels"));
         }
-        for (int seed = 0; seed < 6; seed++)
+        // Seed 35 draws goal 0, the coin goal.
+        foreach (int seed in new[] { 0, 1, 2, 3, 4, 5, 35 })
         {
             Random.InitState(seed);
             using (Play play = new Play(3, "StaticLevels", 10, "complete", 1, "Experience", seed < 3 ? 3 : 4))
@@ -286,5 +293,6 @@ public class MenuRuleTests
         Assert.Equal(target, LevelsRunGoalMainMenu.target);
         Assert.Contains(" " + target + " ", Play.Text("runGoalText") + " ");
         Assert.Equal(Play.Text("runGoalText"), LevelsRunGoalMainMenu.goalsValues);
+        Assert.Equal(goal == 0 || goal == 13, LevelsRunGoalMainMenu.isCollectCoins);
     }
 }
