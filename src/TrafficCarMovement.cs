@@ -214,10 +214,9 @@ public class TrafficCarMovement : MonoBehaviour
 						}
 					}
 				}
-				if (gameObject.transform.position.x <= -6f) {
-					// Needs x <= -6 and x >= 0.1 together, which can never both hold, so this
-					// branch never runs.
-					if (gameObject.transform.position.x >= 0.1f) {
+				if (gameObject.transform.position.x >= -6f) {
+					// Second-left lane (-5.8) to the centre.
+					if (gameObject.transform.position.x <= 0.1f) {
 						transform.position = new Vector3 (Mathf.Lerp (transform.position.x, 0f, Time.deltaTime * 2), transform.position.y, transform.position.z);
 						signals [0].SetActive (true);
 						Invoke ("SignalsRightOff", 0.2f);
@@ -240,7 +239,7 @@ public class TrafficCarMovement : MonoBehaviour
 						Invoke ("SignalsRightOff", 0.2f);
 						Invoke ("SwitchOffBoth", 0.8f);
 						if (gameObject.transform.position.x <= -5.8f) {
-							if (gameObject.transform.position.x >= -11.2f) {
+							if (gameObject.transform.position.x >= -6f) {
 								timer = Random.Range(4,12);
 								index = 1;
 								laneMovement = Random.Range (1, 3);
@@ -250,7 +249,7 @@ public class TrafficCarMovement : MonoBehaviour
 				}
 				}
 				// Left move mirrors the right one. The last two bands pull cars right of centre
-				// back toward 0 and 11 while showing the left signal.
+				// back toward 0 and 5.8 while showing the left signal.
 				if (laneMovement == 2) {
 					if (gameObject.transform.position.x <= 0.1f) {
 						if (gameObject.transform.position.x >= -6f) {
@@ -267,7 +266,7 @@ public class TrafficCarMovement : MonoBehaviour
 							}
 						}
 					}
-					if (gameObject.transform.position.x <= -6f) {
+					if (gameObject.transform.position.x <= -5.6f) {
 						if (gameObject.transform.position.x >= -11f) {
 							transform.position = new Vector3 (Mathf.Lerp (transform.position.x, -11f, Time.deltaTime * 2), transform.position.y, transform.position.z);
 							signals [1].SetActive (true);
@@ -314,14 +313,14 @@ public class TrafficCarMovement : MonoBehaviour
 					}
 					if (gameObject.transform.position.x >= 5.6f) {
 						if (gameObject.transform.position.x <= 11.2f) {
-							transform.position = new Vector3 (Mathf.Lerp (transform.position.x, 11f, Time.deltaTime * 2), transform.position.y, transform.position.z);
+							transform.position = new Vector3 (Mathf.Lerp (transform.position.x, 5.8f, Time.deltaTime * 2), transform.position.y, transform.position.z);
 							signals [1].SetActive (true);
 							Invoke ("SignalsLeftOff", 0.2f);
 							Invoke ("SwitchOffBoth", 0.8f);
-							if (gameObject.transform.position.x >= 10.8f ) {
-								if (gameObject.transform.position.x <= 11f) {
+							if (gameObject.transform.position.x >= 5.8f ) {
+								if (gameObject.transform.position.x <= 6f) {
 									timer = Random.Range(4,12);
-									index = 2;
+									index = 3;
 									laneMovement = Random.Range (1, 3);
 								}
 							}
