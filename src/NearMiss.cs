@@ -16,10 +16,11 @@ public class NearMiss : MonoBehaviour {
 
 	void ResetNearMiss(){
 	
-		// once is cleared only if speed is still above 50. Otherwise this trigger stays locked.
+		// once is cleared only if speed is still above 50. Otherwise it is checked again 2 s later.
 		if (CarControlNew.carSpeed > 50) {
 			once = false;
 		}
+		else Invoke ("ResetNearMiss", 2);
 
 	}
 

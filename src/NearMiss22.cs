@@ -10,12 +10,13 @@ public class NearMiss22 : MonoBehaviour
     }
     void ResetNearMiss()
     {
-        // This rearms only above speed 50; if speed is 50 or less when it runs, nothing calls it
-        // again.
+        // This rearms only above speed 50; if speed is 50 or less when it runs, it runs again 2 s
+        // later.
         if (CarControlNew.carSpeed > 50f)
         {
             once = false;
         }
+        else Invoke("ResetNearMiss", 2f);
     }
     public void OnTriggerEnter(Collider col)
     {
