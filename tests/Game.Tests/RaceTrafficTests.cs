@@ -38,11 +38,11 @@ public class RaceTrafficTests
     /// <summary>A part of a traffic car's model: BackCollider, LeftCollider, RightCollider, NearMiss, HeadLight.</summary>
     static GameObject Part(GameObject car, string name) { return car.transform.GetChild(0).Find(name).gameObject; }
 
-    /// <summary>What the spawner drops at its spawn point (a magnet, a shield, a given car), dropped now, without its dice.</summary>
-    static GameObject Drop(GameObject prefab)
+    /// <summary>What the spawner drops at its spawn point (a magnet, a shield, a given car), dropped now (in the lane at x), without its dice.</summary>
+    static GameObject Drop(GameObject prefab, float x = 0f)
     {
         Vector3 at = Play.Find<InstantiateTrafficCars>().InstantiatePoint.transform.position;
-        GameObject go = (GameObject)Object.Instantiate(prefab, new Vector3(0f, 1f, at.z), Quaternion.identity);
+        GameObject go = (GameObject)Object.Instantiate(prefab, new Vector3(x, 1f, at.z), Quaternion.identity);
         Engine.Frame();
         return go;
     }
@@ -211,6 +211,22 @@ public class RaceTrafficTests
     }
 
     [Fact]
+    public void NearMissTriggersMetJustBeforeASlowDownCountAgainOnceSpeedIsBack()
+    {
+        // A car's trigger and a police car's: the back hit keeps speed at 40 past their 2 s rearm.
+        using (Play play = Race.Start())
+        {
+            Play.Find<PoliceCarsManager>().timerrr = 0f;
+            GameObject[] triggers = { Part(Small(play.Wait(1f)), "NearMiss"), Part(GameObject.Find("TrafficAs1"), "NearMiss") };
+            foreach (GameObject trigger in triggers) Meet(trigger);
+            play.Wait(0.1f).Touch("BacCollider").Wait(5f);
+            Assert.True(CarControlNew.Instance.nearMiss == 0 && CarControlNew.carSpeed >= 70f);
+            foreach (GameObject trigger in triggers) Meet(trigger);
+            Assert.Equal(2, CarControlNew.Instance.nearMiss);
+        }
+    }
+
+    [Fact]
     public void TrafficComesCloserTheFasterTheCarGoes()
     {
         HashSet<float> bands = new HashSet<float>();
@@ -231,6 +247,35 @@ public class RaceTrafficTests
                 }
             }
         Assert.Equal(3, bands.Count);
+    }
+
+    [Fact]
+    public void TrafficCarMovesOneLaneToItsSideAndTakesItsIndex_TheEdgeLanesHoldIt()
+    {
+        // Side 1 moves right, 2 left, each time the timer runs out. Leaving lane 1 leftward takes three
+        // turns, as the band into it settles the car first; lane 3 is left out of the right moves, as a
+        // settle there that turns the car left in the same frame pulls it back.
+        using (Play play = Race.Start())
+            foreach (int side in new[] { 1, 2 })
+            {
+                int[] from = side == 1 ? new[] { 0, 1, 2, 4 } : new[] { 0, 1, 2, 3, 4 };
+                int[] want = from.Select(i => Mathf.Clamp(side == 1 ? i + 1 : i - 1, 0, 4)).ToArray();
+                TrafficCarMovement[] cars = from.Select(i => Drop(Play.Find<InstantiateTrafficCars>().TrafficCars[0], RacePrefabs.Lanes[i]).GetComponent<TrafficCarMovement>()).ToArray();
+                int[] turns = new int[cars.Length];
+                bool[] done = new bool[cars.Length];
+                for (int f = 0; f < 10 * 60 && done.Contains(false); f++)
+                {
+                    for (int i = 0; i < cars.Length; i++)
+                    {
+                        if (done[i] || cars[i].timer <= 0f) continue;
+                        done[i] = turns[i] > 0 && cars[i].index == want[i] && Mathf.Abs(cars[i].transform.position.x - RacePrefabs.Lanes[want[i]]) < 0.5f;
+                        if (!done[i] && turns[i] < 3) { turns[i]++; cars[i].timer = 0f; cars[i].laneMovement = side; }
+                    }
+                    play.Wait(1 / 60f);
+                }
+                for (int i = 0; i < cars.Length; i++)
+                    Assert.True(done[i], "side " + side + " from lane " + from[i] + ": index " + cars[i].index + " at " + cars[i].transform.position.x);
+            }
     }
 
     [Fact]
