@@ -184,15 +184,15 @@ public class InstantiateTrafficCars : MonoBehaviour {
 			else
  			 timerrr -= Time.deltaTime;
 			if (timerrr <= 0) {
-				// Faster driving gives shorter gaps between traffic; at speed 0 or below the timer
-				// is left as is and a car spawns every frame until speed rises.
+				// Faster driving gives shorter gaps between traffic; below 60, a stopped car too,
+				// they are 3 to 4.3 s.
 				if (CarControlNew.carSpeed > 80) {
 					timerrr = Random.Range (0.25f, 1.1f);
 
 				}if (CarControlNew.carSpeed >= 60 && CarControlNew.carSpeed <= 80) {
 					timerrr = Random.Range (0.8f, 2.3f);
 
-				}if (CarControlNew.carSpeed < 60 && CarControlNew.carSpeed > 0) {
+				}if (CarControlNew.carSpeed < 60) {
 					timerrr = Random.Range (3f, 4.3f);
 
 				}
