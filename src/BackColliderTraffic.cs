@@ -117,8 +117,8 @@ public class BackColliderTraffic : MonoBehaviour
                 }
                 roots.transform.GetChild(3).gameObject.GetComponent<ParticleSystem>().Play();
 
-                // These three checks run in order and each reads carSpeed fresh, so a reset to 40
-                // in the first check makes the third one true as well on the same hit.
+                // Only the first of these three checks that holds runs, so a reset to 40 in the
+                // first one plays the high-speed sound alone.
                 if (CarControlNew.carSpeed >= CarControlNew.Instance.maxSpeed && !ActivatePlayerCar.isShieldEnabled && CarControlNew.isGrounded)
                 {
                     Handheld.Vibrate();
@@ -126,13 +126,13 @@ public class BackColliderTraffic : MonoBehaviour
                     highSpeedCollision.Play();
                 }
                 // In the air, the speed is kept and only the vibration and sound play.
-                if (CarControlNew.carSpeed >= CarControlNew.Instance.maxSpeed && !ActivatePlayerCar.isShieldEnabled && !CarControlNew.isGrounded)
+                else if (CarControlNew.carSpeed >= CarControlNew.Instance.maxSpeed && !ActivatePlayerCar.isShieldEnabled && !CarControlNew.isGrounded)
                 {
                     Handheld.Vibrate();
                     CarControlNew.carSpeed = CarControlNew.carSpeed;
                     highSpeedCollision.Play();
                 }
-                if (CarControlNew.carSpeed < CarControlNew.Instance.maxSpeed && !ActivatePlayerCar.isShieldEnabled && CarControlNew.isGrounded)
+                else if (CarControlNew.carSpeed < CarControlNew.Instance.maxSpeed && !ActivatePlayerCar.isShieldEnabled && CarControlNew.isGrounded)
                 {
 
                     CarControlNew.carSpeed = 40;
@@ -490,7 +490,7 @@ public class BackColliderTraffic : MonoBehaviour
                 }
                 NearMiss.SomethinChamge = false;
                 CarControlNew.Instance.nearMiss = 0;
-                if (roots.GetComponent<TrafficCarMovement>() != null)
+                if (roots.GetComponent<TrafficCarMovement>() != null && !IsInvoking("LightsInvoke") && !IsInvoking("LightsInvokeOn"))
                 {
                     roots.GetComponent<TrafficCarMovement>().headLight.SetActive(true);
                     roots.GetComponent<TrafficCarMovement>().backLight.SetActive(true);

@@ -102,8 +102,8 @@ public class LeftColliderTraffic : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Repeats the Enter handling every physics step while overlapping, so a vehicle spawned
-	/// already touching the player is still knocked away.
+	/// Repeats the Enter handling every physics step while overlapping (the crash effects once their
+	/// sound has ended), so a vehicle spawned already touching the player is still knocked away.
 	/// </summary>
 	public void OnTriggerStay(Collider col) {
 
@@ -126,7 +126,7 @@ public class LeftColliderTraffic : MonoBehaviour {
 					roots.GetComponent<BoxCollider> ().enabled = false;
 				}
 
-				if (col.gameObject.transform.GetChild (29) != null) {
+				if (col.gameObject.transform.GetChild (29) != null && !col.gameObject.transform.GetChild (29).GetComponent<AudioSource> ().isPlaying) {
 
 					col.gameObject.transform.GetChild (29).GetComponent<ParticleSystem> ().Play ();
 					col.gameObject.transform.GetChild (29).GetComponent<AudioSource> ().Play ();
@@ -145,7 +145,7 @@ public class LeftColliderTraffic : MonoBehaviour {
 					roots.GetComponent<BoxCollider> ().enabled = false;
 				}
 
-				if (col.gameObject.transform.GetChild (29) != null) {
+				if (col.gameObject.transform.GetChild (29) != null && !col.gameObject.transform.GetChild (29).GetComponent<AudioSource> ().isPlaying) {
 
 					col.gameObject.transform.GetChild (29).GetComponent<ParticleSystem> ().Play ();
 					col.gameObject.transform.GetChild (29).GetComponent<AudioSource> ().Play ();

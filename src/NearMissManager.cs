@@ -88,9 +88,9 @@ public class NearMissManager : MonoBehaviour {
 
 		if (timerr < 3) {
 			anim.GetComponent<Animator> ().speed = 0.25f;
-			// The drain is per frame, not per second. At 60 fps the bar empties in about 2 s (1 /
-			// 0.0081 ≈ 123 frames).
-			BarImage.fillAmount -= 0.0081f;
+			// The drain is 0.486 a second (0.0081 a frame at 60 fps), so the bar empties in about
+			// 2 s at any frame rate.
+			BarImage.fillAmount -= 0.486f * Time.deltaTime;
 		}
 
 		if (CarControlNew.Instance.nearMiss == 0) {

@@ -146,9 +146,9 @@ public class RightColliderTraffic : MonoBehaviour
     }
 
     /// <summary>
-    /// Repeats the launch each physics step while the player stays overlapped. Destroy is called
-    /// again each step, and only the first call takes effect. Here a shield or booster hit pushes
-    /// the car right instead of left.
+    /// Repeats the launch each physics step while the player stays overlapped, the hit effects once
+    /// their sound has ended. Destroy is called again each step, and only the first call takes
+    /// effect. Here a shield or booster hit pushes the car right instead of left.
     /// </summary>
     public void OnTriggerStay(Collider col)
     {
@@ -175,7 +175,7 @@ public class RightColliderTraffic : MonoBehaviour
                     roots.GetComponent<Rigidbody>().AddTorque((transform.up) * UnityEngine.Random.Range(500000, 10000000));
                 }
 
-                if (col.gameObject.transform.GetChild(28) != null)
+                if (col.gameObject.transform.GetChild(28) != null && !col.gameObject.transform.GetChild(28).GetComponent<AudioSource>().isPlaying)
                 {
                     col.gameObject.transform.GetChild(28).GetComponent<ParticleSystem>().Play();
                     col.gameObject.transform.GetChild(28).GetComponent<AudioSource>().Play();
@@ -202,7 +202,7 @@ public class RightColliderTraffic : MonoBehaviour
                     roots.GetComponent<BoxCollider>().enabled = false;
                 }
 
-                if (col.gameObject.transform.GetChild(28) != null)
+                if (col.gameObject.transform.GetChild(28) != null && !col.gameObject.transform.GetChild(28).GetComponent<AudioSource>().isPlaying)
                 {
                     col.gameObject.transform.GetChild(28).GetComponent<ParticleSystem>().Play();
                     col.gameObject.transform.GetChild(28).GetComponent<AudioSource>().Play();
