@@ -273,7 +273,7 @@ public class ActivatePlayerCar : MonoBehaviour
 
                 CarControlNew.isGrounded = false;
                 specialNumber = 1;
-                CarSelection.spcialCarNumberrr = specialNumber;
+                CarSelection.specialCarNumber = specialNumber;
                 // The key is "specialCarUpgrations" plus the car number, for example
                 // "specialCarUpgrations1" for this car. An unset key reads as 0, which gives 13 s.
                 specialCarActiveTimerr = TimerArray[PlayerPrefs.GetInt("specialCarUpgrations" + specialNumber)];
@@ -304,7 +304,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 Invoke("Tank",0.2f);
                 PlayerCars[CarSelection.carcounter].SetActive(false);
                 specialNumber = 2;
-                CarSelection.spcialCarNumberrr = specialNumber;
+                CarSelection.specialCarNumber = specialNumber;
                 specialCarActiveTimerr = TimerArray[PlayerPrefs.GetInt("specialCarUpgrations" + specialNumber)];
                 Triggerrr.Landungg = true;
                 if (!jumpSound.isPlaying)
@@ -331,7 +331,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 specialCarActivated = true;
                 PlayerCars[CarSelection.carcounter].SetActive(false);
                 specialNumber = 3;
-                CarSelection.spcialCarNumberrr = specialNumber;
+                CarSelection.specialCarNumber = specialNumber;
                 specialCarActiveTimerr = TimerArray[PlayerPrefs.GetInt("specialCarUpgrations" + specialNumber)];
                 Triggerrr.Landungg = true;
                 if (!jumpSound.isPlaying)
@@ -354,7 +354,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 PlayerCars[CarSelection.carcounter].SetActive(false);
                 Invoke("Plane",0.2f);
                 specialNumber = 4;
-                CarSelection.spcialCarNumberrr = specialNumber;
+                CarSelection.specialCarNumber = specialNumber;
                 specialCarActiveTimerr = TimerArray[PlayerPrefs.GetInt("specialCarUpgrations" + specialNumber)];
                 Triggerrr.Landungg = true;
                 if (!jumpSound.isPlaying)
@@ -375,7 +375,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 getUFO++;
                 Invoke("UFO",0.2f);
                 blastParticle.Play();
-                CarSelection.spcialCarNumberrr = 5;
+                CarSelection.specialCarNumber = 5;
                 specialCarActivated = true;
                 PlayerCars[CarSelection.carcounter].SetActive(false);
                 specialNumber = 5;
@@ -647,7 +647,7 @@ public class ActivatePlayerCar : MonoBehaviour
                     istruckPurchased = false;
                     Triggerrr.Landungg = true;
                     SpecialCars[specialNumber-1].SetActive(true);
-                    CarSelection.spcialCarNumberrr = specialNumber;
+                    CarSelection.specialCarNumber = specialNumber;
                     specialCarActivated = true;
                 }
 

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Garage screen controller. Update() rebuilds every visible part of the garage and special-car
-/// screens each frame from carcounter, spcialCarNumberrr and PlayerPrefs, so a button handler only
+/// screens each frame from carcounter, specialCarNumber and PlayerPrefs, so a button handler only
 /// needs to change a number or a stored key.
 /// </summary>
 public class CarSelection : MonoBehaviour
@@ -70,7 +70,7 @@ public class CarSelection : MonoBehaviour
 	/// is always playable, and screens 2..5 map to the keys "SpecialCar1Unlocked" to
 	/// "SpecialCar4Unlocked".
 	/// </summary>
-	public static int spcialCarNumberrr;
+	public static int specialCarNumber;
 	public GameObject SpecialCarsleftButton, SpecialCarsrightButton;
 	public Animator anim; 
 	public GameObject modificationButton ;
@@ -222,7 +222,7 @@ public class CarSelection : MonoBehaviour
 		SpecialCarsPlayButton.SetActive (false);
 		// Starts on screen 1 (BigFoot). SpecialCars() later sets it to 0, and Update() clamps that
 		// value back to 1.
-		spcialCarNumberrr = 1;
+		specialCarNumber = 1;
 		specialCarDetails.SetActive (true);
 		SpecialCarsleftButton.SetActive (false);
 		SpecialCarsrightButton.SetActive (false);
@@ -743,7 +743,7 @@ public class CarSelection : MonoBehaviour
 		specialCars.SetActive (true);
 		carcounter = PlayerPrefs.GetInt("SelectedCar");
 		// Set to 0 here; Update() clamps it to 1, so the view always opens on BigFoot.
-		spcialCarNumberrr = 0;
+		specialCarNumber = 0;
 		buttonSound.Play ();
 	}
 	/// <summary>
@@ -876,7 +876,7 @@ public class CarSelection : MonoBehaviour
 		Sounds [3].SetActive (false);
 
 		// Clamped back to 1 by Update() on the next frame.
-		spcialCarNumberrr = 0;
+		specialCarNumber = 0;
 		Garage.SetActive (true);
 		Players.SetActive (true);
 		specialCarsCanvas.SetActive (false);
@@ -1032,7 +1032,7 @@ public class CarSelection : MonoBehaviour
 		buttonSound.Play ();
 		SpecialCarsAnim.SetBool ("NextAnim", true);
 		SpecialCarsAnim.SetBool ("NormalAnim", false);
-		spcialCarNumberrr--;
+		specialCarNumber--;
 
 		// Invoke uses the method name as a string; renaming the method breaks this call.
 		Invoke ("HideRightButton", 0.8f);
@@ -1064,7 +1064,7 @@ public class CarSelection : MonoBehaviour
 	public void SpecialCarNext()
 	{
 		buttonSound.Play ();
-		spcialCarNumberrr++;
+		specialCarNumber++;
 		SpecialCarsAnim.SetBool ("NextAnim", true);
 		SpecialCarsAnim.SetBool ("NormalAnim", false);
 
@@ -1122,14 +1122,14 @@ public class CarSelection : MonoBehaviour
     {
 		// Keeps the special index in 1..5. Values 0 and lower, such as those set by SpecialCars()
 		// and BackSpecialCars(), become 1.
-		if (spcialCarNumberrr <= 1) {
-			spcialCarNumberrr = 1;
+		if (specialCarNumber <= 1) {
+			specialCarNumber = 1;
 		}
-		if (spcialCarNumberrr >= 5) {
-			spcialCarNumberrr = 5;
+		if (specialCarNumber >= 5) {
+			specialCarNumber = 5;
 		}
 		// Screen 1, BigFoot: always playable, with no unlock button and no preview sound.
-		if (spcialCarNumberrr == 1) {
+		if (specialCarNumber == 1) {
 			specialCarDetails.SetActive (true);
 			Sounds [0].SetActive (false);
 			Sounds [1].SetActive (false);
@@ -1148,7 +1148,7 @@ public class CarSelection : MonoBehaviour
 		}
 		// Screens 2 to 5 share one pattern. If the stored "SpecialCarNUnlocked" key equals N, the
 		// play and modification buttons are shown; otherwise only unlock button N - 1 is shown.
-		if (spcialCarNumberrr == 2) {
+		if (specialCarNumber == 2) {
 			specialCarDetails.SetActive (true);
 			Sounds [0].SetActive (true);
 			Sounds [1].SetActive (false);
@@ -1175,7 +1175,7 @@ public class CarSelection : MonoBehaviour
 			SpecialCarDetails.text = " Ready, Aim, Fire! ".ToString ();
 			SpecicalCarName.text = " Tank ".ToString ();
 		}
-		if (spcialCarNumberrr == 3) {
+		if (specialCarNumber == 3) {
 			specialCarDetails.SetActive (true);
 			Sounds [0].SetActive (false);
 			Sounds [1].SetActive (true);
@@ -1202,7 +1202,7 @@ public class CarSelection : MonoBehaviour
 		}
 		// Screen 4 sets both arrows on; the next screen hides the right arrow because it is the
 		// last.
-		if (spcialCarNumberrr == 4) {
+		if (specialCarNumber == 4) {
 			specialCarDetails.SetActive (true);
 			Sounds [0].SetActive (false);
 			Sounds [1].SetActive (false);
@@ -1230,7 +1230,7 @@ public class CarSelection : MonoBehaviour
 			SpecialCarsrightButton.SetActive (true);
 		}
 		// Screen 5, the UFO: the right arrow is hidden because 5 is the upper clamp.
-		if (spcialCarNumberrr == 5) {
+		if (specialCarNumber == 5) {
 			specialCarDetails.SetActive (true);
 			Sounds [0].SetActive (false);
 			Sounds [1].SetActive (false);

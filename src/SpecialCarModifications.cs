@@ -33,14 +33,14 @@ public class SpecialCarModifications : MonoBehaviour
         // Creates the "specialCarUpgrations" key at 0 on first visit so later reads have a stored
         // value. Only this key is seeded here. The price and image logic read "NumberUpgradation",
         // which GetInt returns as 0 while it is absent.
-        if (!PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.spcialCarNumberrr))
+        if (!PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.specialCarNumber))
 		{
             ModifiedTimes = 0;
-            PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr, ModifiedTimes);
+            PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.specialCarNumber, ModifiedTimes);
         }
-        else if (PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.spcialCarNumberrr))
+        else if (PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.specialCarNumber))
         {
-            ModifiedTimes = PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr);
+            ModifiedTimes = PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.specialCarNumber);
 
         }
 	}
@@ -50,10 +50,10 @@ public class SpecialCarModifications : MonoBehaviour
         // The cap check reads "specialCarUpgrations", but the price index comes from
         // "NumberUpgradation". A purchase writes both keys to the same value, so they stay equal
         // as long as only this method changes them.
-        if(PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr) != 10)
+        if(PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.specialCarNumber) != 10)
         { 
             buttonSound.Play();
-            ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.spcialCarNumberrr);
+            ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.specialCarNumber);
             // price needs an entry for each level 0 to 9. After the tenth purchase no next price is
             // read; the label turns to " Maxed " below.
             if (CarSelection.cash >= price[ModifiedTimes])
@@ -69,8 +69,8 @@ public class SpecialCarModifications : MonoBehaviour
                 }
                 // Both keys get the new level, so the cap check and the price index agree on the
                 // next press.
-                PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr, ModifiedTimes);
-                PlayerPrefs.SetInt("NumberUpgradation" + CarSelection.spcialCarNumberrr, ModifiedTimes);
+                PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.specialCarNumber, ModifiedTimes);
+                PlayerPrefs.SetInt("NumberUpgradation" + CarSelection.specialCarNumber, ModifiedTimes);
                 // Resets the closed state before setting "Unlocked", so the unlock animation can
                 // play again on repeated purchases.
                 animss.SetBool("ClosedUnlocked", false);
@@ -90,7 +90,7 @@ public class SpecialCarModifications : MonoBehaviour
         }
         // This runs after a purchase too, so buying the tenth level switches the label to " Maxed
         // " in the same call.
-        if(PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr) == 10)
+        if(PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.specialCarNumber) == 10)
         {
             priceText.text = " Maxed ".ToString();
             buttonSound1.Play();
@@ -103,7 +103,7 @@ public class SpecialCarModifications : MonoBehaviour
 	{
 		// Re-reads the level every frame, so the label and bars follow any change to the stored
 		// value. A stored value outside 0 to 10 indexes past price in the else branch.
-		ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.spcialCarNumberrr);
+		ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.specialCarNumber);
 
         if (ModifiedTimes == 10)
         {

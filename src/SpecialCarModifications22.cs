@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shop panel for one special car, chosen by CarSelection.spcialCarNumberrr. It sells up to ten
+/// Shop panel for one special car, chosen by CarSelection.specialCarNumber. It sells up to ten
 /// upgrades, keeps the count in PlayerPrefs and shows one bar per upgrade bought.
 /// </summary>
 public class SpecialCarModifications22 : MonoBehaviour
@@ -11,25 +11,25 @@ public class SpecialCarModifications22 : MonoBehaviour
 	{
 		// Creates the count key with 0 on first run. Each special car has its own key because the
 		// car number is appended to it.
-		if (!PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.spcialCarNumberrr))
+		if (!PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.specialCarNumber))
 		{
 			this.ModifiedTimes = 0;
-			PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr, this.ModifiedTimes);
+			PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.specialCarNumber, this.ModifiedTimes);
 		}
-		else if (PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.spcialCarNumberrr))
+		else if (PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.specialCarNumber))
 		{
-			this.ModifiedTimes = PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr);
+			this.ModifiedTimes = PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.specialCarNumber);
 		}
 	}
 
 	public void Shield()
 	{
 		// A purchase is tried only while the count saved under "specialCarUpgrations" is not 10.
-		if (PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr) != 10)
+		if (PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.specialCarNumber) != 10)
 		{
 			// The index comes from the "NumberUpgradation" key, not from the field that Start
 			// loaded. Both keys get the same value on every purchase.
-			this.ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.spcialCarNumberrr);
+			this.ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.specialCarNumber);
 			if (CarSelection.cash >= this.price[this.ModifiedTimes])
 			{
 				// Cash is taken and saved under "Cash" before the count goes up. With price[2] =
@@ -45,8 +45,8 @@ public class SpecialCarModifications22 : MonoBehaviour
 				}
 				// Both count keys are written together so that Start, Shield and Update see the
 				// same level.
-				PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr, this.ModifiedTimes);
-				PlayerPrefs.SetInt("NumberUpgradation" + CarSelection.spcialCarNumberrr, this.ModifiedTimes);
+				PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.specialCarNumber, this.ModifiedTimes);
+				PlayerPrefs.SetInt("NumberUpgradation" + CarSelection.specialCarNumber, this.ModifiedTimes);
 			}
 			else if (CarSelection.cash < this.price[this.ModifiedTimes])
 			{
@@ -55,7 +55,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 			}
 		}
 		// The count is read again after a purchase, so the tenth upgrade shows "Maxed" at once.
-		if (PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.spcialCarNumberrr) == 10)
+		if (PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.specialCarNumber) == 10)
 		{
 			this.priceText.text = " Maxed ".ToString();
 		}
@@ -68,7 +68,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		this.ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.spcialCarNumberrr);
+		this.ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.specialCarNumber);
 		if (this.ModifiedTimes == 10)
 		{
 			this.priceText.text = " Maxed ".ToString();

@@ -369,7 +369,7 @@ public class RaceSpecialTests
             {
                 Swap(play, n);
                 // The shared number of the car in use is this car's, the UFO's too.
-                Assert.Equal(n + 1, CarSelection.spcialCarNumberrr);
+                Assert.Equal(n + 1, CarSelection.specialCarNumber);
                 play.Wait(3f);
                 Assert.Equal(13f, apc.specialCarActiveTimerr);
                 play.Touch("Ground").Wait(9.9f);
