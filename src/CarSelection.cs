@@ -349,9 +349,9 @@ public class CarSelection : MonoBehaviour
     /// Sets the browsed index directly and hides the play panels for cars 2 to 12. Update() shows
     /// the correct panel again on the next frame.
     /// </summary>
-    public void carcounterDra(int dragno)
+    public void carcounterDra(int carIndex)
     {
-        carcounter = dragno;
+        carcounter = carIndex;
         car2Play.SetActive(false);
         car3Play.SetActive(false);
         car4Play.SetActive(false);
@@ -1024,7 +1024,7 @@ public class CarSelection : MonoBehaviour
     }
 	/// <summary>
 	/// Steps back one special car and plays the slide animation. The reset chain runs
-	/// HideRightButton after 0.8 s, then HideRightButton1 0.2 s later, so the bools end false about
+	/// EndSlideAnimation after 0.8 s, then ClearSlideAnimation 0.2 s later, so the bools end false about
 	/// 1 s after the press.
 	/// </summary>
 	public void SpecialCarPrevious()
@@ -1035,14 +1035,14 @@ public class CarSelection : MonoBehaviour
 		specialCarNumber--;
 
 		// Invoke uses the method name as a string; renaming the method breaks this call.
-		Invoke ("HideRightButton", 0.8f);
+		Invoke ("EndSlideAnimation", 0.8f);
 
 		anim.SetTrigger ("_left");
 	}
 	/// <summary>
 	/// Last step of the reset chain, which clears both animator bools.
 	/// </summary>
-	private void HideRightButton1()
+	private void ClearSlideAnimation()
 	{
 		SpecialCarsAnim.SetBool ("NextAnim", false);
 		SpecialCarsAnim.SetBool ("NormalAnim", false);
@@ -1050,11 +1050,11 @@ public class CarSelection : MonoBehaviour
 	/// <summary>
 	/// Middle step of the reset chain, which briefly sets NormalAnim before the final clear.
 	/// </summary>
-	private void HideRightButton()
+	private void EndSlideAnimation()
 	{
 		SpecialCarsAnim.SetBool ("NextAnim", false);
 		SpecialCarsAnim.SetBool ("NormalAnim", true);
-		Invoke ("HideRightButton1", 0.2f);
+		Invoke ("ClearSlideAnimation", 0.2f);
   
 	}
 	/// <summary>
@@ -1068,7 +1068,7 @@ public class CarSelection : MonoBehaviour
 		SpecialCarsAnim.SetBool ("NextAnim", true);
 		SpecialCarsAnim.SetBool ("NormalAnim", false);
 
-		Invoke ("HideRightButton", 0.8f);
+		Invoke ("EndSlideAnimation", 0.8f);
 
 		anim.SetTrigger ("_right");
 	}
@@ -1091,7 +1091,7 @@ public class CarSelection : MonoBehaviour
     /// </summary>
     public void back()
     {
-		Invoke ("backInvoker", 0);
+		Invoke ("ReturnToMenu", 0);
 		carcounter = PlayerPrefs.GetInt("SelectedCar");
 		Sounds [0].SetActive (false);
 		Sounds [1].SetActive (false);
@@ -1101,7 +1101,7 @@ public class CarSelection : MonoBehaviour
 	/// <summary>
 	/// Switches back to the main menu and stores "soundset" as 1.
 	/// </summary>
-	private void backInvoker()
+	private void ReturnToMenu()
 	{
 		Menu.SetActive(true);
 		Garage.SetActive(false);
