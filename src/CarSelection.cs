@@ -15,7 +15,7 @@ public class CarSelection : MonoBehaviour
     /// </summary>
     public GameObject car1, car2, car3, car4, car5, car6,car7, car8, car9, car10, car11, car12,car13, car14,car15, car16;
     /// <summary>
-    /// Never assigned in the code shown here.
+    /// Never assigned.
     /// </summary>
     public static CarSelection instance;
     [Space]
