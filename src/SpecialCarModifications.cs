@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class SpecialCarModifications : MonoBehaviour
 {
-    private int ModifiedTimes;
+    private int upgradeCount;
     public int[] price;
     public Text priceText;
     public GameObject  notenoght;
@@ -35,12 +35,12 @@ public class SpecialCarModifications : MonoBehaviour
         // which GetInt returns as 0 while it is absent.
         if (!PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.specialCarNumber))
 		{
-            ModifiedTimes = 0;
-            PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.specialCarNumber, ModifiedTimes);
+            upgradeCount = 0;
+            PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.specialCarNumber, upgradeCount);
         }
         else if (PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.specialCarNumber))
         {
-            ModifiedTimes = PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.specialCarNumber);
+            upgradeCount = PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.specialCarNumber);
 
         }
 	}
@@ -53,24 +53,24 @@ public class SpecialCarModifications : MonoBehaviour
         if(PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.specialCarNumber) != 10)
         { 
             buttonSound.Play();
-            ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.specialCarNumber);
+            upgradeCount = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.specialCarNumber);
             // price needs an entry for each level 0 to 9. After the tenth purchase no next price is
             // read; the label turns to " Maxed " below.
-            if (CarSelection.cash >= price[ModifiedTimes])
+            if (CarSelection.cash >= price[upgradeCount])
             {
                 // Cash is deducted and saved before the level rises.
-                CarSelection.cash -= price[ModifiedTimes];
+                CarSelection.cash -= price[upgradeCount];
                
                 PlayerPrefs.SetInt("Cash", CarSelection.cash);
-                ModifiedTimes++;
-                if (ModifiedTimes < 10)
+                upgradeCount++;
+                if (upgradeCount < 10)
                 {
-                    priceText.text = price[ModifiedTimes].ToString();
+                    priceText.text = price[upgradeCount].ToString();
                 }
                 // Both keys get the new level, so the cap check and the price index agree on the
                 // next press.
-                PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.specialCarNumber, ModifiedTimes);
-                PlayerPrefs.SetInt("NumberUpgradation" + CarSelection.specialCarNumber, ModifiedTimes);
+                PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.specialCarNumber, upgradeCount);
+                PlayerPrefs.SetInt("NumberUpgradation" + CarSelection.specialCarNumber, upgradeCount);
                 // Resets the closed state before setting "Unlocked", so the unlock animation can
                 // play again on repeated purchases.
                 animss.SetBool("ClosedUnlocked", false);
@@ -81,7 +81,7 @@ public class SpecialCarModifications : MonoBehaviour
                 fireWork.SetActive(true);
 
             }
-            else if (CarSelection.cash < price[ModifiedTimes])
+            else if (CarSelection.cash < price[upgradeCount])
             {
                 buttonSound1.Play();
                 notenoght.SetActive(true);
@@ -103,21 +103,21 @@ public class SpecialCarModifications : MonoBehaviour
 	{
 		// Re-reads the level every frame, so the label and bars follow any change to the stored
 		// value. A stored value outside 0 to 10 indexes past price in the else branch.
-		ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.specialCarNumber);
+		upgradeCount = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.specialCarNumber);
 
-        if (ModifiedTimes == 10)
+        if (upgradeCount == 10)
         {
             priceText.text = " Maxed ".ToString();
         }
         else
         {
-            priceText.text = price[ModifiedTimes].ToString();
+            priceText.text = price[upgradeCount].ToString();
         }
 
 
         // Each level N from 0 to 10 shows the first N bar images and hides the rest. For example,
         // level 3 shows images 0 to 2 and hides 3 to 9. The array needs 10 entries.
-        if (ModifiedTimes == 0)
+        if (upgradeCount == 0)
         {
             UpdarationImagesSpecialCars[0].SetActive(false);
             UpdarationImagesSpecialCars[1].SetActive(false);
@@ -131,7 +131,7 @@ public class SpecialCarModifications : MonoBehaviour
             UpdarationImagesSpecialCars[9].SetActive(false);
 
         }
-        if (ModifiedTimes == 1)
+        if (upgradeCount == 1)
         {
             UpdarationImagesSpecialCars[0].SetActive(true);
             UpdarationImagesSpecialCars[1].SetActive(false);
@@ -145,7 +145,7 @@ public class SpecialCarModifications : MonoBehaviour
             UpdarationImagesSpecialCars[9].SetActive(false);
 
         }
-        if (ModifiedTimes == 2)
+        if (upgradeCount == 2)
         {
             UpdarationImagesSpecialCars[0].SetActive(true);
             UpdarationImagesSpecialCars[1].SetActive(true);
@@ -159,7 +159,7 @@ public class SpecialCarModifications : MonoBehaviour
             UpdarationImagesSpecialCars[9].SetActive(false);
 
         }
-        if (ModifiedTimes == 3)
+        if (upgradeCount == 3)
         {
             UpdarationImagesSpecialCars[0].SetActive(true);
             UpdarationImagesSpecialCars[1].SetActive(true);
@@ -173,7 +173,7 @@ public class SpecialCarModifications : MonoBehaviour
             UpdarationImagesSpecialCars[9].SetActive(false);
 
         }
-        if (ModifiedTimes == 4)
+        if (upgradeCount == 4)
         {
             UpdarationImagesSpecialCars[0].SetActive(true);
             UpdarationImagesSpecialCars[1].SetActive(true);
@@ -187,7 +187,7 @@ public class SpecialCarModifications : MonoBehaviour
             UpdarationImagesSpecialCars[9].SetActive(false);
 
         }
-        if (ModifiedTimes == 5)
+        if (upgradeCount == 5)
         {
             UpdarationImagesSpecialCars[0].SetActive(true);
             UpdarationImagesSpecialCars[1].SetActive(true);
@@ -201,7 +201,7 @@ public class SpecialCarModifications : MonoBehaviour
             UpdarationImagesSpecialCars[9].SetActive(false);
 
         }
-        if (ModifiedTimes == 6)
+        if (upgradeCount == 6)
         {
             UpdarationImagesSpecialCars[0].SetActive(true);
             UpdarationImagesSpecialCars[1].SetActive(true);
@@ -215,7 +215,7 @@ public class SpecialCarModifications : MonoBehaviour
             UpdarationImagesSpecialCars[9].SetActive(false);
 
         }
-        if (ModifiedTimes == 7)
+        if (upgradeCount == 7)
         {
             UpdarationImagesSpecialCars[0].SetActive(true);
             UpdarationImagesSpecialCars[1].SetActive(true);
@@ -229,7 +229,7 @@ public class SpecialCarModifications : MonoBehaviour
             UpdarationImagesSpecialCars[9].SetActive(false);
 
         }
-        if (ModifiedTimes == 8)
+        if (upgradeCount == 8)
         {
             UpdarationImagesSpecialCars[0].SetActive(true);
             UpdarationImagesSpecialCars[1].SetActive(true);
@@ -243,7 +243,7 @@ public class SpecialCarModifications : MonoBehaviour
             UpdarationImagesSpecialCars[9].SetActive(false);
 
         }
-        if (ModifiedTimes == 9)
+        if (upgradeCount == 9)
         {
             UpdarationImagesSpecialCars[0].SetActive(true);
             UpdarationImagesSpecialCars[1].SetActive(true);
@@ -257,7 +257,7 @@ public class SpecialCarModifications : MonoBehaviour
             UpdarationImagesSpecialCars[9].SetActive(false);
 
         }
-        if (ModifiedTimes == 10)
+        if (upgradeCount == 10)
         {
             UpdarationImagesSpecialCars[0].SetActive(true);
             UpdarationImagesSpecialCars[1].SetActive(true);
