@@ -13,12 +13,12 @@ public class SpecialCarModifications22 : MonoBehaviour
 		// car number is appended to it.
 		if (!PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.specialCarNumber))
 		{
-			this.ModifiedTimes = 0;
-			PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.specialCarNumber, this.ModifiedTimes);
+			this.upgradeCount = 0;
+			PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.specialCarNumber, this.upgradeCount);
 		}
 		else if (PlayerPrefs.HasKey("specialCarUpgrations" + CarSelection.specialCarNumber))
 		{
-			this.ModifiedTimes = PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.specialCarNumber);
+			this.upgradeCount = PlayerPrefs.GetInt("specialCarUpgrations" + CarSelection.specialCarNumber);
 		}
 	}
 
@@ -29,26 +29,26 @@ public class SpecialCarModifications22 : MonoBehaviour
 		{
 			// The index comes from the "NumberUpgradation" key, not from the field that Start
 			// loaded. Both keys get the same value on every purchase.
-			this.ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.specialCarNumber);
-			if (CarSelection.cash >= this.price[this.ModifiedTimes])
+			this.upgradeCount = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.specialCarNumber);
+			if (CarSelection.cash >= this.price[this.upgradeCount])
 			{
 				// Cash is taken and saved under "Cash" before the count goes up. With price[2] =
 				// 500 and cash 800, cash becomes 300 and the count becomes 3.
-				CarSelection.cash -= this.price[this.ModifiedTimes];
+				CarSelection.cash -= this.price[this.upgradeCount];
 				PlayerPrefs.SetInt("Cash", CarSelection.cash);
-				this.ModifiedTimes++;
+				this.upgradeCount++;
 				// After the increment, the text shows the price of the next upgrade. After the tenth
 				// there is none, and the text turns to " Maxed " below.
-				if (this.ModifiedTimes < 10)
+				if (this.upgradeCount < 10)
 				{
-					this.priceText.text = this.price[this.ModifiedTimes].ToString();
+					this.priceText.text = this.price[this.upgradeCount].ToString();
 				}
 				// Both count keys are written together so that Start, Shield and Update see the
 				// same level.
-				PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.specialCarNumber, this.ModifiedTimes);
-				PlayerPrefs.SetInt("NumberUpgradation" + CarSelection.specialCarNumber, this.ModifiedTimes);
+				PlayerPrefs.SetInt("specialCarUpgrations" + CarSelection.specialCarNumber, this.upgradeCount);
+				PlayerPrefs.SetInt("NumberUpgradation" + CarSelection.specialCarNumber, this.upgradeCount);
 			}
-			else if (CarSelection.cash < this.price[this.ModifiedTimes])
+			else if (CarSelection.cash < this.price[this.upgradeCount])
 			{
 				// The warning is only switched on here. Nothing in this class hides it again.
 				this.notenoght.SetActive(true);
@@ -68,18 +68,18 @@ public class SpecialCarModifications22 : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		this.ModifiedTimes = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.specialCarNumber);
-		if (this.ModifiedTimes == 10)
+		this.upgradeCount = PlayerPrefs.GetInt("NumberUpgradation" + CarSelection.specialCarNumber);
+		if (this.upgradeCount == 10)
 		{
 			this.priceText.text = " Maxed ".ToString();
 		}
 		else
 		{
-			this.priceText.text = this.price[this.ModifiedTimes].ToString();
+			this.priceText.text = this.price[this.upgradeCount].ToString();
 		}
 		// A count of n turns on the first n bars and turns off the rest. For example, a count of 3
 		// turns on bars 0, 1 and 2.
-		if (this.ModifiedTimes == 0)
+		if (this.upgradeCount == 0)
 		{
 			this.UpdarationImagesSpecialCars[0].SetActive(false);
 			this.UpdarationImagesSpecialCars[1].SetActive(false);
@@ -92,7 +92,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 			this.UpdarationImagesSpecialCars[8].SetActive(false);
 			this.UpdarationImagesSpecialCars[9].SetActive(false);
 		}
-		if (this.ModifiedTimes == 1)
+		if (this.upgradeCount == 1)
 		{
 			this.UpdarationImagesSpecialCars[0].SetActive(true);
 			this.UpdarationImagesSpecialCars[1].SetActive(false);
@@ -105,7 +105,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 			this.UpdarationImagesSpecialCars[8].SetActive(false);
 			this.UpdarationImagesSpecialCars[9].SetActive(false);
 		}
-		if (this.ModifiedTimes == 2)
+		if (this.upgradeCount == 2)
 		{
 			this.UpdarationImagesSpecialCars[0].SetActive(true);
 			this.UpdarationImagesSpecialCars[1].SetActive(true);
@@ -118,7 +118,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 			this.UpdarationImagesSpecialCars[8].SetActive(false);
 			this.UpdarationImagesSpecialCars[9].SetActive(false);
 		}
-		if (this.ModifiedTimes == 3)
+		if (this.upgradeCount == 3)
 		{
 			this.UpdarationImagesSpecialCars[0].SetActive(true);
 			this.UpdarationImagesSpecialCars[1].SetActive(true);
@@ -131,7 +131,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 			this.UpdarationImagesSpecialCars[8].SetActive(false);
 			this.UpdarationImagesSpecialCars[9].SetActive(false);
 		}
-		if (this.ModifiedTimes == 4)
+		if (this.upgradeCount == 4)
 		{
 			this.UpdarationImagesSpecialCars[0].SetActive(true);
 			this.UpdarationImagesSpecialCars[1].SetActive(true);
@@ -144,7 +144,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 			this.UpdarationImagesSpecialCars[8].SetActive(false);
 			this.UpdarationImagesSpecialCars[9].SetActive(false);
 		}
-		if (this.ModifiedTimes == 5)
+		if (this.upgradeCount == 5)
 		{
 			this.UpdarationImagesSpecialCars[0].SetActive(true);
 			this.UpdarationImagesSpecialCars[1].SetActive(true);
@@ -157,7 +157,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 			this.UpdarationImagesSpecialCars[8].SetActive(false);
 			this.UpdarationImagesSpecialCars[9].SetActive(false);
 		}
-		if (this.ModifiedTimes == 6)
+		if (this.upgradeCount == 6)
 		{
 			this.UpdarationImagesSpecialCars[0].SetActive(true);
 			this.UpdarationImagesSpecialCars[1].SetActive(true);
@@ -170,7 +170,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 			this.UpdarationImagesSpecialCars[8].SetActive(false);
 			this.UpdarationImagesSpecialCars[9].SetActive(false);
 		}
-		if (this.ModifiedTimes == 7)
+		if (this.upgradeCount == 7)
 		{
 			this.UpdarationImagesSpecialCars[0].SetActive(true);
 			this.UpdarationImagesSpecialCars[1].SetActive(true);
@@ -183,7 +183,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 			this.UpdarationImagesSpecialCars[8].SetActive(false);
 			this.UpdarationImagesSpecialCars[9].SetActive(false);
 		}
-		if (this.ModifiedTimes == 8)
+		if (this.upgradeCount == 8)
 		{
 			this.UpdarationImagesSpecialCars[0].SetActive(true);
 			this.UpdarationImagesSpecialCars[1].SetActive(true);
@@ -196,7 +196,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 			this.UpdarationImagesSpecialCars[8].SetActive(false);
 			this.UpdarationImagesSpecialCars[9].SetActive(false);
 		}
-		if (this.ModifiedTimes == 9)
+		if (this.upgradeCount == 9)
 		{
 			this.UpdarationImagesSpecialCars[0].SetActive(true);
 			this.UpdarationImagesSpecialCars[1].SetActive(true);
@@ -209,7 +209,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 			this.UpdarationImagesSpecialCars[8].SetActive(true);
 			this.UpdarationImagesSpecialCars[9].SetActive(false);
 		}
-		if (this.ModifiedTimes == 10)
+		if (this.upgradeCount == 10)
 		{
 			this.UpdarationImagesSpecialCars[0].SetActive(true);
 			this.UpdarationImagesSpecialCars[1].SetActive(true);
@@ -224,7 +224,7 @@ public class SpecialCarModifications22 : MonoBehaviour
 		}
 	}
 
-	private int ModifiedTimes;
+	private int upgradeCount;
 
 	public int[] price;
 
