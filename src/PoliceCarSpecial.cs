@@ -21,8 +21,8 @@ public class PoliceCarSpecial : MonoBehaviour {
 	public float policeCarSpeed;
 
 
-	bool isrighttttt;
-	bool islefttttt;
+	bool isTurningRight;
+	bool isTurningLeft;
 	// Use this for initialization
 	void Start () {
 	
@@ -35,8 +35,8 @@ public class PoliceCarSpecial : MonoBehaviour {
 		policeCarSpeed = 0;
 		signals [1].SetActive (false);
 		backLight.SetActive (false);
-		isrighttttt = false;
-		islefttttt = false;
+		isTurningRight = false;
+		isTurningLeft = false;
 		gameObject.transform.eulerAngles = Vector3.zero;
 		PoliceCar1FollowPlayer.isPoliceCarCollided = false;
 		// index selects a lane in moveObjects. It starts at 2 and Update clamps it to 0..4, so
@@ -76,7 +76,7 @@ public class PoliceCarSpecial : MonoBehaviour {
 				Ray ray = new Ray (RaycastShooter.transform.position, RaycastShooter.transform.forward);
 				
 				// The ray reaches 90 units. Hitting the player sets iswayclear to false, which
-				// makes Update schedule ChnageLane. When nothing is hit, both flags keep their
+				// makes Update schedule ChangeLane. When nothing is hit, both flags keep their
 				// previous values.
 				if (Physics.Raycast (RaycastShooter.transform.position, RaycastShooter.transform.forward, out hit, 90)) {
 					if (hit.transform.tag == "Player") {
@@ -95,8 +95,8 @@ public class PoliceCarSpecial : MonoBehaviour {
 					
 					else if (hit.transform.tag != "TrafficCars") {
 						isTrafficOnWay = false;
-						isrighttttt = false;
-						islefttttt = false;
+						isTurningRight = false;
+						isTurningLeft = false;
 						
 					}
 				}
@@ -144,7 +144,7 @@ public class PoliceCarSpecial : MonoBehaviour {
 		CancelInvoke ("SignalsRightOff");
 	}
 
-	public void ChnageLane(){
+	public void ChangeLane(){
 
 		// Acts only with the player ahead and no traffic. Every branch does the same thing: a
 		// laneMovement of 0 becomes 1, then index shifts by it.
@@ -198,7 +198,7 @@ public class PoliceCarSpecial : MonoBehaviour {
 		}
 	}
 	
-	public void ChnageLaneForTraffic(){
+	public void ChangeLaneForTraffic(){
 
 		if(isTrafficOnWay){
 
@@ -207,31 +207,31 @@ public class PoliceCarSpecial : MonoBehaviour {
 			if(index >= 4){
 
 				index --;
-				islefttttt = true;
+				isTurningLeft = true;
 			}
 			else if(index == 1){
 				
 				index ++;
-				isrighttttt = true;
+				isTurningRight = true;
 			}
 			
 			else if(index == 2){
 				
 				index --;
-				islefttttt = true;
+				isTurningLeft = true;
 			}
 			
 			
 			else if(index == 3){
 				
 				index --;
-				islefttttt = true;
+				isTurningLeft = true;
 			}
 			
 			else if(index <= 0){
 
 				index ++;
-				isrighttttt = true;
+				isTurningRight = true;
 			}
 
 		}
@@ -261,27 +261,27 @@ public class PoliceCarSpecial : MonoBehaviour {
 		}
 
 
-		if (iswayclear == false && !IsInvoking ("ChnageLane")) {
+		if (iswayclear == false && !IsInvoking ("ChangeLane")) {
 
 
-			// This is scheduled only when no ChnageLane call is pending, so the lane changes once
+			// This is scheduled only when no ChangeLane call is pending, so the lane changes once
 			// per 0.43 s while the flag is set.
-			Invoke ("ChnageLane", 0.43f);
+			Invoke ("ChangeLane", 0.43f);
 
 		}
 
 		if (isTrafficOnWay ) {
 			
 		
-			Invoke ("ChnageLaneForTraffic",0f);
+			Invoke ("ChangeLaneForTraffic",0f);
 
 		}
 		
 		// While a direction flag is set, index advances one more lane once the car is within 1
 		// unit of the target lane's x, staying inside moveObjects.
-		if (transform.position.x >= moveObjects [index].transform.position.x - 1 && isrighttttt == true && index < moveObjects.Length - 1) {
+		if (transform.position.x >= moveObjects [index].transform.position.x - 1 && isTurningRight == true && index < moveObjects.Length - 1) {
 			index = index + 1;
-		} else if (transform.position.x <= moveObjects [index].transform.position.x + 1 && islefttttt == true && index > 0) {
+		} else if (transform.position.x <= moveObjects [index].transform.position.x + 1 && isTurningLeft == true && index > 0) {
 			index = index - 1;
 		}
 
