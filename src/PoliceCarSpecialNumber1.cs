@@ -33,9 +33,9 @@ public class PoliceCarSpecialNumber1 : MonoBehaviour
 	
 	public GameObject[] moveObjects;
 	public float policeCarSpeed;
-	bool isrighttttt;
+	bool isTurningRight;
 	
-	bool islefttttt;
+	bool isTurningLeft;
 	
 	// Use this for initialization
 	void Start ()
@@ -50,8 +50,8 @@ public class PoliceCarSpecialNumber1 : MonoBehaviour
 		isTrafficOnWay = false;
 		signals[1].SetActive(false);
 		backLight.SetActive(false);
-		isrighttttt = false;
-		islefttttt = false;
+		isTurningRight = false;
+		isTurningLeft = false;
 		gameObject.transform.eulerAngles = Vector3.zero;
 		// Starts aimed at lane 2, the middle of the five lanes 0..4.
 		index = 2;
@@ -112,8 +112,8 @@ public class PoliceCarSpecialNumber1 : MonoBehaviour
 					
 					} else if (hit.transform.tag != "TrafficCars") {
 						isTrafficOnWay = false;
-						isrighttttt = false;
-						islefttttt = false;
+						isTurningRight = false;
+						isTurningLeft = false;
 					}
 				}
 			}
@@ -156,7 +156,7 @@ public class PoliceCarSpecialNumber1 : MonoBehaviour
 		CancelInvoke ("SignalsRightOff");
 	}
 
-	public void ChnageLane () {
+	public void ChangeLane () {
 		// Lane changes only happen while the player is straight ahead and no traffic is in the
 		// way; laneMovement is either -1 or 1 here.
 		if (iswayclear == false && isTrafficOnWay == false) {
@@ -201,31 +201,31 @@ public class PoliceCarSpecialNumber1 : MonoBehaviour
 			}
 		}
 	}
-	public void ChnageLaneForTraffic ()
+	public void ChangeLaneForTraffic ()
 	{
 		if (isTrafficOnWay == true) {
 			
 			// One lane per call, away from the traffic: 0 and 1 go right, 2 to 4 go left.
 			if (index >= 4) {
 				index--;
-				islefttttt = true;
+				isTurningLeft = true;
 			}
 			else if (index == 1) {
 				index++;
-				isrighttttt = true;
+				isTurningRight = true;
 			}
 			else if (index == 2) {
 				index--;
-				islefttttt = true;
+				isTurningLeft = true;
 			}
 			else if (index == 3) {
 				index--;
-				islefttttt = true;
+				isTurningLeft = true;
 			}
 			else if (index <= 0) {
 					
 				index++;
-				isrighttttt = true;
+				isTurningRight = true;
 			}
 		}
 	}
@@ -250,21 +250,21 @@ public class PoliceCarSpecialNumber1 : MonoBehaviour
 			index = 0;
 		}
 		
-		if (iswayclear == false && !IsInvoking ("ChnageLane")) {
-			// Only one delayed ChnageLane call is pending at a time while the way is blocked, so
+		if (iswayclear == false && !IsInvoking ("ChangeLane")) {
+			// Only one delayed ChangeLane call is pending at a time while the way is blocked, so
 			// the index moves one lane per delay.
-			Invoke ("ChnageLane", 0.33f);
+			Invoke ("ChangeLane", 0.33f);
 		}
 		
 		if (isTrafficOnWay == true) {
-			Invoke ("ChnageLaneForTraffic", 0f);
+			Invoke ("ChangeLaneForTraffic", 0f);
 		}
 		
 		// The one-unit margin lets the car step on to the next lane in its turn direction once it
 		// is close to the current lane marker.
-		if (transform.position.x >= moveObjects [index].transform.position.x - 1 && isrighttttt == true && index < moveObjects.Length - 1) {
+		if (transform.position.x >= moveObjects [index].transform.position.x - 1 && isTurningRight == true && index < moveObjects.Length - 1) {
 			index++;
-		} else if (transform.position.x <= moveObjects [index].transform.position.x + 1 && islefttttt == true && index > 0) {
+		} else if (transform.position.x <= moveObjects [index].transform.position.x + 1 && isTurningLeft == true && index > 0) {
 
 			index--;
 		}
