@@ -37,9 +37,9 @@ public class PoliceCarSpecialNumber2 : MonoBehaviour
 
 	public GameObject[] moveObjects;
 	public float policeCarSpeed;
-	bool isrighttttt;
+	bool isTurningRight;
 
-	bool islefttttt;
+	bool isTurningLeft;
 	// Use this for initialization
 	void Start ()
 	{
@@ -54,8 +54,8 @@ public class PoliceCarSpecialNumber2 : MonoBehaviour
 		isTrafficOnWay = false;
 		signals[1].SetActive(false);
 		backLight.SetActive(false);
-		isrighttttt = false;
-		islefttttt = false;
+		isTurningRight = false;
+		isTurningLeft = false;
 		gameObject.transform.eulerAngles = Vector3.zero;
 		index = 2;
 	}
@@ -116,8 +116,8 @@ public class PoliceCarSpecialNumber2 : MonoBehaviour
 					
 					} else if (hit.transform.tag != "TrafficCars") {
 						isTrafficOnWay = false;
-						isrighttttt = false;
-						islefttttt = false;
+						isTurningRight = false;
+						isTurningLeft = false;
 					}
 				}
 			}
@@ -160,7 +160,7 @@ public class PoliceCarSpecialNumber2 : MonoBehaviour
 		CancelInvoke ("SignalsRightOff");
 	}
 
-	public void ChnageLane () {
+	public void ChangeLane () {
 		// Only steers while the player blocks the ray; every player lane gives the same shift of
 		// laneMovement.
 		if (iswayclear == false && isTrafficOnWay == false) {
@@ -205,31 +205,31 @@ public class PoliceCarSpecialNumber2 : MonoBehaviour
 			}
 		}
 	}
-	public void ChnageLaneForTraffic ()
+	public void ChangeLaneForTraffic ()
 	{
 		if (isTrafficOnWay == true) {
 			
 			// One lane per call, away from the traffic: 0 and 1 go right, 2 to 4 go left.
 			if (index >= 4) {
 				index--;
-				islefttttt = true;
+				isTurningLeft = true;
 			}
 			else if (index == 1) {
 				index++;
-				isrighttttt = true;
+				isTurningRight = true;
 			}
 			else if (index == 2) {
 				index--;
-				islefttttt = true;
+				isTurningLeft = true;
 			}
 			else if (index == 3) {
 				index--;
-				islefttttt = true;
+				isTurningLeft = true;
 			}
 			else if (index <= 0) {
 			
 				index++;
-				isrighttttt = true;
+				isTurningRight = true;
 			}
 		}
 	}
@@ -253,21 +253,21 @@ public class PoliceCarSpecialNumber2 : MonoBehaviour
 			index = 0;
 		}
 		
-		if (iswayclear == false && !IsInvoking ("ChnageLane")) {
+		if (iswayclear == false && !IsInvoking ("ChangeLane")) {
 			// One delayed call at a time while the way is blocked, so the car moves one lane per
 			// delay.
-			Invoke ("ChnageLane", 0.33f);
+			Invoke ("ChangeLane", 0.33f);
 		}
 		
 		if (isTrafficOnWay == true) {
-			Invoke ("ChnageLaneForTraffic", 0f);
+			Invoke ("ChangeLaneForTraffic", 0f);
 		}
 		
 		// Within one unit of the current marker, the car moves on one more lane in the direction
 		// it is turning.
-		if (transform.position.x >= moveObjects [index].transform.position.x - 1 && isrighttttt == true && index < moveObjects.Length - 1) {
+		if (transform.position.x >= moveObjects [index].transform.position.x - 1 && isTurningRight == true && index < moveObjects.Length - 1) {
 			index++;
-		} else if (transform.position.x <= moveObjects [index].transform.position.x + 1 && islefttttt == true && index > 0) {
+		} else if (transform.position.x <= moveObjects [index].transform.position.x + 1 && isTurningLeft == true && index > 0) {
 			
 			index--;
 		}
