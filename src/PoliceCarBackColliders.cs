@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class PoliceCarBackColliders : MonoBehaviour {
 
-	bool once;
+	bool recentlyHit;
 	public GameObject InstantiatedEffects;
 	public GameObject roots;
  	public static PoliceCarBackColliders Instance;
@@ -14,7 +14,7 @@ public class PoliceCarBackColliders : MonoBehaviour {
 
 	void Start () 
 	{
-		once = false;
+		recentlyHit = false;
 		// Instance refers to the last one started. isCollided needs at least three entries.
 		Instance = this;
 		isCollided[0] = false;
@@ -23,9 +23,9 @@ public class PoliceCarBackColliders : MonoBehaviour {
 
 	}
 
-	void Waitseconds()
+	void ClearRecentlyHit()
 	{
-		once = false;
+		recentlyHit = false;
 	}
 
 	void DestroyRoot()
@@ -118,18 +118,18 @@ public class PoliceCarBackColliders : MonoBehaviour {
 				CarControlNew.Instance.nearMiss = 0;
 			}
 
-            // once blocks a second smash until Waitseconds clears it 0.1 s later.
-            if (ActivatePlayerCar.isBoosterEnabled && once == false)
+            // recentlyHit blocks a second smash until ClearRecentlyHit clears it 0.1 s later.
+            if (ActivatePlayerCar.isBoosterEnabled && recentlyHit == false)
             {
 
-				Animator plane11 = (gameObject.transform.parent).gameObject.GetComponent<Animator>();
-				plane11.enabled = true;
-				once = true;
-				Invoke("Waitseconds", 0.1f);
+				Animator animator = (gameObject.transform.parent).gameObject.GetComponent<Animator>();
+				animator.enabled = true;
+				recentlyHit = true;
+				Invoke("ClearRecentlyHit", 0.1f);
 
 				// Integer Random.Range excludes its upper bound, so this picks planeRandom1 to
 				// planeRandom3.
-				plane11.SetBool("planeRandom" + Random.Range(1, 4), true);
+				animator.SetBool("planeRandom" + Random.Range(1, 4), true);
 				roots.gameObject.GetComponent<Rigidbody>().AddForce(Vector3.left * Random.Range(3000, 10020));
                 roots.gameObject.GetComponent<BoxCollider>().enabled = false;
                 roots.GetComponent<Rigidbody>().AddForce(transform.up * Random.Range(4000, 10500));
@@ -152,14 +152,14 @@ public class PoliceCarBackColliders : MonoBehaviour {
             }
 
 			// Special car 1 smashes police too and adds to the saved monster total.
-			if(ActivatePlayerCar.Instance.specialCarActivated && ActivatePlayerCar.specialNumber == 1 && once == false)
+			if(ActivatePlayerCar.Instance.specialCarActivated && ActivatePlayerCar.specialNumber == 1 && recentlyHit == false)
 			{
-				Animator plane11 = (gameObject.transform.parent).gameObject.GetComponent<Animator>();
-				plane11.enabled = true;
-				once = true;
-				Invoke("Waitseconds", 0.1f);
+				Animator animator = (gameObject.transform.parent).gameObject.GetComponent<Animator>();
+				animator.enabled = true;
+				recentlyHit = true;
+				Invoke("ClearRecentlyHit", 0.1f);
 
-				plane11.SetBool("planeRandom" + Random.Range(1, 4), true);
+				animator.SetBool("planeRandom" + Random.Range(1, 4), true);
 				roots.gameObject.GetComponent<Rigidbody>().AddForce(Vector3.left * Random.Range(3000, 10020));
                 roots.gameObject.GetComponent<BoxCollider>().enabled = false;
                 roots.GetComponent<Rigidbody>().AddForce(transform.up * Random.Range(4000, 10500));
@@ -174,7 +174,7 @@ public class PoliceCarBackColliders : MonoBehaviour {
 
                 // The effect sits 7 units ahead and is parented to the touching object so it moves
                 // with it.
-                GameObject effects = Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0f, 0f, 7f), Quaternion.Euler(-90f, 0f, 0f)) as GameObject;
+                GameObject effects = Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0f, 0f, 7f), Quaternion.Euler(-90f, 0f, 0f));
 				effects.transform.SetParent(col.gameObject.transform);
 				CarControlNew.MonsterCarDestroyed++;
 				CarControlNew.currentMonsterCarDestroyed++;
@@ -184,17 +184,17 @@ public class PoliceCarBackColliders : MonoBehaviour {
 
 		}
 
-		if(col.gameObject.tag == "SpecialCars" && once == false)
+		if(col.gameObject.tag == "SpecialCars" && recentlyHit == false)
 		{
             // Only special number 2 passes this test, and it picks planeRandom1 to planeRandom4.
             if(ActivatePlayerCar.specialNumber != 3 && ActivatePlayerCar.specialNumber != 4  && ActivatePlayerCar.specialNumber != 5 && ActivatePlayerCar.specialNumber == 2)
             {
-				Invoke("Waitseconds", 0.1f);
-				once = true;
-				Animator plane11 = (gameObject.transform.parent).gameObject.GetComponent<Animator>();
-				plane11.enabled = true;
+				Invoke("ClearRecentlyHit", 0.1f);
+				recentlyHit = true;
+				Animator animator = (gameObject.transform.parent).gameObject.GetComponent<Animator>();
+				animator.enabled = true;
 				CarControlNew.currenttankCarDestroyed++;
-				plane11.SetBool("planeRandom" + Random.Range(1, 5), true);
+				animator.SetBool("planeRandom" + Random.Range(1, 5), true);
 				roots.GetComponent<BoxCollider>().enabled = false;
 				Destroy(roots.gameObject,1f);
 				ActivatePlayerCar.PoliceCarDestroyed++;
@@ -205,14 +205,14 @@ public class PoliceCarBackColliders : MonoBehaviour {
             // second child of this object's root.
             if (ActivatePlayerCar.specialNumber == 4)
             {
-                Animator plane11 = (gameObject.transform.parent).gameObject.GetComponent<Animator>();
-				Invoke("Waitseconds", 0.1f);
-				once = true;
+                Animator animator = (gameObject.transform.parent).gameObject.GetComponent<Animator>();
+				Invoke("ClearRecentlyHit", 0.1f);
+				recentlyHit = true;
 				CarControlNew.currentplaneCarDestroyed++;
 				print("Destroy");
 				ActivatePlayerCar.PoliceCarDestroyed++;
-                plane11.enabled = true;
-                plane11.SetBool("planeRandom" + Random.Range(1, 3), true);
+                animator.enabled = true;
+                animator.SetBool("planeRandom" + Random.Range(1, 3), true);
                 (gameObject.transform.root.GetChild(1)).GetComponent<ParticleSystem>().Play();
             }
 
@@ -220,8 +220,8 @@ public class PoliceCarBackColliders : MonoBehaviour {
 			// colliding root's first child until DestroyRoot runs 1.2 s later.
 			if(ActivatePlayerCar.specialNumber == 5)
 			{
-				once = true;
-				Invoke("Waitseconds", 0.1f);
+				recentlyHit = true;
+				Invoke("ClearRecentlyHit", 0.1f);
 					if(roots.GetComponent<TrafficCarMovement>() != null)
 					{
 						roots.GetComponent<TrafficCarMovement>().enabled = false;
