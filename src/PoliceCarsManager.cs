@@ -7,7 +7,7 @@ public class PoliceCarsManager : MonoBehaviour {
 	public GameObject[] policeCars;
 
 	public AudioSource[] randomPoliceSounds;
-	bool once;
+	bool chaseNotScheduled;
 	// Use this for initialization
 	void Start () {
 		// The integer Range gives a whole-second delay of 40–99 before the chase starts.
@@ -15,17 +15,17 @@ public class PoliceCarsManager : MonoBehaviour {
 		policeCars [2].SetActive (false);
 		policeCars [1].SetActive (false);
 		policeCars [0].SetActive (false);
-		once = true;
+		chaseNotScheduled = true;
 	}
-	public void InVokePoliceCar1(){
+	public void ActivatePoliceCar1(){
 		// The siren plays only with the first car; the cars then join at 0.2, 0.3 and 0.5 seconds.
 		randomPoliceSounds [Random.Range (0, randomPoliceSounds.Length)].Play ();
 		policeCars [0].SetActive (true);
 	}
-	public void InVokePoliceCar2(){
+	public void ActivatePoliceCar2(){
 		policeCars [1].SetActive (true);
 	}
-	public void InVokePoliceCar3(){
+	public void ActivatePoliceCar3(){
 		policeCars [2].SetActive (true);
 		// Destroying the manager after the third car appears ensures the spawn happens only once
 		// per scene.
@@ -38,12 +38,12 @@ public class PoliceCarsManager : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("isGoalTimeCompleted") == 0) {
 				timerrr -= 1f * Time.deltaTime;
 			
-				// once stops the three Invokes from being queued again on later frames.
-				if (timerrr <= 0 && once == true) {
-					once = false;
-					Invoke ("InVokePoliceCar1", 0.2f);
-					Invoke ("InVokePoliceCar2", 0.3f);
-					Invoke ("InVokePoliceCar3", 0.5f);
+				// chaseNotScheduled stops the three Invokes from being queued again on later frames.
+				if (timerrr <= 0 && chaseNotScheduled == true) {
+					chaseNotScheduled = false;
+					Invoke ("ActivatePoliceCar1", 0.2f);
+					Invoke ("ActivatePoliceCar2", 0.3f);
+					Invoke ("ActivatePoliceCar3", 0.5f);
 				}
 			}
 		}
