@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PoliceCarDistanceFromPlayer : MonoBehaviour {
 
-    float dis;
+    float distance;
     GameObject player;
     AudioSource source;
 
@@ -16,10 +16,10 @@ public class PoliceCarDistanceFromPlayer : MonoBehaviour {
     {
 		if(StartingManager.isGameStarted && !GamePlayManager.isPaused && !ActivatePlayerCar.isGameOver)
 		{
-	        dis = Vector3.Distance(transform.position, player.transform.position);
+	        distance = Vector3.Distance(transform.position, player.transform.position);
 	        // The siren plays only within 80 units of the player and is left as it is while paused
 	        // or after game over.
-	        if (dis <= 80f)
+	        if (distance <= 80f)
 	        {
 	            source.UnPause();
 	        }
