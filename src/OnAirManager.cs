@@ -6,8 +6,8 @@ public class OnAirManager : MonoBehaviour {
 	public MeshRenderer bullsEye;
 	public float randomTimer;
 	public Animator anim;
-	bool once;
-	bool once1;
+	bool isBlinking;
+	bool crowdSoundScheduled;
 	public static bool isOnAirActivated = false;
 
 	public AudioSource cominSound;
@@ -16,25 +16,25 @@ public class OnAirManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		once = false;
-		once1 = false;
+		isBlinking = false;
+		crowdSoundScheduled = false;
 		isOnAirActivated = false;
 		bullsEye.enabled = true;
 		anim.SetBool ("OnAirPositionSetting1", false);
 		anim.SetBool ("OnAirPositionSetting2", false);
 		// The first helicopter comes after 30–59 s, since the int Range excludes 60.
-		Invoke ("helicopterManager",  Random.Range (30, 60));
+		Invoke ("SendHelicopter",  Random.Range (30, 60));
 		// Active window of 7–10 s. Later resets use (7, 10), which gives 7–9 s.
 		randomTimer = Random.Range (7, 11);
 		helicopter.SetActive (false);
 	
 	}
-	void SOundss(){
+	void PlayCrowdSound(){
         // Picks index 0, 1 or 2, so ONAirFolks needs at least three entries.
         ONAirFolks[Random.Range(0, 3)].Play();
 	}
 
-	void helicopterManager(){
+	void SendHelicopter(){
 
 		if (!GamePlayManager.isPaused && !ActivatePlayerCar.isGameOver && PlayerPrefs.GetInt ("isGoalTimeCompleted") == 0){
 
@@ -52,13 +52,13 @@ public class OnAirManager : MonoBehaviour {
 	
 		// Reschedules itself every 40–79 s, but only while the conditions hold. If a call is
 		// skipped, no later helicopter is scheduled.
-		Invoke ("helicopterManager", (Random.Range (40, 80)));
+		Invoke ("SendHelicopter", (Random.Range (40, 80)));
 
-		// once1 limits the crowd sound to one play per activation. It is cleared when the
+		// crowdSoundScheduled limits the crowd sound to one play per activation. It is cleared when the
 		// helicopter leaves.
-		if (once1 == false) {
-			once1 = true;
-			Invoke ("SOundss", Random.Range(1.0f, 2.5f));
+		if (crowdSoundScheduled == false) {
+			crowdSoundScheduled = true;
+			Invoke ("PlayCrowdSound", Random.Range(1.0f, 2.5f));
 		}
 		}
 		if (PlayerPrefs.GetInt ("isGoalTimeCompleted") == 1) {
@@ -96,7 +96,7 @@ public class OnAirManager : MonoBehaviour {
 	public void CancelBlinkOff(){
 		CancelInvoke ("Blink");
 		CancelInvoke ("BlinkOff");
-		once = false;
+		isBlinking = false;
 		
 		if (blinkingSound.isPlaying) {
 			
@@ -110,12 +110,12 @@ public class OnAirManager : MonoBehaviour {
 			
 
 
-		// Blinking starts in the last 2 seconds of the active window. once stops it from
+		// Blinking starts in the last 2 seconds of the active window. isBlinking stops it from
 		// restarting each frame.
-		if ( randomTimer <= 2 && randomTimer > 0 && once == false) {
+		if ( randomTimer <= 2 && randomTimer > 0 && isBlinking == false) {
 		
 			Invoke ("Blink", 0.00f);
-			once = true;
+			isBlinking = true;
 		}
 
 		if ( randomTimer <= 0) {
@@ -129,7 +129,7 @@ public class OnAirManager : MonoBehaviour {
 			anim.SetBool ("OnAirPositionSetting2", false);
 		
 			helicopter.SetActive (false);
-			once1 = false;
+			crowdSoundScheduled = false;
 		
 
 	} else if (randomTimer > 0 && isOnAirActivated == true) {

@@ -219,7 +219,7 @@ public class RaceSpecialTests
         using (Play play = Race.Start())
         {
             OnAirManager air = Play.Find<OnAirManager>();
-            air.Invoke("helicopterManager", 0f);
+            air.Invoke("SendHelicopter", 0f);
             play.Wait(0.1f);
             Assert.True(air.helicopter.activeSelf);
             float window = air.randomTimer;
