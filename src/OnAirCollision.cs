@@ -42,7 +42,7 @@ public class OnAirCollision : MonoBehaviour {
 			PlayerPrefs.SetInt ("OnAir", CarControlNew.Instance.totalOnAir);
 			// The first coin spawns almost at once. OnTriggerStay then adds one about every 0.22
 			// s, and IsInvoking keeps calls from piling up.
-			Invoke ("InvokerCoins", 0.01f);
+			Invoke ("SpawnCoin", 0.01f);
 			onAir = true;
 			anim.SetBool ("Bulleyes", onAir);
 		
@@ -64,8 +64,8 @@ public class OnAirCollision : MonoBehaviour {
 			onAir = true;
 			anim.SetBool ("Bulleyes", onAir);
 			
-			if(!IsInvoking("InvokerCoins")){
-				Invoke ("InvokerCoins", 0.22f);
+			if(!IsInvoking("SpawnCoin")){
+				Invoke ("SpawnCoin", 0.22f);
 			}
 		}
 		
@@ -90,12 +90,12 @@ public class OnAirCollision : MonoBehaviour {
 
 
 
-	void InvokerCoins(){
+	void SpawnCoin(){
 		// Skips the spawn if the game stopped between scheduling and firing.
 		if (StartingManager.isGameStarted && !GamePlayManager.isPaused && !ActivatePlayerCar.isGameOver) {
-		GameObject g1 = Instantiate (coins, coinsEffectInstantiate.transform.position, coinsEffectInstantiate.transform.rotation) as GameObject;
+		GameObject coin = Instantiate (coins, coinsEffectInstantiate.transform.position, coinsEffectInstantiate.transform.rotation);
 		// Parented to Player so the coins move with it.
-		g1.transform.SetParent (Player.transform);
+		coin.transform.SetParent (Player.transform);
 	
 		}
 	}
