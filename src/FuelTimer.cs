@@ -2,18 +2,18 @@ using UnityEngine;
 
 public class FuelTimer : MonoBehaviour
 {
-    public static float timerrrr;
+    public static float gameTime;
     // Use this for initialization
     void Start()
     {
         // Resumes the total saved under "GameTime", otherwise starts from zero.
         if(!PlayerPrefs.HasKey("GameTime"))
         {
-            timerrrr = 0;
+            gameTime = 0;
         }
         else
         {
-            timerrrr = PlayerPrefs.GetFloat("GameTime");
+            gameTime = PlayerPrefs.GetFloat("GameTime");
         }
 
     }
@@ -22,6 +22,6 @@ public class FuelTimer : MonoBehaviour
     void Update()
     {
         // deltaTime is scaled, so the total stops growing while Time.timeScale is 0.
-        timerrrr += Time.deltaTime;
+        gameTime += Time.deltaTime;
     }
 }

@@ -117,8 +117,8 @@ public class NearMissManager : MonoBehaviour {
 		comboText.text = (" Combo "+ CarControlNew.Instance.nearMiss).ToString();
 		comboAnimationText.text = (" Combo "+ CarControlNew.Instance.nearMiss).ToString();
 		// Play time accumulates and is saved on every active frame.
-		FuelTimer.timerrrr += Time.deltaTime;
-		PlayerPrefs.SetFloat ("GameTime", FuelTimer.timerrrr);
+		FuelTimer.gameTime += Time.deltaTime;
+		PlayerPrefs.SetFloat ("GameTime", FuelTimer.gameTime);
 
 		}
 	}

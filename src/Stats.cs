@@ -38,9 +38,9 @@ public class Stats : MonoBehaviour
         
             // Runs every frame even while the panel is hidden, so "GameTime" is saved on every
             // frame. For example, 125.7 s splits into 2 min and 5 s.
-            min = Mathf.FloorToInt(FuelTimer.timerrrr / 60);
-            sec = Mathf.FloorToInt(FuelTimer.timerrrr % 60);
-            PlayerPrefs.SetFloat("GameTime", FuelTimer.timerrrr);
+            min = Mathf.FloorToInt(FuelTimer.gameTime / 60);
+            sec = Mathf.FloorToInt(FuelTimer.gameTime % 60);
+            PlayerPrefs.SetFloat("GameTime", FuelTimer.gameTime);
      
         // The labels refresh only while the panel is open. ValuesArray needs 11 entries in the
         // order shown.
