@@ -128,10 +128,10 @@ public class CarSelection : MonoBehaviour
         animss.SetBool("Unlocked", false);
 
 		if (!PlayerPrefs.HasKey ("totalTimesPlayed")) {
-			Stats.playedd = 0;		
-			PlayerPrefs.SetInt ("totalTimesPlayed", Stats.playedd);
+			Stats.timesPlayed = 0;		
+			PlayerPrefs.SetInt ("totalTimesPlayed", Stats.timesPlayed);
 		} else {
-			Stats.playedd = PlayerPrefs.GetInt ("totalTimesPlayed");
+			Stats.timesPlayed = PlayerPrefs.GetInt ("totalTimesPlayed");
 		}
 		SpecialCarsAnim.SetBool ("NextAnim", false);
 		SpecialCarsAnim.SetBool ("NormalAnim", false);
@@ -965,8 +965,8 @@ public class CarSelection : MonoBehaviour
 		// With 0 energy no race starts; the refill panel opens instead.
 		if (RefillEnergy.TotalEnergy > 0) {
 			RefillEnergy.TotalEnergy--;
-			Stats.playedd++;
-			PlayerPrefs.SetInt ("totalTimesPlayed", Stats.playedd);
+			Stats.timesPlayed++;
+			PlayerPrefs.SetInt ("totalTimesPlayed", Stats.timesPlayed);
 			// Passes the current target to the race scene through PlayerPrefs.
 			PlayerPrefs.SetInt ("CurrentLevels",LevelsRunGoalMainMenu.target);
 			loading.SetActive (true);

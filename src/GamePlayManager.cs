@@ -82,8 +82,8 @@ public class GamePlayManager : MonoBehaviour {
 	public void Restart() {
 		helicopterOnAir.speed = 1;
 		buttonSound.Play ();
-		Stats.playedd++;
-		PlayerPrefs.SetInt ("totalTimesPlayed", Stats.playedd);
+		Stats.timesPlayed++;
+		PlayerPrefs.SetInt ("totalTimesPlayed", Stats.timesPlayed);
 		SceneManager.LoadSceneAsync (2);
 		anim.SetBool ("OnPause", false);
 		anim.SetBool ("OnResume", false);
@@ -99,8 +99,8 @@ public class GamePlayManager : MonoBehaviour {
 			RefillEnergy.TotalEnergy--;  
 			helicopterOnAir.speed = 1;
 			buttonSound.Play ();
-			Stats.playedd++;
-			PlayerPrefs.SetInt ("totalTimesPlayed", Stats.playedd);
+			Stats.timesPlayed++;
+			PlayerPrefs.SetInt ("totalTimesPlayed", Stats.timesPlayed);
 			SceneManager.LoadSceneAsync (2);
 			anim.SetBool ("OnPause", false);
 			anim.SetBool ("OnResume", false);

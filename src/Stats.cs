@@ -8,28 +8,28 @@ public class Stats : MonoBehaviour
 {
     public GameObject StatsCanvas;
     public Text[] ValuesArray;
-    bool once;
+    bool isOpen;
     int min;
     int sec;
     public AudioSource buttonSound;
-    public static int playedd;
+    public static int timesPlayed;
     void Start()
     {
-        once = false;
+        isOpen = false;
         StatsCanvas.SetActive(false);
     }
     public void StatClicked()
     {
         buttonSound.Play();
         StatsCanvas.SetActive(true);
-        once = true;
+        isOpen = true;
     }
 
     public void BackClicked()
     {
         buttonSound.Play();
         StatsCanvas.SetActive(false);
-        once = false;
+        isOpen = false;
     }
     // Update is called once per frame
     void Update()
@@ -44,7 +44,7 @@ public class Stats : MonoBehaviour
      
         // The labels refresh only while the panel is open. ValuesArray needs 11 entries in the
         // order shown.
-        if (once)
+        if (isOpen)
         {
             ValuesArray[0].text = PlayerPrefs.GetInt("nearMiss").ToString();
             ValuesArray[1].text = PlayerPrefs.GetInt("OnAir").ToString();

@@ -35,7 +35,7 @@ public static class RaceScene
         LevelsRunGoalMainMenu.goalsValues = " Run for 1000 Meters ";
         RefillEnergy.TotalEnergy = 3;
         RefillEnergy.timerrrr = 179f;
-        Stats.playedd = 1;
+        Stats.timesPlayed = 1;
     }
 
     static AudioSource Sound(string name, Transform parent, string tag = null)
