@@ -37,7 +37,7 @@ public class GamePlayManager : MonoBehaviour {
 		// Energy and the refill countdown are loaded here and written back in OnDisable and
 		// OnApplicationQuit, so the countdown resumes from the saved value in a new scene.
 		RefillEnergy.TotalEnergy = PlayerPrefs.GetInt ("TotalEnergy");
-		RefillEnergy.timerrrr = PlayerPrefs.GetFloat ("LastTime");
+		RefillEnergy.refillCountdown = PlayerPrefs.GetFloat ("LastTime");
 
 		AdsManager.Instance.ShowBannerAtBottom( );
 
@@ -127,13 +127,13 @@ public class GamePlayManager : MonoBehaviour {
 	}
 
 	public void OnDisable() {
-		PlayerPrefs.SetFloat ("LastTime", RefillEnergy.timerrrr);
+		PlayerPrefs.SetFloat ("LastTime", RefillEnergy.refillCountdown);
 		PlayerPrefs.SetInt ("TotalEnergy", RefillEnergy.TotalEnergy);
 
 	}
 
 	public void OnApplicationQuit() {
-		PlayerPrefs.SetFloat ("LastTime", RefillEnergy.timerrrr);
+		PlayerPrefs.SetFloat ("LastTime", RefillEnergy.refillCountdown);
 		PlayerPrefs.SetInt ("TotalEnergy", RefillEnergy.TotalEnergy);
 
 	}
@@ -141,15 +141,15 @@ public class GamePlayManager : MonoBehaviour {
 	void Update () {
 
 		if (RefillEnergy.TotalEnergy < 4) {
-			RefillEnergy.timerrrr -= Time.deltaTime;
+			RefillEnergy.refillCountdown -= Time.deltaTime;
 			// Formats the remaining seconds, rounded to whole ones, as m:ss, e.g. 125.4 gives "2:05"
 			// from Floor(125/60)=2 and 125%60=5, and 119.7 gives "2:00".
-			string minutes = string.Format ("{0:0}:{1:00}", Mathf.Floor (Mathf.RoundToInt (RefillEnergy.timerrrr) / 60f), (Mathf.RoundToInt (RefillEnergy.timerrrr) % 60));
+			string minutes = string.Format ("{0:0}:{1:00}", Mathf.Floor (Mathf.RoundToInt (RefillEnergy.refillCountdown) / 60f), (Mathf.RoundToInt (RefillEnergy.refillCountdown) % 60));
 			totalEnergyTxt.GetComponent<Text> ().enabled = true;
 			totalEnergyTxt.text = minutes.ToString ();
-			if (RefillEnergy.timerrrr <= 0) {
+			if (RefillEnergy.refillCountdown <= 0) {
 				RefillEnergy.currentTimer = System.DateTime.Now;
-				// A unit is only granted when the wall clock is past lastTimer; otherwise timerrrr
+				// A unit is only granted when the wall clock is past lastTimer; otherwise refillCountdown
 				// stays at or below zero and this check repeats every frame.
 				if (RefillEnergy.currentTimer > RefillEnergy.lastTimer) {
 
@@ -159,7 +159,7 @@ public class GamePlayManager : MonoBehaviour {
 					}
 					// The countdown restarts for the next unit even when the inner cap check skips
 					// the increment.
-					RefillEnergy.timerrrr = 179f;
+					RefillEnergy.refillCountdown = 179f;
 
 				}
 			}
@@ -189,7 +189,7 @@ public class GamePlayManager : MonoBehaviour {
 		// full.
 		if (RefillEnergy.TotalEnergy >= 4) {
 			RefillEnergy.TotalEnergy = 4;
-			RefillEnergy.timerrrr = 179f;
+			RefillEnergy.refillCountdown = 179f;
 			totalEnergyTxt.GetComponent<Text> ().enabled = false;
 			fillGreen [0].SetActive (true);
 			fillGreen [1].SetActive (true);

@@ -11,7 +11,7 @@ public class RefillEnergy : MonoBehaviour {
 	public static DateTime currentTimer;
 	public static DateTime lastTimer;
 
-	public static float timerrrr;
+	public static float refillCountdown;
 	public Text totalEnergyTxt;
 
 	public static int TotalEnergy;
@@ -34,9 +34,9 @@ public class RefillEnergy : MonoBehaviour {
 		}
 		if (!PlayerPrefs.HasKey ("LastTime")) {
 			// 179 seconds, about three minutes per unit, is shown as 2:59.
-			timerrrr = 179f;
+			refillCountdown = 179f;
 		} else {
-			timerrrr = PlayerPrefs.GetFloat ("LastTime");
+			refillCountdown = PlayerPrefs.GetFloat ("LastTime");
 		}
 		lastTimer = System.DateTime.Now;
 	}
@@ -65,14 +65,14 @@ public class RefillEnergy : MonoBehaviour {
 		
 		if(TotalEnergy<4){
 			
-			timerrrr -= 1f * Time.deltaTime;
+			refillCountdown -= 1f * Time.deltaTime;
 			
 			// Example: 125.4 shows as "2:05", and 119.7 rounds to 120 and shows as "2:00".
-			string timer = string.Format ("{0:0}:{1:00}", Mathf.Floor (Mathf.RoundToInt (timerrrr)/ 60f), Mathf.RoundToInt (timerrrr) % 60);
+			string timer = string.Format ("{0:0}:{1:00}", Mathf.Floor (Mathf.RoundToInt (refillCountdown)/ 60f), Mathf.RoundToInt (refillCountdown) % 60);
 			totalEnergyTxt.GetComponent<Text> ().enabled = true;
 			totalEnergyTxt.text = timer.ToString ();
 			
-			if(timerrrr<=0){
+			if(refillCountdown<=0){
 				currentTimer = System.DateTime.Now;
 				// The refill only happens if the clock has moved past the time stored in Awake.
 				if(currentTimer>lastTimer)
@@ -82,7 +82,7 @@ public class RefillEnergy : MonoBehaviour {
 						TotalEnergy++;
 						PlayerPrefs.SetInt ("TotalEnergy", TotalEnergy);
 					}
-					timerrrr = 179f;
+					refillCountdown = 179f;
 				}
 			}
 		}
@@ -115,7 +115,7 @@ public class RefillEnergy : MonoBehaviour {
 		if (TotalEnergy >= 4) {
 			
 			TotalEnergy = 4;
-			timerrrr = 179f;
+			refillCountdown = 179f;
 			totalEnergyTxt.GetComponent<Text> ().enabled = false;
 			fillGreen [0].SetActive (true);
 			fillGreen [1].SetActive (true);
@@ -136,12 +136,12 @@ public class RefillEnergy : MonoBehaviour {
 	/// away is not subtracted.
 	/// </summary>
 	public void OnDisable(){
-		PlayerPrefs.SetFloat ("LastTime", timerrrr);
+		PlayerPrefs.SetFloat ("LastTime", refillCountdown);
 		PlayerPrefs.SetInt ("TotalEnergy", TotalEnergy);
 	}
 
 public void OnApplicationQuit(){
-	PlayerPrefs.SetFloat ("LastTime", timerrrr);
+	PlayerPrefs.SetFloat ("LastTime", refillCountdown);
 	PlayerPrefs.SetInt ("TotalEnergy", TotalEnergy);
 
 	}

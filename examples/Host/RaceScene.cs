@@ -34,7 +34,7 @@ public static class RaceScene
         LevelsRunGoalMainMenu.target = 0;
         LevelsRunGoalMainMenu.goalsValues = " Run for 1000 Meters ";
         RefillEnergy.TotalEnergy = 3;
-        RefillEnergy.timerrrr = 179f;
+        RefillEnergy.refillCountdown = 179f;
         Stats.timesPlayed = 1;
     }
 

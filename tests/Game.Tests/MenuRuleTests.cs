@@ -182,7 +182,7 @@ public class MenuRuleTests
             play.Click("RewardVideomanagerMenu.BuyFuel");
             play.Wait(0.05f);
             Assert.Equal(4, RefillEnergy.TotalEnergy);
-            Assert.Equal(179f, RefillEnergy.timerrrr);
+            Assert.Equal(179f, RefillEnergy.refillCountdown);
         }
     }
 
