@@ -65,14 +65,14 @@ public class GamePlayManager : MonoBehaviour {
 
 		// The panel and isPaused stay set for 1.2 seconds so the resume animation can play before
 		// spawning and timers restart.
-		Invoke ("resumess", 1.2f);
+		Invoke ("FinishResume", 1.2f);
 		anim.SetBool ("OnPause", false);
 		anim.SetBool ("OnResume", true);
 		AdsManager.Instance.HideBanner_native( );
 		AdsManager.Instance.ShowBannerAtBottom(  );
 	}
 
-	void resumess() {
+	void FinishResume() {
 		pausePanal.SetActive (false);
 		isPaused = false;
 		helicopterOnAir.speed = 1;
