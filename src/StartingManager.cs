@@ -373,7 +373,7 @@ public class StartingManager : MonoBehaviour
             ActivatePlayerCar.boostersCount = 3;
         }
     }
-    void startingggSound()
+    void PlayStartSound()
     {
         // Picks one of the first three start sounds, since the upper bound of Random.Range for
         // ints is exclusive. startSound needs at least 3 entries.
@@ -390,7 +390,7 @@ public class StartingManager : MonoBehaviour
         boosters.SetActive(false);
         isGameStarted = true;
         // Swipe mode plays the start sound after 0.2 s, and button mode after 1 s.
-        Invoke("startingggSound", 0.2f);
+        Invoke("PlayStartSound", 0.2f);
     }
     public void TouchButtons()
     {
@@ -402,7 +402,7 @@ public class StartingManager : MonoBehaviour
         gamePlayControlls.SetActive(true);
         controls.SetActive(false);
         boosters.SetActive(false);
-        Invoke("startingggSound", 1f);
+        Invoke("PlayStartSound", 1f);
         isGameStarted = true;
         AdsManager.Instance.ShowBannerAtBottom();
     }
