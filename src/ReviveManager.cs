@@ -22,8 +22,8 @@ public class ReviveManager : MonoBehaviour
     public static ReviveManager Instance;
 
     public Text ScoreTXT, coinTxt, MagnetTxt, shieldTxt, boosterTxt, coinsMeasure , jumpTxt;
-    bool once;
-    bool oncerr;
+    bool creditPending;
+    bool tallyPending;
 
     public Text[] textsArray;
     public Animator anim;
@@ -31,7 +31,7 @@ public class ReviveManager : MonoBehaviour
     public AudioSource buttonSound, buttonSound1, scoreCounterSound, reviveSound, reviveEnterSound, gameOverSound;
     public Text gameeeee;
 
-    private bool oncsssssse;
+    private bool reviveSoundStarted;
 
     private bool fastEnd;
 
@@ -43,13 +43,13 @@ public class ReviveManager : MonoBehaviour
     {
         Instance = this;
         revivedTimes = 0;
-        once = true;
+        creditPending = true;
         fastEnd = false;
         ClickedOnRevived = false;
-        oncsssssse = false;
+        reviveSoundStarted = false;
         anim.SetBool("OnResume", false);
         anim.SetBool("OnPause", false);
-        oncerr = true;
+        tallyPending = true;
         // Random.Range with ints excludes the upper bound, so randValue is 0 or 1 and
         // randomButtons needs at least two entries.
         randValue = UnityEngine.Random.Range(0, 2);
@@ -238,10 +238,10 @@ public class ReviveManager : MonoBehaviour
         {
             scoreCounterSound.Stop();
         }
-        // once keeps the credit to a single run even if this coroutine is started again.
-        if (once)
+        // creditPending keeps the credit to a single run even if this coroutine is started again.
+        if (creditPending)
         {
-            once = false;
+            creditPending = false;
             CarSelection.cash += currentScore;
             PlayerPrefs.SetInt("Cash", CarSelection.cash);
             // After crediting, the label is replaced with the sum of the five per-item labels as
@@ -531,11 +531,11 @@ public class ReviveManager : MonoBehaviour
                     {
                         if (reviveSliderIMG.fillAmount > 0)
                         {
-                            // oncsssssse keeps the offer sound from replaying each frame once it
+                            // reviveSoundStarted keeps the offer sound from replaying each frame once it
                             // has started.
-                            if (!reviveSound.isPlaying && !oncsssssse)
+                            if (!reviveSound.isPlaying && !reviveSoundStarted)
                             {
-                                oncsssssse = true;
+                                reviveSoundStarted = true;
                                 reviveSound.Play();
                             }
 
@@ -559,12 +559,12 @@ public class ReviveManager : MonoBehaviour
                             isRevived = false;
                             revivePanal.SetActive(false);
 
-                            // oncerr runs the tally, the credit and the fail ad only once per
+                            // tallyPending runs the tally, the credit and the fail ad only once per
                             // scene, because Update keeps reaching this branch every frame after a
                             // game over.
-                            if (oncerr)
+                            if (tallyPending)
                             {
-                                oncerr = false;
+                                tallyPending = false;
                                 gameOverSound.Play();
                                 // Parsing coinsMeasure fails if that label holds anything but an
                                 // integer.
@@ -616,9 +616,9 @@ public class ReviveManager : MonoBehaviour
                         isRevived = false;
                         revivePanal.SetActive(false);
 
-                        if (oncerr)
+                        if (tallyPending)
                         {
-                            oncerr = false;
+                            tallyPending = false;
                             gameOverSound.Play();
                             textsArray[0].text = int.Parse(coinsMeasure.text).ToString();
                             textsArray[1].text = ActivatePlayerCar.currentlevelboostersCount.ToString();
