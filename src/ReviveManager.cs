@@ -178,63 +178,63 @@ public class ReviveManager : MonoBehaviour
         ActivatePlayerCar.Instance.timerSlider.maxValue = 25;
     }
     /// <summary>
-    /// Counts the total up on ScoreTXT, then credits the total to cash. temp starts at 1 and
-    /// loops while temp &lt;= currentScore, so the last shown value overshoots by up to one step;
+    /// Counts the total up on ScoreTXT, then credits the total to cash. counted starts at 1 and
+    /// loops while counted &lt;= currentScore, so the last shown value overshoots by up to one step;
     /// for a total of 250 it shows 256, but 250 is credited.
     /// </summary>
     IEnumerator score(int currentScore)
     {
         // With a total of 0 the loop never runs.
-        int temp = 1;
+        int counted = 1;
 
-        while (temp <= currentScore)
+        while (counted <= currentScore)
         {
             // The step grows with the total so that large totals finish in roughly a hundred 10 ms
             // ticks or fewer: 1000 takes about 67 steps of 15.
             if (currentScore <= 100)
             {
-                temp += 2;
+                counted += 2;
             }
             if (currentScore > 100 && currentScore <= 1000)
             {
-                temp += 15;
+                counted += 15;
             }
             if (currentScore > 1000 && currentScore <= 3000)
             {
-                temp += 40;
+                counted += 40;
             }
             if (currentScore > 3000 && currentScore <= 5000)
             {
-                temp += 55;
+                counted += 55;
             }
             if (currentScore > 5000 && currentScore <= 8000)
             {
-                temp += 75;
+                counted += 75;
             }
             if (currentScore > 8000 && currentScore <= 11000)
             {
-                temp += 110;
+                counted += 110;
             }
             if (currentScore > 11000 && currentScore <= 15000)
             {
-                temp += 150;
+                counted += 150;
             }
             if (currentScore > 15000)
             {
-                temp += 300;
+                counted += 300;
             }
-            if (!scoreCounterSound.isPlaying && temp < currentScore)
+            if (!scoreCounterSound.isPlaying && counted < currentScore)
             {
                 scoreCounterSound.Play();
             }
-            if (scoreCounterSound.isPlaying && temp >= currentScore)
+            if (scoreCounterSound.isPlaying && counted >= currentScore)
             {
                 scoreCounterSound.Stop();
             }
             yield return new WaitForSeconds(.01f);
-            ScoreTXT.text = temp.ToString();
+            ScoreTXT.text = counted.ToString();
         }
-        if (scoreCounterSound.isPlaying && temp >= currentScore)
+        if (scoreCounterSound.isPlaying && counted >= currentScore)
         {
             scoreCounterSound.Stop();
         }
@@ -251,60 +251,60 @@ public class ReviveManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Counts coinTxt up to currentScore. The loop ends on temp &gt;= currentScore, so the last
+    /// Counts coinTxt up to currentScore. The loop ends on counted &gt;= currentScore, so the last
     /// shown value can pass the target; 30 coins (600) counted in steps of 15 end at exactly 600,
     /// while 610 would end at 615.
     /// </summary>
     IEnumerator Coins(int currentScore)
     {
-        int temp = 0;
+        int counted = 0;
 
-        while (temp < currentScore)
+        while (counted < currentScore)
         {
             if (currentScore <= 100)
             {
-                temp += 2;
+                counted += 2;
             }
             if (currentScore > 100 && currentScore <= 1000)
             {
-                temp += 15;
+                counted += 15;
             }
             if (currentScore > 1000 && currentScore <= 3000)
             {
-                temp += 40;
+                counted += 40;
             }
             if (currentScore > 3000 && currentScore <= 5000)
             {
-                temp += 55;
+                counted += 55;
             }
             if (currentScore > 5000 && currentScore <= 8000)
             {
-                temp += 75;
+                counted += 75;
             }
             if (currentScore > 8000 && currentScore <= 11000)
             {
-                temp += 110;
+                counted += 110;
             }
             if (currentScore > 11000 && currentScore <= 15000)
             {
-                temp += 150;
+                counted += 150;
             }
             if (currentScore > 15000)
             {
-                temp += 300;
+                counted += 300;
             }
-            if (!scoreCounterSound.isPlaying && temp < currentScore)
+            if (!scoreCounterSound.isPlaying && counted < currentScore)
             {
                 scoreCounterSound.Play();
             }
-            if (scoreCounterSound.isPlaying && temp >= currentScore)
+            if (scoreCounterSound.isPlaying && counted >= currentScore)
             {
                 scoreCounterSound.Stop();
             }
             yield return new WaitForSeconds(.01f);
-            coinTxt.text = temp.ToString();
+            coinTxt.text = counted.ToString();
         }
-        if (scoreCounterSound.isPlaying && temp >= currentScore)
+        if (scoreCounterSound.isPlaying && counted >= currentScore)
         {
             scoreCounterSound.Stop();
         }
@@ -314,47 +314,47 @@ public class ReviveManager : MonoBehaviour
     /// </summary>
     IEnumerator jump(int currentScore)
     {
-        int temp = 0;
+        int counted = 0;
 
-        while (temp < currentScore)
+        while (counted < currentScore)
         {
             if (currentScore <= 100)
             {
-                temp += 2;
+                counted += 2;
             }
             if (currentScore > 100 && currentScore <= 1000)
             {
-                temp += 15;
+                counted += 15;
             }
             if (currentScore > 1000 && currentScore <= 3000)
             {
-                temp += 40;
+                counted += 40;
             }
             if (currentScore > 3000 && currentScore <= 5000)
             {
-                temp += 55;
+                counted += 55;
             }
             if (currentScore > 5000 && currentScore <= 8000)
             {
-                temp += 75;
+                counted += 75;
             }
             if (currentScore > 8000 && currentScore <= 11000)
             {
-                temp += 110;
+                counted += 110;
             }
             if (currentScore > 11000 && currentScore <= 15000)
             {
-                temp += 150;
+                counted += 150;
             }
             if (currentScore > 15000)
             {
-                temp += 300;
+                counted += 300;
             }
           
             yield return new WaitForSeconds(.01f);
-            jumpTxt.text = temp.ToString();
+            jumpTxt.text = counted.ToString();
         }
-        if (scoreCounterSound.isPlaying && temp >= currentScore)
+        if (scoreCounterSound.isPlaying && counted >= currentScore)
         {
             scoreCounterSound.Stop();
         }
@@ -363,56 +363,56 @@ public class ReviveManager : MonoBehaviour
     /// <summary>
     /// Same count-up for boosterTxt, starting and stopping the shared counter sound.
     /// </summary>
-    IEnumerator Booooster(int currentScore)
+    IEnumerator Boosters(int currentScore)
     {
-        int temp = 0;
+        int counted = 0;
 
-        while (temp < currentScore)
+        while (counted < currentScore)
         {
             if (currentScore <= 100)
             {
-                temp += 2;
+                counted += 2;
             }
             if (currentScore > 100 && currentScore <= 1000)
             {
-                temp += 15;
+                counted += 15;
             }
             if (currentScore > 1000 && currentScore <= 3000)
             {
-                temp += 40;
+                counted += 40;
             }
             if (currentScore > 3000 && currentScore <= 5000)
             {
-                temp += 55;
+                counted += 55;
             }
             if (currentScore > 5000 && currentScore <= 8000)
             {
-                temp += 75;
+                counted += 75;
             }
             if (currentScore > 8000 && currentScore <= 11000)
             {
-                temp += 110;
+                counted += 110;
             }
             if (currentScore > 11000 && currentScore <= 15000)
             {
-                temp += 150;
+                counted += 150;
             }
             if (currentScore > 15000)
             {
-                temp += 300;
+                counted += 300;
             }
-            if (!scoreCounterSound.isPlaying && temp < currentScore)
+            if (!scoreCounterSound.isPlaying && counted < currentScore)
             {
                 scoreCounterSound.Play();
             }
-            if (scoreCounterSound.isPlaying && temp >= currentScore)
+            if (scoreCounterSound.isPlaying && counted >= currentScore)
             {
                 scoreCounterSound.Stop();
             }
             yield return new WaitForSeconds(.01f);
-            boosterTxt.text = temp.ToString();
+            boosterTxt.text = counted.ToString();
         }
-        if (scoreCounterSound.isPlaying && temp >= currentScore)
+        if (scoreCounterSound.isPlaying && counted >= currentScore)
         {
             scoreCounterSound.Stop();
         }
@@ -421,93 +421,93 @@ public class ReviveManager : MonoBehaviour
     /// Same count-up for MagnetTxt with no sound handling; the shared sound is left to the other
     /// counters.
     /// </summary>
-    IEnumerator Magnetsss(int currentScore)
+    IEnumerator Magnets(int currentScore)
     {
-        int temp = 0;
+        int counted = 0;
 
-        while (temp < currentScore)
+        while (counted < currentScore)
         {
             if (currentScore <= 100)
             {
-                temp += 2;
+                counted += 2;
             }
             if (currentScore > 100 && currentScore <= 1000)
             {
-                temp += 15;
+                counted += 15;
             }
             if (currentScore > 1000 && currentScore <= 3000)
             {
-                temp += 40;
+                counted += 40;
             }
             if (currentScore > 3000 && currentScore <= 5000)
             {
-                temp += 55;
+                counted += 55;
             }
             if (currentScore > 5000 && currentScore <= 8000)
             {
-                temp += 75;
+                counted += 75;
             }
             if (currentScore > 8000 && currentScore <= 11000)
             {
-                temp += 110;
+                counted += 110;
             }
             if (currentScore > 11000 && currentScore <= 15000)
             {
-                temp += 150;
+                counted += 150;
             }
             if (currentScore > 15000)
             {
-                temp += 300;
+                counted += 300;
             }
             
             yield return new WaitForSeconds(.01f);
-            MagnetTxt.text = temp.ToString();
+            MagnetTxt.text = counted.ToString();
         }
     }
     /// <summary>
     /// Same count-up for shieldTxt with no sound handling.
     /// </summary>
-    IEnumerator Shieldsdsss(int currentScore)
+    IEnumerator Shields(int currentScore)
     {
-        int temp = 0;
+        int counted = 0;
 
-        while (temp < currentScore)
+        while (counted < currentScore)
         {
             if (currentScore <= 100)
             {
-                temp += 2;
+                counted += 2;
             }
             if (currentScore > 100 && currentScore <= 1000)
             {
-                temp += 15;
+                counted += 15;
             }
             if (currentScore > 1000 && currentScore <= 3000)
             {
-                temp += 40;
+                counted += 40;
             }
             if (currentScore > 3000 && currentScore <= 5000)
             {
-                temp += 55;
+                counted += 55;
             }
             if (currentScore > 5000 && currentScore <= 8000)
             {
-                temp += 75;
+                counted += 75;
             }
             if (currentScore > 8000 && currentScore <= 11000)
             {
-                temp += 110;
+                counted += 110;
             }
             if (currentScore > 11000 && currentScore <= 15000)
             {
-                temp += 150;
+                counted += 150;
             }
             if (currentScore > 15000)
             {
-                temp += 300;
+                counted += 300;
             }
            
             yield return new WaitForSeconds(.01f);
-            shieldTxt.text = temp.ToString();
+            shieldTxt.text = counted.ToString();
         }
     }
 
@@ -585,10 +585,10 @@ public class ReviveManager : MonoBehaviour
 
                                 // The labels set above are read back as the targets, then each
                                 // coroutine counts its label up from 0.
-                                StartCoroutine(Shieldsdsss(Convert.ToInt32(shieldTxt.text)));
-                                StartCoroutine(Magnetsss(Convert.ToInt32(MagnetTxt.text)));
+                                StartCoroutine(Shields(Convert.ToInt32(shieldTxt.text)));
+                                StartCoroutine(Magnets(Convert.ToInt32(MagnetTxt.text)));
                                 StartCoroutine(Coins(Convert.ToInt32(coinTxt.text)));
-                                StartCoroutine(Booooster(Convert.ToInt32(boosterTxt.text)));
+                                StartCoroutine(Boosters(Convert.ToInt32(boosterTxt.text)));
                                 StartCoroutine(jump(Convert.ToInt32(jumpTxt.text)));
                                 // The grand total comes from the same five values, so score
                                 // credits their sum.
@@ -633,10 +633,10 @@ public class ReviveManager : MonoBehaviour
                             jumpTxt.text = (ActivatePlayerCar.jumpsCounter * 100).ToString();
                             coinTxt.text = (int.Parse(coinsMeasure.text) * 20).ToString();
 
-                            StartCoroutine(Shieldsdsss(Convert.ToInt32(shieldTxt.text)));
-                            StartCoroutine(Magnetsss(Convert.ToInt32(MagnetTxt.text)));
+                            StartCoroutine(Shields(Convert.ToInt32(shieldTxt.text)));
+                            StartCoroutine(Magnets(Convert.ToInt32(MagnetTxt.text)));
                             StartCoroutine(Coins(Convert.ToInt32(coinTxt.text)));
-                            StartCoroutine(Booooster(Convert.ToInt32(boosterTxt.text)));
+                            StartCoroutine(Boosters(Convert.ToInt32(boosterTxt.text)));
                             StartCoroutine(jump(Convert.ToInt32(jumpTxt.text)));
                             StartCoroutine(score(Convert.ToInt32(coinTxt.text) + Convert.ToInt32(boosterTxt.text) + Convert.ToInt32(MagnetTxt.text) + Convert.ToInt32(shieldTxt.text) + Convert.ToInt32(jumpTxt.text)));
                             AdsManager.Instance.HideBanner_native();
