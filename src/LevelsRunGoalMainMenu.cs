@@ -39,7 +39,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
     public static bool isDestroyCarsWithSpecialCars;
     public static bool isReachCombo;
 
-    int randomVariable;
+    int goalNumber;
     /// <summary>
     /// Holds the goal count. While a goal is on screen it mirrors the "CurrentLevels" pref, so the
     /// goal text and the saved progress use the same number.
@@ -148,7 +148,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                             if(PlayerPrefs.GetInt("Experience")>= 4)
                             {
                                 
-                                randomVariable = Random.Range(0, 25);
+                                goalNumber = Random.Range(0, 25);
 
                                 isReachCombo = false;
                                 isDestroyCarsWithSpecialCars = false;
@@ -177,13 +177,13 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                                 // Set_Value waits one frame before it picks target. The immediate
                                 // textValues call can therefore show the old target, and the
                                 // delayed call inside Set_Value redraws the text with the new one.
-                                StartCoroutine(Set_Value(randomVariable));
+                                StartCoroutine(Set_Value(goalNumber));
 
                                 Invoke("textValues", 0);
                             }
                             else
                             {
-                                randomVariable = Random.Range(0, 16);
+                                goalNumber = Random.Range(0, 16);
 
                         
                                 isReachCombo = false;
@@ -210,7 +210,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                                 isJump = false;
                                 isRunFor = false;
                                 isCollectCoins = false;
-                                StartCoroutine(Set_Value(randomVariable));
+                                StartCoroutine(Set_Value(goalNumber));
 
                                 Invoke("textValues", 0);
                             }
@@ -342,8 +342,8 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                     PlayerPrefs.SetInt("Diamonds", CarSelection.diamonds);
                     // A skipped goal is always drawn from goals 0–15, whatever the player's
                     // "Experience" is.
-                    randomVariable = Random.Range(0, 16);
-                    StartCoroutine(Set_Value(randomVariable));
+                    goalNumber = Random.Range(0, 16);
+                    StartCoroutine(Set_Value(goalNumber));
 
 
                     //firework animation is setted onto the skip has been pressed
@@ -390,116 +390,116 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
 
         // The goal number selects the sentence, and target fills in the count. Numbers outside
         // 0–24 leave the text as it was, but goalsValues is still copied from it.
-        if (randomVariable == 0)
+        if (goalNumber == 0)
         {
 
             runGoalText.text = " Collect " + target + " Coins ";
 
         }
-        if (randomVariable == 1)
+        if (goalNumber == 1)
         {
             runGoalText.text = " Run for " + target + " Meters ";
         }
-        if (randomVariable == 2)
+        if (goalNumber == 2)
         {
             runGoalText.text = " Jump " + target + " Time ";
         }
-        if (randomVariable == 3)
+        if (goalNumber == 3)
         {
             runGoalText.text = " Be On Air for "+ target +" Time ";
         }
-        if (randomVariable == 4)
+        if (goalNumber == 4)
         {
             runGoalText.text = " Destroy " + target + " Police Cars ";
         }
-        if (randomVariable == 5)
+        if (goalNumber == 5)
         {
 
             runGoalText.text = " Cross " + target + " CheckPoint ";
         }
-        if (randomVariable == 6)
+        if (goalNumber == 6)
         {
             runGoalText.text = " Collect " + target + " Big Coins ";
         }
-        if (randomVariable == 7)
+        if (goalNumber == 7)
         {
             runGoalText.text = " Pick Shield for " + target + " Times ";
         }
-        if (randomVariable == 8)
+        if (goalNumber == 8)
         {
             runGoalText.text = " Pick " + target + " Bolts ";
         }
-        if (randomVariable == 9)
+        if (goalNumber == 9)
         {
             runGoalText.text = " Pick " + target + " Magnets ";
         }
-        if (randomVariable == 10)
+        if (goalNumber == 10)
         {
             runGoalText.text = " Use Big Foot for " + target + " Time ";
         }
-        if (randomVariable == 11)
+        if (goalNumber == 11)
         {
             runGoalText.text = " Destroy " + target + " Cars with BigFoot ";
         }
-        if (randomVariable == 12)
+        if (goalNumber == 12)
         {
 
             runGoalText.text = " Reach " + target + " Check Points in Turbo";
         }
-        if (randomVariable == 13)
+        if (goalNumber == 13)
         {
 
             // Goal 13 uses the same wording and the same flag as goal 0, but it has its own
             // min/max slot.
             runGoalText.text = " Collect " + target + " Coins ";
         }
-        if (randomVariable == 14)
+        if (goalNumber == 14)
         {
             runGoalText.text = " Eliminate " + target + " Traffic cars in Turbo ";
         }
-        if (randomVariable == 15)
+        if (goalNumber == 15)
         {
             runGoalText.text = " Eliminate " + target + " Traffic Cars with any Special Car";
         }
-        if (randomVariable == 16)
+        if (goalNumber == 16)
         {
 
             runGoalText.text = " Reach " + target + " Combos ";
         }
-        if (randomVariable == 17)
+        if (goalNumber == 17)
         {
             runGoalText.text = " Destroy " + target + " Cars with UFO ";
         }
-        if (randomVariable == 18)
+        if (goalNumber == 18)
         {
             runGoalText.text = " Destroy " + target + " Cars with Plane ";
         }
-        if (randomVariable == 19)
+        if (goalNumber == 19)
         {
 
             runGoalText.text = " Destroy " + target + " Cars with FireTruck ";
         }
-        if (randomVariable == 20)
+        if (goalNumber == 20)
         {
 
             runGoalText.text = " Use Tank for " + target + " Time ";
         }
-        if (randomVariable == 21)
+        if (goalNumber == 21)
         {
 
             runGoalText.text = " Use UFO for " + target + " Time ";
         }
-        if (randomVariable == 22)
+        if (goalNumber == 22)
         {
 
             runGoalText.text = " Use Plane for " + target + " Time ";
         }
-        if (randomVariable == 23)
+        if (goalNumber == 23)
         {
 
             runGoalText.text = " Use FireTruck for " + target + " Time ";
         }
-        if (randomVariable == 24)
+        if (goalNumber == 24)
         {
             runGoalText.text = " Destroy  " + target + " Cars with Tank";
         }
@@ -641,9 +641,9 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
 
         target = PlayerPrefs.GetInt("CurrentLevels");
 
-        // textValues reads randomVariable, so the field must be set to the restored goal before
+        // textValues reads goalNumber, so the field must be set to the restored goal before
         // the delayed redraw.
-        randomVariable = lastMissionNumber;
+        goalNumber = lastMissionNumber;
 
         isCollectCoins = catergorizeValues[0];
         isRunFor = catergorizeValues[1];
