@@ -47,12 +47,12 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
     public static int target;
     /// <summary>
     /// Indexed by goal number 0–24 together with targetValuesMax. Both arrays need at least 25
-    /// entries, or Set_Value throws for the higher goal numbers.
+    /// entries, or SetGoal throws for the higher goal numbers.
     /// </summary>
     public int[] targetValuesMin;
     public int[] targetValuesMax;
     /// <summary>
-    /// Scratch array that Set_Value and NotClearMission use to pick one flag. The loops write
+    /// Scratch array that SetGoal and NotClearMission use to pick one flag. The loops write
     /// indices 0–24, so it needs a length of at least 25.
     /// </summary>
     public bool[] catergorizeValues;
@@ -174,12 +174,12 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                                 isJump = false;
                                 isRunFor = false;
                                 isCollectCoins = false;
-                                // Set_Value waits one frame before it picks target. The immediate
-                                // textValues call can therefore show the old target, and the
-                                // delayed call inside Set_Value redraws the text with the new one.
-                                StartCoroutine(Set_Value(goalNumber));
+                                // SetGoal waits one frame before it picks target. The immediate
+                                // ShowGoalText call can therefore show the old target, and the
+                                // delayed call inside SetGoal redraws the text with the new one.
+                                StartCoroutine(SetGoal(goalNumber));
 
-                                Invoke("textValues", 0);
+                                Invoke("ShowGoalText", 0);
                             }
                             else
                             {
@@ -210,9 +210,9 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                                 isJump = false;
                                 isRunFor = false;
                                 isCollectCoins = false;
-                                StartCoroutine(Set_Value(goalNumber));
+                                StartCoroutine(SetGoal(goalNumber));
 
-                                Invoke("textValues", 0);
+                                Invoke("ShowGoalText", 0);
                             }
                         }
             
@@ -220,7 +220,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                 {
                     // else if the complete flag was unsuccessfull the day is at the same last day mission
                     //so the mission wont update
-                    Invoke("textValues", 0);
+                    Invoke("ShowGoalText", 0);
             
                     // This rebuilds the flags from the saved "CurrentMissionDetail" and
                     // "CurrentLevels", so an unfinished goal survives a restart with the same
@@ -343,7 +343,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                     // A skipped goal is always drawn from goals 0–15, whatever the player's
                     // "Experience" is.
                     goalNumber = Random.Range(0, 16);
-                    StartCoroutine(Set_Value(goalNumber));
+                    StartCoroutine(SetGoal(goalNumber));
 
 
                     //firework animation is setted onto the skip has been pressed
@@ -385,7 +385,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
 
 
     //depending upon the random the variable a text is printed onto the text box with particular string value
-    public void textValues()
+    public void ShowGoalText()
     {
 
         // The goal number selects the sentence, and target fills in the count. Numbers outside
@@ -507,8 +507,8 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
         goalsValues = runGoalText.text;
     }
 
-    //set_Value is for initializing of levels and random 
-    public IEnumerator Set_Value(int value)
+    //SetGoal is for initializing of levels and random 
+    public IEnumerator SetGoal(int value)
     {
         //initially all the flags of diamond misson is set false
         isReachCombo = false;
@@ -553,7 +553,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
         //random values are initiate from the range of set inside of targetValueMin and targetValueMax
         target = Random.Range(targetValuesMin[value], targetValuesMax[value]);
         // The 0.1 s delay lets the text show the target that was just picked.
-        Invoke("textValues", .1f);
+        Invoke("ShowGoalText", .1f);
 
         isCollectCoins = catergorizeValues[0];
         isRunFor = catergorizeValues[1];
@@ -591,7 +591,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
 
         // This stops coroutines started under the string name. Those started here by IEnumerator
         // are not affected, and this one ends anyway when the method returns.
-        StopCoroutine("Set_Value");
+        StopCoroutine("SetGoal");
 
     }
 
@@ -641,7 +641,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
 
         target = PlayerPrefs.GetInt("CurrentLevels");
 
-        // textValues reads goalNumber, so the field must be set to the restored goal before
+        // ShowGoalText reads goalNumber, so the field must be set to the restored goal before
         // the delayed redraw.
         goalNumber = lastMissionNumber;
 
@@ -673,7 +673,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
 
         PlayerPrefs.SetInt("CurrentMissionDetail", lastMissionNumber);
 
-        Invoke("textValues", .1f);
+        Invoke("ShowGoalText", .1f);
 
         // This writes back the same value that was read above, which keeps "CurrentLevels"
         // matching target.
