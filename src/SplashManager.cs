@@ -7,7 +7,7 @@ public class SplashManager : MonoBehaviour
 	{
 		// The method is invoked by its string name, so renaming next stops the call. The delay is
 		// 7.55 seconds.
-		base.Invoke("next", 7.55f);
+		Invoke("next", 7.55f);
 	}
 
 	private void next()
