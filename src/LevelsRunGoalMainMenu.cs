@@ -39,7 +39,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
     public static bool isDestroyCarsWithSpecialCars;
     public static bool isReachCombo;
 
-    int randomVariable;
+    int goalNumber;
     /// <summary>
     /// Holds the goal count. While a goal is on screen it mirrors the "CurrentLevels" pref, so the
     /// goal text and the saved progress use the same number.
@@ -47,12 +47,12 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
     public static int target;
     /// <summary>
     /// Indexed by goal number 0–24 together with targetValuesMax. Both arrays need at least 25
-    /// entries, or Set_Value throws for the higher goal numbers.
+    /// entries, or SetGoal throws for the higher goal numbers.
     /// </summary>
     public int[] targetValuesMin;
     public int[] targetValuesMax;
     /// <summary>
-    /// Scratch array that Set_Value and NotClearMission use to pick one flag. The loops write
+    /// Scratch array that SetGoal and NotClearMission use to pick one flag. The loops write
     /// indices 0–24, so it needs a length of at least 25.
     /// </summary>
     public bool[] catergorizeValues;
@@ -148,7 +148,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                             if(PlayerPrefs.GetInt("Experience")>= 4)
                             {
                                 
-                                randomVariable = Random.Range(0, 25);
+                                goalNumber = Random.Range(0, 25);
 
                                 isReachCombo = false;
                                 isDestroyCarsWithSpecialCars = false;
@@ -174,16 +174,16 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                                 isJump = false;
                                 isRunFor = false;
                                 isCollectCoins = false;
-                                // Set_Value waits one frame before it picks target. The immediate
-                                // textValues call can therefore show the old target, and the
-                                // delayed call inside Set_Value redraws the text with the new one.
-                                StartCoroutine(Set_Value(randomVariable));
+                                // SetGoal waits one frame before it picks target. The immediate
+                                // ShowGoalText call can therefore show the old target, and the
+                                // delayed call inside SetGoal redraws the text with the new one.
+                                StartCoroutine(SetGoal(goalNumber));
 
-                                Invoke("textValues", 0);
+                                Invoke("ShowGoalText", 0);
                             }
                             else
                             {
-                                randomVariable = Random.Range(0, 16);
+                                goalNumber = Random.Range(0, 16);
 
                         
                                 isReachCombo = false;
@@ -210,9 +210,9 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                                 isJump = false;
                                 isRunFor = false;
                                 isCollectCoins = false;
-                                StartCoroutine(Set_Value(randomVariable));
+                                StartCoroutine(SetGoal(goalNumber));
 
-                                Invoke("textValues", 0);
+                                Invoke("ShowGoalText", 0);
                             }
                         }
             
@@ -220,7 +220,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                 {
                     // else if the complete flag was unsuccessfull the day is at the same last day mission
                     //so the mission wont update
-                    Invoke("textValues", 0);
+                    Invoke("ShowGoalText", 0);
             
                     // This rebuilds the flags from the saved "CurrentMissionDetail" and
                     // "CurrentLevels", so an unfinished goal survives a restart with the same
@@ -342,8 +342,8 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
                     PlayerPrefs.SetInt("Diamonds", CarSelection.diamonds);
                     // A skipped goal is always drawn from goals 0–15, whatever the player's
                     // "Experience" is.
-                    randomVariable = Random.Range(0, 16);
-                    StartCoroutine(Set_Value(randomVariable));
+                    goalNumber = Random.Range(0, 16);
+                    StartCoroutine(SetGoal(goalNumber));
 
 
                     //firework animation is setted onto the skip has been pressed
@@ -385,121 +385,121 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
 
 
     //depending upon the random the variable a text is printed onto the text box with particular string value
-    public void textValues()
+    public void ShowGoalText()
     {
 
         // The goal number selects the sentence, and target fills in the count. Numbers outside
         // 0–24 leave the text as it was, but goalsValues is still copied from it.
-        if (randomVariable == 0)
+        if (goalNumber == 0)
         {
 
             runGoalText.text = " Collect " + target + " Coins ";
 
         }
-        if (randomVariable == 1)
+        if (goalNumber == 1)
         {
             runGoalText.text = " Run for " + target + " Meters ";
         }
-        if (randomVariable == 2)
+        if (goalNumber == 2)
         {
             runGoalText.text = " Jump " + target + " Time ";
         }
-        if (randomVariable == 3)
+        if (goalNumber == 3)
         {
             runGoalText.text = " Be On Air for "+ target +" Time ";
         }
-        if (randomVariable == 4)
+        if (goalNumber == 4)
         {
             runGoalText.text = " Destroy " + target + " Police Cars ";
         }
-        if (randomVariable == 5)
+        if (goalNumber == 5)
         {
 
             runGoalText.text = " Cross " + target + " CheckPoint ";
         }
-        if (randomVariable == 6)
+        if (goalNumber == 6)
         {
             runGoalText.text = " Collect " + target + " Big Coins ";
         }
-        if (randomVariable == 7)
+        if (goalNumber == 7)
         {
             runGoalText.text = " Pick Shield for " + target + " Times ";
         }
-        if (randomVariable == 8)
+        if (goalNumber == 8)
         {
             runGoalText.text = " Pick " + target + " Bolts ";
         }
-        if (randomVariable == 9)
+        if (goalNumber == 9)
         {
             runGoalText.text = " Pick " + target + " Magnets ";
         }
-        if (randomVariable == 10)
+        if (goalNumber == 10)
         {
             runGoalText.text = " Use Big Foot for " + target + " Time ";
         }
-        if (randomVariable == 11)
+        if (goalNumber == 11)
         {
             runGoalText.text = " Destroy " + target + " Cars with BigFoot ";
         }
-        if (randomVariable == 12)
+        if (goalNumber == 12)
         {
 
             runGoalText.text = " Reach " + target + " Check Points in Turbo";
         }
-        if (randomVariable == 13)
+        if (goalNumber == 13)
         {
 
             // Goal 13 uses the same wording and the same flag as goal 0, but it has its own
             // min/max slot.
             runGoalText.text = " Collect " + target + " Coins ";
         }
-        if (randomVariable == 14)
+        if (goalNumber == 14)
         {
             runGoalText.text = " Eliminate " + target + " Traffic cars in Turbo ";
         }
-        if (randomVariable == 15)
+        if (goalNumber == 15)
         {
             runGoalText.text = " Eliminate " + target + " Traffic Cars with any Special Car";
         }
-        if (randomVariable == 16)
+        if (goalNumber == 16)
         {
 
             runGoalText.text = " Reach " + target + " Combos ";
         }
-        if (randomVariable == 17)
+        if (goalNumber == 17)
         {
             runGoalText.text = " Destroy " + target + " Cars with UFO ";
         }
-        if (randomVariable == 18)
+        if (goalNumber == 18)
         {
             runGoalText.text = " Destroy " + target + " Cars with Plane ";
         }
-        if (randomVariable == 19)
+        if (goalNumber == 19)
         {
 
             runGoalText.text = " Destroy " + target + " Cars with FireTruck ";
         }
-        if (randomVariable == 20)
+        if (goalNumber == 20)
         {
 
             runGoalText.text = " Use Tank for " + target + " Time ";
         }
-        if (randomVariable == 21)
+        if (goalNumber == 21)
         {
 
             runGoalText.text = " Use UFO for " + target + " Time ";
         }
-        if (randomVariable == 22)
+        if (goalNumber == 22)
         {
 
             runGoalText.text = " Use Plane for " + target + " Time ";
         }
-        if (randomVariable == 23)
+        if (goalNumber == 23)
         {
 
             runGoalText.text = " Use FireTruck for " + target + " Time ";
         }
-        if (randomVariable == 24)
+        if (goalNumber == 24)
         {
             runGoalText.text = " Destroy  " + target + " Cars with Tank";
         }
@@ -507,8 +507,8 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
         goalsValues = runGoalText.text;
     }
 
-    //set_Value is for initializing of levels and random 
-    public IEnumerator Set_Value(int value)
+    //SetGoal is for initializing of levels and random 
+    public IEnumerator SetGoal(int value)
     {
         //initially all the flags of diamond misson is set false
         isReachCombo = false;
@@ -553,7 +553,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
         //random values are initiate from the range of set inside of targetValueMin and targetValueMax
         target = Random.Range(targetValuesMin[value], targetValuesMax[value]);
         // The 0.1 s delay lets the text show the target that was just picked.
-        Invoke("textValues", .1f);
+        Invoke("ShowGoalText", .1f);
 
         isCollectCoins = catergorizeValues[0];
         isRunFor = catergorizeValues[1];
@@ -591,7 +591,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
 
         // This stops coroutines started under the string name. Those started here by IEnumerator
         // are not affected, and this one ends anyway when the method returns.
-        StopCoroutine("Set_Value");
+        StopCoroutine("SetGoal");
 
     }
 
@@ -641,9 +641,9 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
 
         target = PlayerPrefs.GetInt("CurrentLevels");
 
-        // textValues reads randomVariable, so the field must be set to the restored goal before
+        // ShowGoalText reads goalNumber, so the field must be set to the restored goal before
         // the delayed redraw.
-        randomVariable = lastMissionNumber;
+        goalNumber = lastMissionNumber;
 
         isCollectCoins = catergorizeValues[0];
         isRunFor = catergorizeValues[1];
@@ -673,7 +673,7 @@ public class LevelsRunGoalMainMenu : MonoBehaviour
 
         PlayerPrefs.SetInt("CurrentMissionDetail", lastMissionNumber);
 
-        Invoke("textValues", .1f);
+        Invoke("ShowGoalText", .1f);
 
         // This writes back the same value that was read above, which keeps "CurrentLevels"
         // matching target.

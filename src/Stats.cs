@@ -8,28 +8,28 @@ public class Stats : MonoBehaviour
 {
     public GameObject StatsCanvas;
     public Text[] ValuesArray;
-    bool once;
+    bool isOpen;
     int min;
     int sec;
     public AudioSource buttonSound;
-    public static int playedd;
+    public static int timesPlayed;
     void Start()
     {
-        once = false;
+        isOpen = false;
         StatsCanvas.SetActive(false);
     }
     public void StatClicked()
     {
         buttonSound.Play();
         StatsCanvas.SetActive(true);
-        once = true;
+        isOpen = true;
     }
 
     public void BackClicked()
     {
         buttonSound.Play();
         StatsCanvas.SetActive(false);
-        once = false;
+        isOpen = false;
     }
     // Update is called once per frame
     void Update()
@@ -38,13 +38,13 @@ public class Stats : MonoBehaviour
         
             // Runs every frame even while the panel is hidden, so "GameTime" is saved on every
             // frame. For example, 125.7 s splits into 2 min and 5 s.
-            min = Mathf.FloorToInt(FuelTimer.timerrrr / 60);
-            sec = Mathf.FloorToInt(FuelTimer.timerrrr % 60);
-            PlayerPrefs.SetFloat("GameTime", FuelTimer.timerrrr);
+            min = Mathf.FloorToInt(FuelTimer.gameTime / 60);
+            sec = Mathf.FloorToInt(FuelTimer.gameTime % 60);
+            PlayerPrefs.SetFloat("GameTime", FuelTimer.gameTime);
      
         // The labels refresh only while the panel is open. ValuesArray needs 11 entries in the
         // order shown.
-        if (once)
+        if (isOpen)
         {
             ValuesArray[0].text = PlayerPrefs.GetInt("nearMiss").ToString();
             ValuesArray[1].text = PlayerPrefs.GetInt("OnAir").ToString();

@@ -34,8 +34,8 @@ public static class RaceScene
         LevelsRunGoalMainMenu.target = 0;
         LevelsRunGoalMainMenu.goalsValues = " Run for 1000 Meters ";
         RefillEnergy.TotalEnergy = 3;
-        RefillEnergy.timerrrr = 179f;
-        Stats.playedd = 1;
+        RefillEnergy.refillCountdown = 179f;
+        Stats.timesPlayed = 1;
     }
 
     static AudioSource Sound(string name, Transform parent, string tag = null)
