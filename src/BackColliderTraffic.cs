@@ -139,7 +139,7 @@ public class BackColliderTraffic : MonoBehaviour
                     lowSpeedCollision.Play();
                 }
                 // Any crash breaks the near-miss streak.
-                NearMiss.SomethinChamge = false;
+                NearMiss.isNewNearMiss = false;
                 CarControlNew.Instance.nearMiss = 0;
                 if (roots.GetComponent<TrafficCarMovement>() != null)
                 {
@@ -488,7 +488,7 @@ public class BackColliderTraffic : MonoBehaviour
 
                     CarControlNew.carSpeed = 40;
                 }
-                NearMiss.SomethinChamge = false;
+                NearMiss.isNewNearMiss = false;
                 CarControlNew.Instance.nearMiss = 0;
                 if (roots.GetComponent<TrafficCarMovement>() != null && !IsInvoking("LightsInvoke") && !IsInvoking("LightsInvokeOn"))
                 {

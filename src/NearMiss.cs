@@ -3,22 +3,22 @@ using UnityEngine.SceneManagement;
 
 public class NearMiss : MonoBehaviour {
 
-	bool once;
+	bool hasCounted;
 
-	public static bool SomethinChamge;
+	public static bool isNewNearMiss;
 
 	// Use this for initialization
 	void Start () {
 	
-		once = false;
-		SomethinChamge = false;
+		hasCounted = false;
+		isNewNearMiss = false;
 	}
 
 	void ResetNearMiss(){
 	
-		// once is cleared only if speed is still above 50. Otherwise it is checked again 2 s later.
+		// hasCounted is cleared only if speed is still above 50. Otherwise it is checked again 2 s later.
 		if (CarControlNew.carSpeed > 50) {
-			once = false;
+			hasCounted = false;
 		}
 		else Invoke ("ResetNearMiss", 2);
 
@@ -27,14 +27,14 @@ public class NearMiss : MonoBehaviour {
 	public void OnTriggerEnter(Collider col){
 	
 		// Counts at most one near miss per 2-second window, and only at or above maxSpeed.
-		if (col.gameObject.tag == "Child" && once == false&&CarControlNew.carSpeed >= CarControlNew.Instance.maxSpeed) {
+		if (col.gameObject.tag == "Child" && hasCounted == false&&CarControlNew.carSpeed >= CarControlNew.Instance.maxSpeed) {
 
-			once = true;
+			hasCounted = true;
 			Invoke ("ResetNearMiss", 2);
 			CarControlNew.Instance.nearMiss = CarControlNew.Instance.nearMiss + 1;
 
 			// NearMissManager reads this flag to restart the combo timer and then clears it.
-			SomethinChamge = true;
+			isNewNearMiss = true;
 			CarControlNew.Instance.totalNearMiss = CarControlNew.Instance.totalNearMiss + 1;
 			PlayerPrefs.SetInt ("nearMiss", CarControlNew.Instance.totalNearMiss);
 			

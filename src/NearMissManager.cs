@@ -29,7 +29,7 @@ public class NearMissManager : MonoBehaviour {
 		comboTextAnimation.SetBool ("comboTextAnimation", false);
 		comboAnimationText.gameObject.SetActive (false);
 		anim.SetBool ("Ideal", true);
-		NearMiss.SomethinChamge = false;
+		NearMiss.isNewNearMiss = false;
 		BarImage.fillAmount = 1f;
 		// The nearMiss array is indexed by the selected car, so it needs an entry for every
 		// carcounter value.
@@ -59,11 +59,11 @@ public class NearMissManager : MonoBehaviour {
 		}
 
 		// Each near miss restarts the window at 5 seconds and refills the bar.
-		if (NearMiss.SomethinChamge == true) {
+		if (NearMiss.isNewNearMiss == true) {
 			timerr = 5;
 			BarImage.fillAmount = 1;
 			nearMissSound.Play ();
-			NearMiss.SomethinChamge = false;
+			NearMiss.isNewNearMiss = false;
 			comboAnimationText.gameObject.SetActive (true);
 			nearMiss[CarSelection.carcounter].SetActive (true);
 		}

@@ -114,7 +114,7 @@ public class PoliceCarBackColliders : MonoBehaviour {
 					CarControlNew.carSpeed = 40f;
 				}
 				// A crash also ends the near-miss streak.
-				NearMiss.SomethinChamge = false;
+				NearMiss.isNewNearMiss = false;
 				CarControlNew.Instance.nearMiss = 0;
 			}
 
