@@ -3,10 +3,10 @@ using UnityEngine;
 public class NearMiss22 : MonoBehaviour
 {
 
-    bool once;
+    bool hasCounted;
     void Start()
     {
-        once = false;
+        hasCounted = false;
     }
     void ResetNearMiss()
     {
@@ -14,7 +14,7 @@ public class NearMiss22 : MonoBehaviour
         // later.
         if (CarControlNew.carSpeed > 50f)
         {
-            once = false;
+            hasCounted = false;
         }
         else Invoke("ResetNearMiss", 2f);
     }
@@ -23,9 +23,9 @@ public class NearMiss22 : MonoBehaviour
 
         // Scores at most one near miss per two seconds and adds 5 speed. The saved total grows by
         // the current streak, so a third straight miss adds 3.
-        if (col.gameObject.tag == "Child" && once == false)
+        if (col.gameObject.tag == "Child" && hasCounted == false)
         {
-            once = true;
+            hasCounted = true;
             Invoke("ResetNearMiss", 2f);
             CarControlNew.carSpeed += 5f;
             print("nEARRRR MISSS " + CarControlNew.carSpeed);
