@@ -3,10 +3,10 @@ using UnityEngine.UI;
 
 public class NearMissManager : MonoBehaviour {
 
-	private bool once;
+	private bool isIdleShown;
 	public Text comboText;
 	public Animator comboTextAnimation;
-	private bool once1;
+	private bool isComboCleared;
 
 	public Text comboAnimationText;
 	public GameObject comboData;
@@ -22,8 +22,8 @@ public class NearMissManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		once = false;
-		once1 = false;
+		isIdleShown = false;
+		isComboCleared = false;
 
 		timerr = 3;
 		comboTextAnimation.SetBool ("comboTextAnimation", false);
@@ -47,12 +47,12 @@ public class NearMissManager : MonoBehaviour {
 		if (CarControlNew.Instance.nearMiss > 0) {
 			timerr -= Time.deltaTime;
 
-			once = false;
+			isIdleShown = false;
 		}
 
-		if (CarControlNew.Instance.nearMiss == 0 && once == false) {
+		if (CarControlNew.Instance.nearMiss == 0 && isIdleShown == false) {
 			timerr = 3;
-			once1 = true;
+			isComboCleared = true;
 			comboAnimationText.gameObject.SetActive (false);
 			nearMiss[CarSelection.carcounter].SetActive (false);
 
@@ -78,8 +78,8 @@ public class NearMissManager : MonoBehaviour {
 
 
 		}
-		if (timerr == 3 && once == false) {
-			once = true;
+		if (timerr == 3 && isIdleShown == false) {
+			isIdleShown = true;
 			anim.SetBool ("Movement", false);
 			BarImage.fillAmount = 1;
 			anim.SetBool ("Ideal", true);
@@ -107,7 +107,7 @@ public class NearMissManager : MonoBehaviour {
 			comboAnimationText.gameObject.SetActive (false);
 			
 			nearMiss[CarSelection.carcounter].SetActive (false);
-			once = false;
+			isIdleShown = false;
 			anim.SetBool ("Movement", false);
 			BarImage.fillAmount = 1;
 			anim.SetBool ("Ideal", true);
