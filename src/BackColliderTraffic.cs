@@ -13,10 +13,10 @@ public class BackColliderTraffic : MonoBehaviour
 
     public GameObject roots;
     /// <summary>
-    /// Set when a destroy branch runs and cleared by Waitseconds, so repeated trigger calls inside
+    /// Set when a destroy branch runs and cleared by ClearHitHandled, so repeated trigger calls inside
     /// that window cannot replay sounds, forces or counters for the same car.
     /// </summary>
-    bool once;
+    bool isHitHandled;
 
     public AudioSource highSpeedCollision;
     public AudioSource lowSpeedCollision;
@@ -46,7 +46,7 @@ public class BackColliderTraffic : MonoBehaviour
         // Unlike the sounds above, this one is looked up by object name rather than by tag.
         trafficCollisionSound = GameObject.Find("TrafficCollisionSound").GetComponent<AudioSource>();
 
-        once = false;
+        isHitHandled = false;
         // When left unset in the Inspector, the topmost object in the hierarchy is taken as the
         // car to move and destroy.
         if (roots == null)
@@ -65,15 +65,15 @@ public class BackColliderTraffic : MonoBehaviour
     }
 
     /// <summary>
-    /// Invoked 0.1 s after a destroy branch (1.3 s for the UFO branch) to lift the once guard.
+    /// Invoked 0.1 s after a destroy branch (1.3 s for the UFO branch) to lift the isHitHandled guard.
     /// </summary>
-    void Waitseconds()
+    void ClearHitHandled()
     {
 
-        once = false;
+        isHitHandled = false;
     }
 
-    IEnumerator Waitseconds1()
+    IEnumerator ShrinkRoot()
     {
 
         yield return new WaitForSeconds(0.02f);
@@ -145,10 +145,10 @@ public class BackColliderTraffic : MonoBehaviour
                 {
                     roots.GetComponent<TrafficCarMovement>().headLight.SetActive(true);
                     roots.GetComponent<TrafficCarMovement>().backLight.SetActive(true);
-                    // Starts the flashing loop at once; the CancelInvoke overload below stops it
+                    // Starts the flashing loop at once; StopLightsBlink below stops it
                     // after 1.2 s.
-                    Invoke("LightsInvokeOn", 0);
-                    Invoke("CancelInvoke", 1.2f);
+                    Invoke("LightsBlinkOn", 0);
+                    Invoke("StopLightsBlink", 1.2f);
                 }
 
 
@@ -158,13 +158,13 @@ public class BackColliderTraffic : MonoBehaviour
             // boosterDestroysCar.
             if (ActivatePlayerCar.isBoosterEnabled || ActivatePlayerCar.isGroundDestroyCars)
             {
-                if (!once)
+                if (!isHitHandled)
                 {
                     boosterCollisionSound.Play();
                     anim = transform.parent.gameObject.GetComponent<Animator>();
                     anim.enabled = true;
-                    once = true;
-                    Invoke("Waitseconds", .1f);
+                    isHitHandled = true;
+                    Invoke("ClearHitHandled", .1f);
 
                     // Random.Range with int bounds excludes the upper bound, so this always sets
                     // "planeRandom2".
@@ -193,12 +193,12 @@ public class BackColliderTraffic : MonoBehaviour
 
                 }
             }
-            if (ActivatePlayerCar.isShieldEnabled && !once)
+            if (ActivatePlayerCar.isShieldEnabled && !isHitHandled)
             {
                 anim = transform.parent.gameObject.GetComponent<Animator>();
                 anim.enabled = true;
-                once = true;
-                Invoke("Waitseconds", .1f);
+                isHitHandled = true;
+                Invoke("ClearHitHandled", .1f);
 
                 roots.gameObject.GetComponent<Rigidbody>().AddForce(Vector3.left * Random.Range(3000, 10020));
                 roots.gameObject.GetComponent<BoxCollider>().enabled = false;
@@ -217,13 +217,13 @@ public class BackColliderTraffic : MonoBehaviour
 
 
             }
-            // Monster truck hit. The booster variant after it needs once to be false as well, so
+            // Monster truck hit. The booster variant after it needs isHitHandled to be false as well, so
             // when both apply only this branch runs.
-            if(ActivatePlayerCar.Instance.specialCarActivated && ActivatePlayerCar.specialNumber == 1 && !once)
+            if(ActivatePlayerCar.Instance.specialCarActivated && ActivatePlayerCar.specialNumber == 1 && !isHitHandled)
             {
                 monsterCollisionSound.Play();
-                once = true;
-                Invoke("Waitseconds", .1f);
+                isHitHandled = true;
+                Invoke("ClearHitHandled", .1f);
                 roots.gameObject.GetComponent<Rigidbody>().AddForce(Vector3.left * Random.Range(4000, 14020));
                 roots.gameObject.GetComponent<BoxCollider>().enabled = false;
                 roots.GetComponent<Rigidbody>().AddForce(transform.up * Random.Range(5000, 19500));
@@ -242,19 +242,19 @@ public class BackColliderTraffic : MonoBehaviour
 
                 // The effect is placed 7 units ahead of the hitting object along z and parented to
                 // it so it travels with it.
-                GameObject temp = (GameObject)Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0, 0, 7), Quaternion.Euler(-90,0,0));
-                temp.transform.SetParent(col.gameObject.transform);
+                GameObject effect = (GameObject)Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0, 0, 7), Quaternion.Euler(-90,0,0));
+                effect.transform.SetParent(col.gameObject.transform);
                 CarControlNew.MonsterCarDestroyed++;
                 CarControlNew.currentMonsterCarDestroyed++;
                 // The monster total is saved at once, while the current-run counter stays in
                 // memory only.
                 PlayerPrefs.SetInt("MonsterCarDestroyed",CarControlNew.MonsterCarDestroyed);
             }
-            if (ActivatePlayerCar.Instance.specialCarActivated && ActivatePlayerCar.specialNumber == 1 && ActivatePlayerCar.isBoosterEnabled && !once)
+            if (ActivatePlayerCar.Instance.specialCarActivated && ActivatePlayerCar.specialNumber == 1 && ActivatePlayerCar.isBoosterEnabled && !isHitHandled)
             {
                 monsterCollisionSound.Play();
-                once = true;
-                Invoke("Waitseconds", .1f);
+                isHitHandled = true;
+                Invoke("ClearHitHandled", .1f);
                 roots.gameObject.GetComponent<Rigidbody>().AddForce(Vector3.left * Random.Range(4000, 14020));
                 roots.gameObject.GetComponent<BoxCollider>().enabled = false;
                 roots.GetComponent<Rigidbody>().AddForce(transform.up * Random.Range(4000, 15500));
@@ -269,19 +269,19 @@ public class BackColliderTraffic : MonoBehaviour
 
 
 
-                GameObject temp = (GameObject)Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0, 0, 7), Quaternion.Euler(-90, 0, 0));
-                temp.transform.SetParent(col.gameObject.transform);
+                GameObject effect = (GameObject)Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0, 0, 7), Quaternion.Euler(-90, 0, 0));
+                effect.transform.SetParent(col.gameObject.transform);
                 CarControlNew.MonsterCarDestroyed++;
                 CarControlNew.currentMonsterCarDestroyed++;
                 PlayerPrefs.SetInt("MonsterCarDestroyed", CarControlNew.MonsterCarDestroyed);
 
 
             }
-            if (ActivatePlayerCar.Instance.specialCarActivated && ActivatePlayerCar.specialNumber == 2 && !once)
+            if (ActivatePlayerCar.Instance.specialCarActivated && ActivatePlayerCar.specialNumber == 2 && !isHitHandled)
             {
                 tankCollisionSound.Play();
-                once = true;
-                Invoke("Waitseconds", .1f);
+                isHitHandled = true;
+                Invoke("ClearHitHandled", .1f);
                 roots.gameObject.GetComponent<Rigidbody>().AddForce(Vector3.left * Random.Range(3000, 10020));
                 roots.gameObject.GetComponent<BoxCollider>().enabled = false;
                 roots.GetComponent<Rigidbody>().AddForce(transform.up * Random.Range(4000, 10500));
@@ -297,8 +297,8 @@ public class BackColliderTraffic : MonoBehaviour
 
 
 
-                GameObject temp = (GameObject)Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0, 0, 7), Quaternion.Euler(-90, 0, 0));
-                temp.transform.SetParent(col.gameObject.transform);
+                GameObject effect = (GameObject)Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0, 0, 7), Quaternion.Euler(-90, 0, 0));
+                effect.transform.SetParent(col.gameObject.transform);
                 CarControlNew.tankCarDestroyed++;
                 CarControlNew.currenttankCarDestroyed++;
                 // The tank total is saved under its own key, just like the monster total.
@@ -308,7 +308,7 @@ public class BackColliderTraffic : MonoBehaviour
             }
 
         }
-        else if (col.gameObject.tag == "SpecialCars" && !once)
+        else if (col.gameObject.tag == "SpecialCars" && !isHitHandled)
         {
             // Among these conditions only specialNumber == 2 matters; the other checks follow from
             // it.
@@ -316,8 +316,8 @@ public class BackColliderTraffic : MonoBehaviour
             {
                 tankCollisionSound.Play();
                 
-                Invoke("Waitseconds", .1f);
-                once = true;
+                Invoke("ClearHitHandled", .1f);
+                isHitHandled = true;
 
                 anim = transform.parent.gameObject.GetComponent<Animator>();
                 anim.enabled = true;
@@ -340,8 +340,8 @@ public class BackColliderTraffic : MonoBehaviour
                 anim.enabled = true;
                 // Picks only planeRandom1, because the upper bound is excluded.
                 anim.SetBool("planeRandom" + Random.Range(1, 3), true);
-                Invoke("Waitseconds", .1f);
-                once = true;
+                Invoke("ClearHitHandled", .1f);
+                isHitHandled = true;
                 CarControlNew.currentplaneCarDestroyed++;
                 // This uses the ParticleSystem on the root's second child, while the other
                 // branches use roots' fourth child.
@@ -358,10 +358,10 @@ public class BackColliderTraffic : MonoBehaviour
             if (ActivatePlayerCar.specialNumber == 5)
             {
                 UfoCollisionSound.Play();
-                once = true;
+                isHitHandled = true;
                 // The longer 1.3 s guard outlasts the 1.2 s destroy, so this car never abducts
                 // twice.
-                Invoke("Waitseconds", 1.3f);
+                Invoke("ClearHitHandled", 1.3f);
                 roots.GetComponent<BoxCollider>().enabled = false;
                 gameObject.GetComponent<BoxCollider>().enabled = false;
                 Destroy(roots.GetComponent<Rigidbody>());
@@ -411,8 +411,8 @@ public class BackColliderTraffic : MonoBehaviour
             
             roots.GetComponent<TrafficCarMovement>().headLight.SetActive(true);
             roots.GetComponent<TrafficCarMovement>().backLight.SetActive(true);
-            Invoke("LightsInvokeOn", 0);
-            Invoke("CancelInvoke", 1.2f);
+            Invoke("LightsBlinkOn", 0);
+            Invoke("StopLightsBlink", 1.2f);
 
         }
 
@@ -428,8 +428,8 @@ public class BackColliderTraffic : MonoBehaviour
             {
                 trafficCollisionSound.Play();
             }
-            once = true;
-            Invoke("Waitseconds", .1f);
+            isHitHandled = true;
+            Invoke("ClearHitHandled", .1f);
          
             anim.SetBool("planeRandom" + Random.Range(2, 3), true);
             roots.transform.GetChild(3).gameObject.GetComponent<ParticleSystem>().Play();
@@ -490,12 +490,12 @@ public class BackColliderTraffic : MonoBehaviour
                 }
                 NearMiss.isNewNearMiss = false;
                 CarControlNew.Instance.nearMiss = 0;
-                if (roots.GetComponent<TrafficCarMovement>() != null && !IsInvoking("LightsInvoke") && !IsInvoking("LightsInvokeOn"))
+                if (roots.GetComponent<TrafficCarMovement>() != null && !IsInvoking("LightsBlinkOff") && !IsInvoking("LightsBlinkOn"))
                 {
                     roots.GetComponent<TrafficCarMovement>().headLight.SetActive(true);
                     roots.GetComponent<TrafficCarMovement>().backLight.SetActive(true);
-                    Invoke("LightsInvokeOn", 0);
-                    Invoke("CancelInvoke", 1.2f);
+                    Invoke("LightsBlinkOn", 0);
+                    Invoke("StopLightsBlink", 1.2f);
                 }
 
 
@@ -530,32 +530,32 @@ public class BackColliderTraffic : MonoBehaviour
     }
 
     /// <summary>
-    /// LightsInvoke and LightsInvokeOn schedule each other every 0.28 s, so the lights blink until
-    /// CancelInvoke() stops the loop.
+    /// LightsBlinkOff and LightsBlinkOn schedule each other every 0.28 s, so the lights blink until
+    /// StopLightsBlink stops the loop.
     /// </summary>
-    void LightsInvoke()
+    void LightsBlinkOff()
     {
         roots.GetComponent<TrafficCarMovement>().headLight.SetActive(false);
         roots.GetComponent<TrafficCarMovement>().backLight.SetActive(false);
-        Invoke("LightsInvokeOn", 0.28f);
+        Invoke("LightsBlinkOn", 0.28f);
 
     }
-    void LightsInvokeOn()
+    void LightsBlinkOn()
     {
         roots.GetComponent<TrafficCarMovement>().headLight.SetActive(true);
         roots.GetComponent<TrafficCarMovement>().backLight.SetActive(true);
-        Invoke("LightsInvoke", 0.28f);
+        Invoke("LightsBlinkOff", 0.28f);
 
     }
     /// <summary>
     /// In a tunnel the loop is left running, so the lights keep blinking.
     /// </summary>
-    void CancelInvoke()
+    void StopLightsBlink()
     {
         if(!Triggerrr.isTunnel)
         {
-            CancelInvoke("LightsInvokeOn");
-            CancelInvoke("LightsInvoke");
+            CancelInvoke("LightsBlinkOn");
+            CancelInvoke("LightsBlinkOff");
             roots.GetComponent<TrafficCarMovement>().headLight.SetActive(false);
             roots.GetComponent<TrafficCarMovement>().backLight.SetActive(false);
         }
