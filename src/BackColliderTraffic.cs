@@ -242,7 +242,7 @@ public class BackColliderTraffic : MonoBehaviour
 
                 // The effect is placed 7 units ahead of the hitting object along z and parented to
                 // it so it travels with it.
-                GameObject effect = (GameObject)Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0, 0, 7), Quaternion.Euler(-90,0,0));
+                GameObject effect = Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0, 0, 7), Quaternion.Euler(-90,0,0));
                 effect.transform.SetParent(col.gameObject.transform);
                 CarControlNew.MonsterCarDestroyed++;
                 CarControlNew.currentMonsterCarDestroyed++;
@@ -269,7 +269,7 @@ public class BackColliderTraffic : MonoBehaviour
 
 
 
-                GameObject effect = (GameObject)Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0, 0, 7), Quaternion.Euler(-90, 0, 0));
+                GameObject effect = Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0, 0, 7), Quaternion.Euler(-90, 0, 0));
                 effect.transform.SetParent(col.gameObject.transform);
                 CarControlNew.MonsterCarDestroyed++;
                 CarControlNew.currentMonsterCarDestroyed++;
@@ -297,7 +297,7 @@ public class BackColliderTraffic : MonoBehaviour
 
 
 
-                GameObject effect = (GameObject)Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0, 0, 7), Quaternion.Euler(-90, 0, 0));
+                GameObject effect = Instantiate(InstantiatedEffects, col.transform.position + new Vector3(0, 0, 7), Quaternion.Euler(-90, 0, 0));
                 effect.transform.SetParent(col.gameObject.transform);
                 CarControlNew.tankCarDestroyed++;
                 CarControlNew.currenttankCarDestroyed++;
