@@ -22,9 +22,9 @@ public class LeftColliderTraffic : MonoBehaviour {
 		if (col.gameObject.tag == "Child") {
 			if (ActivatePlayerCar.isShieldEnabled == false && ActivatePlayerCar.isBoosterEnabled == false) {
 				if (transform.parent.gameObject.GetComponent<Animator> () != null) {
-					Animator tippingHelicopters = transform.parent.gameObject.GetComponent<Animator> ();
-					tippingHelicopters.enabled = true;   ///// helicopter
-					tippingHelicopters.SetBool ("planeRandom" + Random.Range (1, 3), true);
+					Animator anim = transform.parent.gameObject.GetComponent<Animator> ();
+					anim.enabled = true;   ///// helicopter
+					anim.SetBool ("planeRandom" + Random.Range (1, 3), true);
 				}
 
 				if (roots.GetComponent<Rigidbody> () != null) {
@@ -88,10 +88,10 @@ public class LeftColliderTraffic : MonoBehaviour {
 		}
 
 		if (col.gameObject.tag == "PoliceCar" && transform.root.gameObject.tag == "TrafficCars") {             ////////////helicopter
-			Animator tippingPlanes = transform.parent.gameObject.GetComponent<Animator> ();
-			tippingPlanes.enabled = true;
+			Animator anim = transform.parent.gameObject.GetComponent<Animator> ();
+			anim.enabled = true;
 			// The range 2 to 3 excludes 3, so only planeRandom2 is set on a police hit.
-			tippingPlanes.SetBool ("planeRandom"+Random.Range(2,3), true);            ///// plane
+			anim.SetBool ("planeRandom"+Random.Range(2,3), true);            ///// plane
 			if (roots.GetComponent<Rigidbody> () != null) {
 				roots.GetComponent<Rigidbody> ().AddForce (Vector3.right * Random.Range (2000, 6020));
 				roots.GetComponent<Rigidbody> ().AddForce (transform.up * Random.Range (1000, 5500));
@@ -110,9 +110,9 @@ public class LeftColliderTraffic : MonoBehaviour {
 		if (col.gameObject.tag == "Child") {
 			if (ActivatePlayerCar.isShieldEnabled == false && ActivatePlayerCar.isBoosterEnabled == false) {
 				if (transform.parent.gameObject.GetComponent<Animator> () != null) {
-					Animator tippingHelicopters = transform.parent.gameObject.GetComponent<Animator> ();
-					tippingHelicopters.enabled = true;
-					tippingHelicopters.SetBool ("planeRandom" + Random.Range (1, 3), true);
+					Animator anim = transform.parent.gameObject.GetComponent<Animator> ();
+					anim.enabled = true;
+					anim.SetBool ("planeRandom" + Random.Range (1, 3), true);
 				}
 
 				if (roots.GetComponent<Rigidbody> () != null) {                   ////// conditions for falling of cars ////tippingplane
@@ -172,9 +172,9 @@ public class LeftColliderTraffic : MonoBehaviour {
 		// Unlike OnTriggerEnter this checks the tag on roots, which can differ from transform.root
 		// when roots is assigned in the inspector.
 		if (col.gameObject.tag == "PoliceCar" && roots.gameObject.tag == "TrafficCars") {             ////////////helicopter
-			Animator tippingPlanes = transform.parent.gameObject.GetComponent<Animator> ();
-			tippingPlanes.enabled = true;
-			tippingPlanes.SetBool ("planeRandom"+Random.Range(2,3), true);            ///// plane
+			Animator anim = transform.parent.gameObject.GetComponent<Animator> ();
+			anim.enabled = true;
+			anim.SetBool ("planeRandom"+Random.Range(2,3), true);            ///// plane
 			if (roots.GetComponent<Rigidbody> () != null) {
 				roots.GetComponent<Rigidbody> ().AddForce (Vector3.right * Random.Range (1000, 5020));
 				roots.GetComponent<Rigidbody> ().AddForce (transform.up * Random.Range (1000, 3000));
