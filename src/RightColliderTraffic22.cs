@@ -10,7 +10,7 @@ public class RightColliderTraffic22 : MonoBehaviour
 			{
 				// Forces go to the parent's Rigidbody, the car carrying this trigger. Torque is
 				// random between 5e9 and 1e12.
-				gameObject.transform.parent.gameObject.GetComponent<Rigidbody>().AddTorque(base.transform.up * UnityEngine.Random.Range(5e9f, 1e+12f));
+				gameObject.transform.parent.gameObject.GetComponent<Rigidbody>().AddTorque(transform.up * UnityEngine.Random.Range(5e9f, 1e+12f));
 
 			}
 			if (ActivatePlayerCar.isBoosterEnabled)
@@ -18,8 +18,8 @@ public class RightColliderTraffic22 : MonoBehaviour
 				// Vector3.right is the world axis; transform.up is this object's own. The integer
 				// Range excludes 3200.
 				gameObject.transform.parent.gameObject.GetComponent<Rigidbody>().AddForce(Vector3.right * UnityEngine.Random.Range(2000, 3200));
-				gameObject.transform.parent.gameObject.GetComponent<Rigidbody>().AddForce(base.transform.up * UnityEngine.Random.Range(800, 1500));
-				gameObject.transform.parent.gameObject.GetComponent<Rigidbody>().AddTorque(base.transform.up * UnityEngine.Random.Range(5e9f, 1e+12f));
+				gameObject.transform.parent.gameObject.GetComponent<Rigidbody>().AddForce(transform.up * UnityEngine.Random.Range(800, 1500));
+				gameObject.transform.parent.gameObject.GetComponent<Rigidbody>().AddTorque(transform.up * UnityEngine.Random.Range(5e9f, 1e+12f));
 			}
 		}
 	}
