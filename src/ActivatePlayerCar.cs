@@ -261,7 +261,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 SpecialCars[0].SetActive(true);
                 specialCarActivated = true;
                 PlayerCars[CarSelection.carcounter].SetActive(false);
-                Triggerrr.Landungg = true;
+                Triggerrr.isLanding = true;
             backColllsion = true;
                 CarControlNew.Instance.ResetValueForSecondLane();
                 // This clears isGroundDestroyCars later. Each collision adds its own pending call,
@@ -306,7 +306,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 specialNumber = 2;
                 CarSelection.spcialCarNumberrr = specialNumber;
                 specialCarActiveTimerr = TimerArray[PlayerPrefs.GetInt("specialCarUpgrations" + specialNumber)];
-                Triggerrr.Landungg = true;
+                Triggerrr.isLanding = true;
                 if (!jumpSound.isPlaying)
                 {
                     jumpSound.Play();
@@ -333,7 +333,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 specialNumber = 3;
                 CarSelection.spcialCarNumberrr = specialNumber;
                 specialCarActiveTimerr = TimerArray[PlayerPrefs.GetInt("specialCarUpgrations" + specialNumber)];
-                Triggerrr.Landungg = true;
+                Triggerrr.isLanding = true;
                 if (!jumpSound.isPlaying)
                 {
                     jumpSound.Play();
@@ -356,7 +356,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 specialNumber = 4;
                 CarSelection.spcialCarNumberrr = specialNumber;
                 specialCarActiveTimerr = TimerArray[PlayerPrefs.GetInt("specialCarUpgrations" + specialNumber)];
-                Triggerrr.Landungg = true;
+                Triggerrr.isLanding = true;
                 if (!jumpSound.isPlaying)
                 {
                     jumpSound.Play();
@@ -368,7 +368,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 swapSound.Play();
                 SpecialCars[4].SetActive(true);
                 CarControlNew.isGrounded = false;
-                Triggerrr.Landungg = true;
+                Triggerrr.isLanding = true;
                 Invoke("waitforSeconds", 4f);
                 CarControlNew.Instance.ResetValueForSecondLane();
             backColllsion = true;
@@ -388,7 +388,7 @@ public class ActivatePlayerCar : MonoBehaviour
             // oncerss blocks repeat hits from the same ramp. jumpBoolean re-arms it after 0.2 s.
             if(col.gameObject.tag == "TruckTurbo" && oncerss)
             { 
-                Triggerrr.Landungg = true;
+                Triggerrr.isLanding = true;
                    oncerss = false;
              Invoke("jumpBoolean",0.2f);
                 if (!jumpSound.isPlaying)
@@ -645,7 +645,7 @@ public class ActivatePlayerCar : MonoBehaviour
                     blastParticle.Play();
                     PlayerCars[CarSelection.carcounter].SetActive(false);
                     istruckPurchased = false;
-                    Triggerrr.Landungg = true;
+                    Triggerrr.isLanding = true;
                     SpecialCars[specialNumber-1].SetActive(true);
                     CarSelection.spcialCarNumberrr = specialNumber;
                     specialCarActivated = true;

@@ -638,7 +638,7 @@ public class CarControlNew : MonoBehaviour
 
 	/// <summary>
 	/// Landing fades animator layer 1 and then runs the chain HideZeroAnimator, then after 0.9 s
-	/// EnableAnimator, then after 0.2 s it restores the weight to 1 and clears Triggerrr.Landungg.
+	/// EnableAnimator, then after 0.2 s it restores the weight to 1 and clears Triggerrr.isLanding.
 	/// </summary>
 	public void HideAnimator()
 	{
@@ -651,7 +651,7 @@ public class CarControlNew : MonoBehaviour
 	public void HideZeroAnimator()
 	{
 		base.Invoke("EnableAnimator", 0.2f);
-		Triggerrr.Landungg = false;
+		Triggerrr.isLanding = false;
 		this.anim.SetBool("isNormalState", true);
 	}
 
@@ -660,14 +660,14 @@ public class CarControlNew : MonoBehaviour
 		this.anim.SetBool("isNormalState", false);
 		this.layerWeightOne = 1f;
 		this.anim.SetLayerWeight(1, 1f);
-		Triggerrr.Landungg = false;
+		Triggerrr.isLanding = false;
 	}
 
 	private void LateUpdate()
 	{
-		// While Landungg stays true, a new HideAnimator is queued each frame. The chain ends when
+		// While isLanding stays true, a new HideAnimator is queued each frame. The chain ends when
 		// a later step clears the flag.
-		if (Triggerrr.Landungg)
+		if (Triggerrr.isLanding)
 		{
 			base.Invoke("HideAnimator", 0.1f);
 		}

@@ -15,7 +15,7 @@ public class Triggerrr : MonoBehaviour
 	/// </summary>
 	public int[] coinValue = new int[] {1,2,3,4,5,6,7};
 	public int coinsWorth;
-	public static bool Landungg;
+	public static bool isLanding;
 	public GameObject[] headLights,backLights;
 	public static int bigCoinsCounter;
 
@@ -31,7 +31,7 @@ public class Triggerrr : MonoBehaviour
 	public AudioSource BigCoinSound;
 	public AudioSource[] impressiveSound;
 	public AudioSource[] collisionSound;
-	bool inssss;
+	bool isCollisionSoundReady;
 
 	// Use this for initialization
 	void Start ()
@@ -41,7 +41,7 @@ public class Triggerrr : MonoBehaviour
 		gamePlayTextAnim.SetBool ("BoosterPickUp", false);
 
 
-		inssss = true;
+		isCollisionSoundReady = true;
 		BoosterPickUpTextAnimation.gameObject.SetActive (false);
 		TurboAnimation.gameObject.SetActive (false);
 		ActivatePlayerCar.coinCounter = 0;
@@ -50,7 +50,7 @@ public class Triggerrr : MonoBehaviour
 		ActivatePlayerCar.currentlevelboostersCount = 0;
 		ActivatePlayerCar.isMagnetEnabled = false;
 		ActivatePlayerCar.isShieldEnabled = false;
-		Landungg = false;
+		isLanding = false;
 		bigCoinsCounter = 0;
 		headLights [CarSelection.carcounter].SetActive (false);
 		backLights [CarSelection.carcounter].SetActive (false);
@@ -62,14 +62,14 @@ public class Triggerrr : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Flashes the player's lights every 0.2 s. LightsOffss ends the loop after 1.4 s, and neither
+	/// Flashes the player's lights every 0.2 s. StopLightsBlinker ends the loop after 1.4 s, and neither
 	/// step switches the lights off inside a tunnel.
 	/// </summary>
 	void LightsBlinker(){
 		headLights [CarSelection.carcounter].SetActive (true);
 		backLights [CarSelection.carcounter].SetActive (true);
 		Invoke ("LightsOff", 0.2f);
-		Invoke ("LightsOffss", 1.4f);
+		Invoke ("StopLightsBlinker", 1.4f);
 	}
 
 	void LightsOff(){    
@@ -80,7 +80,7 @@ public class Triggerrr : MonoBehaviour
 		}
 	}
 
-	void LightsOffss(){
+	void StopLightsBlinker(){
 		CancelInvoke ("LightsBlinker");
 		CancelInvoke ("LightsOff");
 		if (!isTunnel) {
@@ -116,8 +116,8 @@ public class Triggerrr : MonoBehaviour
 		headLights [CarSelection.carcounter].transform.parent.gameObject.SetActive(true);
 		CancelInvoke ("BlinkingFunction");
 		CancelInvoke ("BlinkingFunctionFalse");
-		// Re-arms the one-shot collision sound played by sound().
-		inssss = true;
+		// Re-arms the one-shot collision sound played by PlayCollisionSound.
+		isCollisionSoundReady = true;
 	}
 
 	void TurboPickUpFalse(){
@@ -144,9 +144,9 @@ public class Triggerrr : MonoBehaviour
 		}
 	}
 
-	void sound(){
-		if (inssss) {
-			inssss = false;
+	void PlayCollisionSound(){
+		if (isCollisionSoundReady) {
+			isCollisionSoundReady = false;
 			// Integer overload picks index 0, 1 or 2, so collisionSound needs at least three
 			// entries.
 			collisionSound [Random.Range (0, 3)].Play ();
@@ -157,8 +157,8 @@ public class Triggerrr : MonoBehaviour
 		if (col.gameObject.tag == "Coins") {
 			if (gameObject.tag == "Child") {
 				smallCoinSound.Play ();
-				GameObject coins = Instantiate (InstantiatedEffects [0], col.gameObject.transform.position + new Vector3 (0f, 1.2f, 0f), col.transform.rotation) as GameObject;
-				coins.gameObject.transform.SetParent (this.gameObject.transform);
+				GameObject effect = Instantiate (InstantiatedEffects [0], col.gameObject.transform.position + new Vector3 (0f, 1.2f, 0f), col.transform.rotation) as GameObject;
+				effect.gameObject.transform.SetParent (this.gameObject.transform);
 				if (StartingManager.isCoinsPurchased) {
 					// Purchased coins give a flat 2 per coin instead of the per-car value.
 					ActivatePlayerCar.coinCounter += 2;
@@ -177,7 +177,7 @@ public class Triggerrr : MonoBehaviour
 		}
 
 		if(col.gameObject.tag  == "NormalPosition"){
-			Landungg = true;
+			isLanding = true;
 		}
 		if(col.gameObject.tag  == "TunnelExit"){
 			isTunnel = false;
@@ -188,8 +188,8 @@ public class Triggerrr : MonoBehaviour
 		if (col.gameObject.tag == "BigCoins") {
 			if (gameObject.tag == "Child") {
 				BigCoinSound.Play ();
-				GameObject coins = Instantiate (InstantiatedEffects [4], col.gameObject.transform.position + new Vector3 (0f, 1.2f, 0f), col.transform.rotation) as GameObject;
-				coins.gameObject.transform.SetParent (this.gameObject.transform);
+				GameObject effect = Instantiate (InstantiatedEffects [4], col.gameObject.transform.position + new Vector3 (0f, 1.2f, 0f), col.transform.rotation) as GameObject;
+				effect.gameObject.transform.SetParent (this.gameObject.transform);
 				bigCoinsCounter += 1;
 				Destroy (col.gameObject,0.051f);
 				if (StartingManager.isCoinsPurchased) {
@@ -238,7 +238,7 @@ public class Triggerrr : MonoBehaviour
 
 					Invoke ("LightsBlinker", 0f);
 
-					Invoke ("sound", 0.34f);
+					Invoke ("PlayCollisionSound", 0.34f);
 				}
 			}
 		}
@@ -246,13 +246,13 @@ public class Triggerrr : MonoBehaviour
 		if (col.gameObject.tag == "Turbo") {
 			if (gameObject.tag == "Child") {
 				boosterPickUpSound.Play ();
-				GameObject coins = Instantiate (InstantiatedEffects [1], col.gameObject.transform.position + new Vector3 (0f, 1.5f, 0f), col.transform.rotation) as GameObject;
+				GameObject effect = Instantiate (InstantiatedEffects [1], col.gameObject.transform.position + new Vector3 (0f, 1.5f, 0f), col.transform.rotation) as GameObject;
 				ActivatePlayerCar.boostersCount += 1;
 				ActivatePlayerCar.currentlevelboostersCount += 1;
-				coins.gameObject.transform.SetParent (this.gameObject.transform);
+				effect.gameObject.transform.SetParent (this.gameObject.transform);
 				Destroy (col.gameObject,0.051f);
 				Invoke ("TurboPickUpFalse",1.5f);
-				Invoke ("inokeSound",0.5f);
+				Invoke ("PlayImpressiveSound",0.5f);
 				BoosterPickUpTextAnimation.gameObject.SetActive (false);
 				TurboAnimation.gameObject.SetActive (true);
 				gamePlayTextAnim.SetBool ("TurboAnimation", true);
@@ -274,15 +274,15 @@ public class Triggerrr : MonoBehaviour
 		if (col.gameObject.tag == "Magnet") {
 			if (gameObject.tag == "Child") {
 				boosterPickUpSound.Play ();
-				GameObject coins = Instantiate (InstantiatedEffects [2], col.gameObject.transform.position, col.transform.rotation) as GameObject;
-				coins.gameObject.transform.SetParent (this.gameObject.transform);
+				GameObject effect = Instantiate (InstantiatedEffects [2], col.gameObject.transform.position, col.transform.rotation) as GameObject;
+				effect.gameObject.transform.SetParent (this.gameObject.transform);
 				ActivatePlayerCar.isMagnetEnabled = true;
 				ActivatePlayerCar.magnetCount += 1;
 				Destroy (col.gameObject,0.05f);
 				BoosterPickUpTextAnimation.gameObject.SetActive (true);
 				TurboAnimation.gameObject.SetActive (false);
 				Invoke ("BoosterPickUpFalse",1.5f);
-				Invoke ("inokeSound",0.5f);
+				Invoke ("PlayImpressiveSound",0.5f);
 				gamePlayTextAnim.SetBool ("TurboAnimation", false);
 				gamePlayTextAnim.SetBool ("BoosterPickUp", true);
 				BoosterPickUpTextAnimation.text = " Magnatism is Activated ".ToString ();
@@ -292,15 +292,15 @@ public class Triggerrr : MonoBehaviour
 		if (col.gameObject.tag == "Shield") {
 			if (gameObject.tag == "Child") {
 				boosterPickUpSound.Play ();
-				GameObject coins = Instantiate (InstantiatedEffects [3], col.gameObject.transform.position, col.transform.rotation) as GameObject;
-				coins.gameObject.transform.SetParent (this.gameObject.transform);
+				GameObject effect = Instantiate (InstantiatedEffects [3], col.gameObject.transform.position, col.transform.rotation) as GameObject;
+				effect.gameObject.transform.SetParent (this.gameObject.transform);
 				ActivatePlayerCar.shieldCount += 1;
 				ActivatePlayerCar.isShieldEnabled = true;
 				Destroy (col.gameObject, 0.05f);
 				BoosterPickUpTextAnimation.gameObject.SetActive (true);
 				TurboAnimation.gameObject.SetActive (false);
 				Invoke ("BoosterPickUpFalse", 1.5f);
-				Invoke ("inokeSound", 0.5f);
+				Invoke ("PlayImpressiveSound", 0.5f);
 				BoosterPickUpTextAnimation.text = " Shield Activated ".ToString ();
 				gamePlayTextAnim.SetBool ("TurboAnimation", false);
 				gamePlayTextAnim.SetBool ("BoosterPickUp", true);
@@ -309,7 +309,7 @@ public class Triggerrr : MonoBehaviour
 
 	}
 
-	void inokeSound(){
+	void PlayImpressiveSound(){
 			// Picks index 0 to 3, so impressiveSound needs four entries.
 			impressiveSound [Random.Range (0, 4)].Play ();
 	}
