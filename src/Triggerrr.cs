@@ -157,7 +157,7 @@ public class Triggerrr : MonoBehaviour
 		if (col.gameObject.tag == "Coins") {
 			if (gameObject.tag == "Child") {
 				smallCoinSound.Play ();
-				GameObject effect = Instantiate (InstantiatedEffects [0], col.gameObject.transform.position + new Vector3 (0f, 1.2f, 0f), col.transform.rotation) as GameObject;
+				GameObject effect = Instantiate (InstantiatedEffects [0], col.gameObject.transform.position + new Vector3 (0f, 1.2f, 0f), col.transform.rotation);
 				effect.gameObject.transform.SetParent (this.gameObject.transform);
 				if (StartingManager.isCoinsPurchased) {
 					// Purchased coins give a flat 2 per coin instead of the per-car value.
@@ -188,7 +188,7 @@ public class Triggerrr : MonoBehaviour
 		if (col.gameObject.tag == "BigCoins") {
 			if (gameObject.tag == "Child") {
 				BigCoinSound.Play ();
-				GameObject effect = Instantiate (InstantiatedEffects [4], col.gameObject.transform.position + new Vector3 (0f, 1.2f, 0f), col.transform.rotation) as GameObject;
+				GameObject effect = Instantiate (InstantiatedEffects [4], col.gameObject.transform.position + new Vector3 (0f, 1.2f, 0f), col.transform.rotation);
 				effect.gameObject.transform.SetParent (this.gameObject.transform);
 				bigCoinsCounter += 1;
 				Destroy (col.gameObject,0.051f);
@@ -246,7 +246,7 @@ public class Triggerrr : MonoBehaviour
 		if (col.gameObject.tag == "Turbo") {
 			if (gameObject.tag == "Child") {
 				boosterPickUpSound.Play ();
-				GameObject effect = Instantiate (InstantiatedEffects [1], col.gameObject.transform.position + new Vector3 (0f, 1.5f, 0f), col.transform.rotation) as GameObject;
+				GameObject effect = Instantiate (InstantiatedEffects [1], col.gameObject.transform.position + new Vector3 (0f, 1.5f, 0f), col.transform.rotation);
 				ActivatePlayerCar.boostersCount += 1;
 				ActivatePlayerCar.currentlevelboostersCount += 1;
 				effect.gameObject.transform.SetParent (this.gameObject.transform);
@@ -274,7 +274,7 @@ public class Triggerrr : MonoBehaviour
 		if (col.gameObject.tag == "Magnet") {
 			if (gameObject.tag == "Child") {
 				boosterPickUpSound.Play ();
-				GameObject effect = Instantiate (InstantiatedEffects [2], col.gameObject.transform.position, col.transform.rotation) as GameObject;
+				GameObject effect = Instantiate (InstantiatedEffects [2], col.gameObject.transform.position, col.transform.rotation);
 				effect.gameObject.transform.SetParent (this.gameObject.transform);
 				ActivatePlayerCar.isMagnetEnabled = true;
 				ActivatePlayerCar.magnetCount += 1;
@@ -292,7 +292,7 @@ public class Triggerrr : MonoBehaviour
 		if (col.gameObject.tag == "Shield") {
 			if (gameObject.tag == "Child") {
 				boosterPickUpSound.Play ();
-				GameObject effect = Instantiate (InstantiatedEffects [3], col.gameObject.transform.position, col.transform.rotation) as GameObject;
+				GameObject effect = Instantiate (InstantiatedEffects [3], col.gameObject.transform.position, col.transform.rotation);
 				effect.gameObject.transform.SetParent (this.gameObject.transform);
 				ActivatePlayerCar.shieldCount += 1;
 				ActivatePlayerCar.isShieldEnabled = true;

@@ -35,7 +35,7 @@ public class Triggerrr22 : MonoBehaviour {
 		if (col.gameObject.tag == "Coins" && gameObject.tag == "Child")
 		{
 		   
-		    GameObject childCoin                      = Instantiate(InstantiatedEffects[0], col.gameObject.transform.position, col.transform.rotation) as GameObject;
+		    GameObject childCoin                      = Instantiate(InstantiatedEffects[0], col.gameObject.transform.position, col.transform.rotation);
 		    // Parenting the effect makes it move with the car instead of staying where the pickup
 		    // was.
 		    childCoin.gameObject.transform.SetParent(gameObject.transform);
@@ -58,7 +58,7 @@ public class Triggerrr22 : MonoBehaviour {
 		 if (col.gameObject.tag == "BigCoins" && gameObject.tag == "Child")
 		{
 		  
-		    GameObject childBigCoin                   = Instantiate(InstantiatedEffects[4], col.gameObject.transform.position, col.transform.rotation) as GameObject;
+		    GameObject childBigCoin                   = Instantiate(InstantiatedEffects[4], col.gameObject.transform.position, col.transform.rotation);
 		    childBigCoin.gameObject.transform.SetParent(gameObject.transform);
 		    Destroy(col.gameObject, 0.051f);
 
@@ -76,7 +76,7 @@ public class Triggerrr22 : MonoBehaviour {
 		 if (col.gameObject.tag == "Turbo" && gameObject.tag == "Child")
 		{
 		  
-		    GameObject childTurbo                   = Instantiate(InstantiatedEffects[1], col.gameObject.transform.position, col.transform.rotation) as GameObject;
+		    GameObject childTurbo                   = Instantiate(InstantiatedEffects[1], col.gameObject.transform.position, col.transform.rotation);
 		    ActivatePlayerCar.boostersCount         += 1;
 		    childTurbo.gameObject.transform.SetParent(gameObject.transform);
 		    Destroy(col.gameObject, 0.051f);
@@ -86,7 +86,7 @@ public class Triggerrr22 : MonoBehaviour {
 		 if (col.gameObject.tag == "Magnet" && gameObject.tag == "Child")
 		{
 		    
-		    GameObject childMagnet                  = Instantiate(InstantiatedEffects[2], col.gameObject.transform.position, col.transform.rotation) as GameObject;
+		    GameObject childMagnet                  = Instantiate(InstantiatedEffects[2], col.gameObject.transform.position, col.transform.rotation);
 		    childMagnet.gameObject.transform.SetParent(gameObject.transform);
 		    // Magnet and shield are only switched on here; only Start switches them off.
 		    ActivatePlayerCar.isMagnetEnabled       = true;
@@ -98,7 +98,7 @@ public class Triggerrr22 : MonoBehaviour {
 		 if (col.gameObject.tag == "Shield" && gameObject.tag == "Child")
 		{
 		   
-		    GameObject childShield                  = Instantiate(InstantiatedEffects[3], col.gameObject.transform.position, col.transform.rotation) as GameObject;
+		    GameObject childShield                  = Instantiate(InstantiatedEffects[3], col.gameObject.transform.position, col.transform.rotation);
 		    childShield.gameObject.transform.SetParent(gameObject.transform);
 		    ActivatePlayerCar.isShieldEnabled       = true;
 		    Destroy(col.gameObject, 0.05f);
