@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MovemnetTowardPlayer : MonoBehaviour {
 	public GameObject playerrrr;
-	private float dis;
+	private float distance;
 
 
 	void Start(){
@@ -10,13 +10,13 @@ public class MovemnetTowardPlayer : MonoBehaviour {
 		playerrrr = GameObject.FindGameObjectWithTag ("Player").transform.GetChild (0).gameObject;
 
 	}
-	public void functions(){
+	public void PullTowardPlayer(){
 
-		dis = Vector3.Distance (transform.position, playerrrr.transform.position);
+		distance = Vector3.Distance (transform.position, playerrrr.transform.position);
 
 
 		// Within 80 units, the object is pulled toward the player at 80 units per second.
-		if (dis <=80) {
+		if (distance <=80) {
 
 			transform.position = Vector3.MoveTowards (transform.position, playerrrr.transform.position, Time.deltaTime*80);
 
@@ -28,7 +28,7 @@ public class MovemnetTowardPlayer : MonoBehaviour {
 	void Update () {
 		// The pull runs only while the magnet or a special car is active.
 		if (ActivatePlayerCar.isMagnetEnabled ||ActivatePlayerCar.Instance.specialCarActivated ) {
-		functions ();
+		PullTowardPlayer ();
 		}
 	
 	}

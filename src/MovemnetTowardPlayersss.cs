@@ -4,7 +4,7 @@ public class MovemnetTowardPlayersss : MonoBehaviour
 {
 
     public GameObject playerrrr;
-    float dis;
+    float distance;
 
     void Start()
     {
@@ -12,12 +12,12 @@ public class MovemnetTowardPlayersss : MonoBehaviour
         playerrrr = GameObject.FindGameObjectWithTag("Player").transform.GetChild(0).gameObject;
 
     }
-    public void functions()
+    public void PullTowardPlayer()
     {
-        dis = Vector3.Distance(this.transform.position, playerrrr.transform.position);
+        distance = Vector3.Distance(this.transform.position, playerrrr.transform.position);
         // The magnet pulls pickups within 70 units toward the player's first child at 50 units per
         // second.
-        if (ActivatePlayerCar.isMagnetEnabled && dis <= 70f)
+        if (ActivatePlayerCar.isMagnetEnabled && distance <= 70f)
         {
             this.transform.position = Vector3.MoveTowards(this.transform.position, playerrrr.transform.position, Time.deltaTime * 50f);
         }
@@ -26,7 +26,7 @@ public class MovemnetTowardPlayersss : MonoBehaviour
     {
         if (ActivatePlayerCar.isMagnetEnabled)
         {
-            functions();
+            PullTowardPlayer();
         }
 
 
