@@ -12,7 +12,7 @@ public class CheckPointGenerator : MonoBehaviour
     Vector3 lastPosition;
     public GameObject player;
 
-    bool once, once111, Startonce;
+    bool isMovePending, justPassed, firstPlacementPending;
     float previousTime;
     public static int passedWithBooster;
     public Text checkPointTextAnimation, TimeExtendedBy;
@@ -24,11 +24,11 @@ public class CheckPointGenerator : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        once = true;
-        once111 = false;
+        isMovePending = true;
+        justPassed = false;
         timercounter = 0;
         passedCheckPoints = 0;
-        Startonce = true;
+        firstPlacementPending = true;
 
         gamePlayTextAnim.SetBool("TimeExtend", false);
         gamePlayTextAnim.SetBool("CheckPointReach", false);
@@ -40,27 +40,27 @@ public class CheckPointGenerator : MonoBehaviour
         player = GameObject.FindGameObjectWithTag("Player");
     }
 
-    void Voisjaio()
+    void ClearJustPassed()
     {
-        once111 = false;
+        justPassed = false;
     }
 
     /// <summary>
-    /// Counts a pass when a "Child" collider leaves the trigger. once111 blocks repeat exits until
-    /// Voisjaio clears it 0.5 s later, so one crossing is counted once.
+    /// Counts a pass when a "Child" collider leaves the trigger. justPassed blocks repeat exits until
+    /// ClearJustPassed clears it 0.5 s later, so one crossing is counted once.
     /// </summary>
     public void OnTriggerExit(Collider col)
     {
-        if (col.gameObject.tag == "Child" && !once111)
+        if (col.gameObject.tag == "Child" && !justPassed)
         {
-            once = true;
-            once111 = true;
+            isMovePending = true;
+            justPassed = true;
             checkPointReached.Play();
             // Timeline after a pass: texts swap at 1.2 s, the checkpoint moves ahead at 2.5 s, and
             // the texts hide at 3.7 s (1.2 + 2.5).
-            Invoke("Oncerrr", 2.5f);
+            Invoke("MoveAhead", 2.5f);
 
-            Invoke("Voisjaio", 0.5f);
+            Invoke("ClearJustPassed", 0.5f);
             Invoke("timerSaved", 1.2f);
             // Read before Gametime is overwritten, so "Time Saved" shows the time left at the
             // moment of crossing.
@@ -71,13 +71,13 @@ public class CheckPointGenerator : MonoBehaviour
             gamePlayTextAnim.SetBool("TimeExtend", false);
             gamePlayTextAnim.SetBool("CheckPointReach", true);
 
-            int a, b;
+            int minTime, maxTime;
 
-            a = 32;
-            b = 50;
+            minTime = 32;
+            maxTime = 50;
 
             // The int overload excludes the upper bound, so the new time is 32 to 49.
-            ActivatePlayerCar.Instance.Gametime = UnityEngine.Random.Range(a, b);
+            ActivatePlayerCar.Instance.Gametime = UnityEngine.Random.Range(minTime, maxTime);
 
             // Set maxValue first so the new value is not clamped to the old maximum.
             ActivatePlayerCar.Instance.timerSlider.maxValue = ActivatePlayerCar.Instance.Gametime;
@@ -116,13 +116,13 @@ public class CheckPointGenerator : MonoBehaviour
     /// Moves the checkpoint only once per pass, and only while the game is running. It is placed at
     /// x = 0, y = 0, 3000 units ahead of the player.
     /// </summary>
-    public void Oncerrr()
+    public void MoveAhead()
     {
         if (StartingManager.isGameStarted)
         {
-            if (once == true)
+            if (isMovePending == true)
             {
-                once = false;
+                isMovePending = false;
                 lastPosition = player.transform.position;
                 transform.position = new Vector3(0, 0, player.transform.position.z + 3000);
             }
@@ -138,15 +138,15 @@ public class CheckPointGenerator : MonoBehaviour
         {
             // Places the first checkpoint 3000 ahead once, on the first frame after the game
             // starts.
-            if (Startonce == true)
+            if (firstPlacementPending == true)
             {
-                Startonce = false;
+                firstPlacementPending = false;
                 lastPosition = player.transform.position;
                 transform.position = new Vector3(0, 0, player.transform.position.z + 3000);
             }
         }
 
-        if (once == false)
+        if (isMovePending == false)
             previousTime += Time.deltaTime;
 
     }
