@@ -15,11 +15,11 @@ public class InstantiateEnvironment : MonoBehaviour {
 	public int InstanTimesss;
 
 	public int randonNumberrr;
-	bool once;
+	bool justSpawned;
 
 	// Use this for initialization
 	void Start () {
-		once = false;
+		justSpawned = false;
 		InstanTimesss = 0;
 		// The upper bound 4 is exclusive, so each theme array needs at least four prefabs or
 		// Instantiate will index out of range.
@@ -58,17 +58,17 @@ public class InstantiateEnvironment : MonoBehaviour {
 	/// Clears the guard one second after a spawn so one collider crossing cannot spawn two
 	/// segments.
 	/// </summary>
-	void OnlyOnceExecute() {
-		once = false;
-		CancelInvoke ("OnlyOnceExecute");
+	void ClearJustSpawned() {
+		justSpawned = false;
+		CancelInvoke ("ClearJustSpawned");
 	}
 	void OnTriggerEnter(Collider col) {
-		if (col.gameObject.tag == "EnvironmentCollider" && !once) {
+		if (col.gameObject.tag == "EnvironmentCollider" && !justSpawned) {
 			// Segments are laid end to end 1196 units apart along z, e.g. the third spawn lands at
 			// z = 3588.
 			InstanTimesss += 1;
-			once = true;
-			Invoke ("OnlyOnceExecute", 1f);
+			justSpawned = true;
+			Invoke ("ClearJustSpawned", 1f);
 
 
 			if (EnvironmentSelection.environmentNumber == 1) {
