@@ -7,25 +7,25 @@ using UnityEngine;
 public class smoky_explosion : MonoBehaviour {
 
 
-	float t1;
-	float t;
+	float sinceStart;
+	float sinceDelay;
 	public float delay;
 
-	bool expl;
+	bool hasPushed;
 	public float force_k=1f;
 
-	void explo(){
-		expl = true;
+	void Push(){
+		hasPushed = true;
 		GetComponent<Rigidbody>().AddRelativeForce(Vector3.forward*200*force_k*Random.Range(0.9f,1.1f));
 
 }
 	void Update () {
-	t1+= Time.deltaTime;
+	sinceStart+= Time.deltaTime;
 
-		if (t1>=delay){
-			t+= Time.deltaTime;
+		if (sinceStart>=delay){
+			sinceDelay+= Time.deltaTime;
 
-			if (t>0.2f){
+			if (sinceDelay>0.2f){
 			
 				// Each frame, size closes 1/30 and alpha 1/10 of their gap to zero, so alpha goes
 				// 1, 0.9, 0.81.
@@ -33,17 +33,17 @@ public class smoky_explosion : MonoBehaviour {
 				GetComponent<ParticleSystem>().startColor+=(new Color(GetComponent<ParticleSystem>().startColor.r,GetComponent<ParticleSystem>().startColor.g,
 				GetComponent<ParticleSystem>().startColor.b,0)-GetComponent<ParticleSystem>().startColor)/10f;
 			}
-			if (t>7){
+			if (sinceDelay>7){
 				Destroy(gameObject);
 			}
 		}
 }
 	void FixedUpdate () {
 	
-	if (t1>=delay){
-		// expl keeps the push to a single call.
-		if (!expl){
-			explo();
+	if (sinceStart>=delay){
+		// hasPushed keeps the push to a single call.
+		if (!hasPushed){
+			Push();
 		}
 	}
 	}
