@@ -22,7 +22,7 @@ public class InstantiateTrafficCars : MonoBehaviour {
 	public static int availableSlots;
 	public GameObject InstantiatePoint;
 	public GameObject boltObject;
-	bool oneTime;
+	bool scheduleBooster;
 	public GameObject[] BoosterImage;
 
 	// Use this for initialization
@@ -33,7 +33,7 @@ public class InstantiateTrafficCars : MonoBehaviour {
 		boosterTimer = Random.Range (8, 15);
 
 		timerrr = 0.2f;
-		oneTime = true;
+		scheduleBooster = true;
 		randomTimerCoins = Random.Range (0, 5);
 		timerrr2 = Random.Range (6, 15);
 		ActivatePlayerCar.isBoosterEnabled = false;
@@ -56,16 +56,16 @@ public class InstantiateTrafficCars : MonoBehaviour {
 		// Each slot key must equal its own index (1 to 4) to unlock that special car; the defaults
 		// of 0 and 1 leave them all locked.
 		if (PlayerPrefs.GetInt ("availableSlots1") == 1) {
-			unlockSecialCal (SpcialCars [1]);
+			UnlockSpecialCar (SpcialCars [1]);
 		}
 		if (PlayerPrefs.GetInt ("availableSlots2") == 2) {
-			unlockSecialCal (SpcialCars [2]);
+			UnlockSpecialCar (SpcialCars [2]);
 		}
 		if (PlayerPrefs.GetInt ("availableSlots3") == 3) {
-			unlockSecialCal (SpcialCars [3]);
+			UnlockSpecialCar (SpcialCars [3]);
 		}
 		if (PlayerPrefs.GetInt ("availableSlots4") == 4) {
-			unlockSecialCal (SpcialCars [4]);
+			UnlockSpecialCar (SpcialCars [4]);
 		}
 
 		int j = 0;
@@ -84,16 +84,16 @@ public class InstantiateTrafficCars : MonoBehaviour {
 		BoosterImage[Random.Range(0, j)].SetActive(true);
 	
 
-		InvokeRepeating ("BoltInilizierrr", Random.Range (7, 13), Random.Range (5, 10));
+		InvokeRepeating ("SpawnBolt", Random.Range (7, 13), Random.Range (5, 10));
 	}
 
-	public void BoltInilizierrr() {
+	public void SpawnBolt() {
 		if (!ActivatePlayerCar.isBoosterEnabled && StartingManager.isGameStarted && PlayerPrefs.GetInt("isGoalTimeCompleted") != 1) {
 			Instantiate (boltObject, new Vector3 (random1, 0, InstantiatePoint.transform.position.z), Quaternion.identity);
 		}
 	}
 
-	public void InitilizeeeSpcialCars() {
+	public void SpawnSpecialCar() {
 		int j = 0;
 		for (int i = 0; i < availableSpcialCars.Length; i++) {
 			if (availableSpcialCars [i] == null) {
@@ -107,7 +107,7 @@ public class InstantiateTrafficCars : MonoBehaviour {
 		Instantiate (availableSpcialCars [Random.Range (0, j+1)], new Vector3 (random3, 1, InstantiatePoint.transform.position.z), Quaternion.identity);
 	}
 
-	public void unlockSecialCal(GameObject car) {
+	public void UnlockSpecialCar(GameObject car) {
 		for (int i = 0; i < availableSpcialCars.Length; i++) {
 			if (availableSpcialCars [i] == null) {  /// only enter when available spot is empty
 				availableSpcialCars [i] = car;
@@ -120,7 +120,7 @@ public class InstantiateTrafficCars : MonoBehaviour {
 		public void BoostersFunction() {
 		// Only boosters 6 and 7 come from this path; timed coin pickups use indices 0 to 4.
 		Instantiate (boosters [Random.Range (6, 8)], new Vector3 (random1, 0, InstantiatePoint.transform.position.z), Quaternion.identity);
-		oneTime = true;
+		scheduleBooster = true;
 	}
 
 	// Update is called once per frame
@@ -130,8 +130,8 @@ public class InstantiateTrafficCars : MonoBehaviour {
 
 			boosterTimer -= Time.deltaTime;
 
-			if (oneTime) {
-				oneTime = false;
+			if (scheduleBooster) {
+				scheduleBooster = false;
 				Invoke ("BoostersFunction", Random.Range (15, 40));
 			}
 
@@ -204,7 +204,7 @@ public class InstantiateTrafficCars : MonoBehaviour {
 			}
 			if (timerrr2 <= 0) {
 				timerrr2 = Random.Range (30, 60);
-				InitilizeeeSpcialCars ();
+				SpawnSpecialCar ();
 				random3 = Random.Range (-11, 11);
 			}
 		}
