@@ -21,7 +21,7 @@ public class TrafficCarMovement : MonoBehaviour
 	public int index;
 	public Animator TrafficAnim;
 
-	bool lightOnce;
+	bool tunnelLightsOn;
 	// Use this for initialization
 	void Start ()
 	{
@@ -40,7 +40,7 @@ public class TrafficCarMovement : MonoBehaviour
 		if (backLight != null)
 			backLight.SetActive (false);
 		isLaneChanged = false;
-		lightOnce = false;
+		tunnelLightsOn = false;
 		// Integer overload, so the first lane change comes after 3 to 11 whole seconds.
 		timer = Random.Range(3,12);
 			
@@ -328,17 +328,17 @@ public class TrafficCarMovement : MonoBehaviour
 					}
 				}
 			}
-			// Reads the player's shared tunnel flag. lightOnce ensures the lights are switched off
+			// Reads the player's shared tunnel flag. tunnelLightsOn ensures the lights are switched off
 			// only once after leaving the tunnel.
 			if (Triggerrr.isTunnel && headLight != null && backLight != null) {
 				headLight.SetActive (true);
 				backLight.SetActive (true);
-				lightOnce = true;
+				tunnelLightsOn = true;
 			}
-			if (!Triggerrr.isTunnel && lightOnce) {
+			if (!Triggerrr.isTunnel && tunnelLightsOn) {
 				if (headLight != null && backLight != null) {
 					headLight.SetActive (false);
-					lightOnce = false;
+					tunnelLightsOn = false;
 					backLight.SetActive (false);
 				}
 			}
