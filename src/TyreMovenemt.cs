@@ -8,10 +8,10 @@ public class TyreMovenemt : MonoBehaviour
 	{
 		// Runs every 0.01 s, adding 30 degrees per call, so wheel spin does not scale with car
 		// speed.
-		InvokeRepeating ("tyreee", 0.01f, 0.01f);
+		InvokeRepeating ("RotateTyre", 0.01f, 0.01f);
 	}
 
-	void tyreee(){
+	void RotateTyre(){
 		if (CarControlNew.carSpeed > 0 && !GamePlayManager.isPaused && !ActivatePlayerCar.isGameOver) {
 			gameObject.transform.Rotate (30, 0, 0);
 		}
