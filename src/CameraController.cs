@@ -13,7 +13,7 @@ public class CameraController : MonoBehaviour
     /// <summary>
     /// Restores the normal camera speed after a slowdown; it is called by name through Invoke.
     /// </summary>
-    public void SppedAdjust()
+    public void RestoreSpeed()
     {
         CameraSpeed = 70;
     }
@@ -44,11 +44,11 @@ public class CameraController : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
-        // A carSpeed of exactly 50 slows the camera to 52, and SppedAdjust restores 70 one second
+        // A carSpeed of exactly 50 slows the camera to 52, and RestoreSpeed restores 70 one second
         // later; this repeats every frame while the speed stays at 50.
         if (CarControlNew.carSpeed == 50)
         {
-            Invoke("SppedAdjust", 1);
+            Invoke("RestoreSpeed", 1);
 
             CameraSpeed = 52;
         }
