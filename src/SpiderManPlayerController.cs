@@ -3,7 +3,7 @@ using UnityEngine;
 public class SpiderManPlayerController : MonoBehaviour
 {
     /// <summary>
-    /// Spacing between lanes. It is not read anywhere in the shown code.
+    /// Spacing between lanes. It is not read anywhere.
     /// </summary>
     private const float Lane_Distance = 15f;
     float verticalVelocity;
