@@ -3,7 +3,7 @@ using UnityEngine;
 public class MoveWhenSpecialCarActivated : MonoBehaviour {
 
 	public GameObject playerrrr;
-	private float dis;
+	private float distance;
 
 
 	void Start(){
@@ -13,13 +13,13 @@ public class MoveWhenSpecialCarActivated : MonoBehaviour {
 
 	}
 
-	public void functions(){
+	public void MoveTowardPlayer(){
 
-		dis = Vector3.Distance (transform.position, playerrrr.transform.position);
+		distance = Vector3.Distance (transform.position, playerrrr.transform.position);
 
 
 		// Coins within 100 units are pulled toward the player at 90 units per second.
-		if (dis <=100) {
+		if (distance <=100) {
 
 			transform.position = Vector3.MoveTowards (transform.position, playerrrr.transform.position, Time.deltaTime*90);
 
@@ -33,7 +33,7 @@ public class MoveWhenSpecialCarActivated : MonoBehaviour {
 
 		if (gameObject.tag == "Coins" || gameObject.tag == "BigCoins") {
 
-			functions ();
+			MoveTowardPlayer ();
 		}
 
 		if(gameObject.tag == "Turbo"|| gameObject.tag == "Shield" ){
