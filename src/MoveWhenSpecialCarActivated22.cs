@@ -4,18 +4,18 @@ public class MoveWhenSpecialCarActivated22 : MonoBehaviour
 {
 
     public GameObject playerrrr;
-    float dis;
+    float distance;
 
     void Start()
     {
         // Targets the first child of the Player-tagged object, looked up once at start.
         playerrrr = GameObject.FindGameObjectWithTag("Player").transform.GetChild(0).gameObject;
     }
-    public void functions()
+    public void MoveTowardPlayer()
     {
-        dis = Vector3.Distance(this.transform.position, playerrrr.transform.position);
+        distance = Vector3.Distance(this.transform.position, playerrrr.transform.position);
         // Pulls coins only within 100 units, closing at 90 units per second.
-        if (dis <= 100f)
+        if (distance <= 100f)
         {
             this.transform.position = Vector3.MoveTowards(this.transform.position, playerrrr.transform.position, Time.deltaTime * 90f);
         }
@@ -25,7 +25,7 @@ public class MoveWhenSpecialCarActivated22 : MonoBehaviour
 
         if (this.gameObject.tag == "Coins" || this.gameObject.tag == "BigCoins")
         {
-            functions();
+            MoveTowardPlayer();
         }
             if (this.gameObject.tag == "Turbo" || this.gameObject.tag == "Shield")
             {
