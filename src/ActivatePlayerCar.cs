@@ -24,7 +24,7 @@ public class ActivatePlayerCar : MonoBehaviour
     public float timer;
 
 
-    bool once;
+    bool raceStartOnce;
     float distanceTravelled;
     Vector3 lastPosition;
     public static int boostersCount;
@@ -118,7 +118,7 @@ public class ActivatePlayerCar : MonoBehaviour
     public AudioSource jumpssssSound;
     public GameObject itemPurchased;
      public GameObject itemPurchasedFireWork;
-    bool oncerss;
+    bool rampJumpOnce;
 
     public static bool isGroundDestroyCars;
     public bool backColllsion;
@@ -127,7 +127,7 @@ public class ActivatePlayerCar : MonoBehaviour
         // The last instance to run Awake becomes Instance, so only one of these should be in a
         // scene.
         Instance = this;
-        oncerss = true;
+        rampJumpOnce = true;
         isGroundDestroyCars = false;
         PoliceCarDestroyed = 0;
         backColllsion = false;
@@ -151,7 +151,7 @@ public class ActivatePlayerCar : MonoBehaviour
         isBlinkingOnce = false;
 
         distanceTravelled = 0;
-               once = true;
+               raceStartOnce = true;
         jumpsCounter = 0;
         boostersss.SetActive(false);
         isGameOver = false;
@@ -219,7 +219,7 @@ public class ActivatePlayerCar : MonoBehaviour
     {
         MonsterSound.Play();
     }
-      void JumppSound()
+      void RampJumpSound()
     {
         jumpssssSound.Play();
     }
@@ -240,9 +240,9 @@ public class ActivatePlayerCar : MonoBehaviour
     {
         PlaneSound.Play();
     }
-    void jumpBoolean()
+    void RearmRampJump()
     {
-        oncerss = true;
+        rampJumpOnce = true;
     }
     public void OnCollisionEnter(Collision col)
     {
@@ -266,7 +266,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 CarControlNew.Instance.ResetValueForSecondLane();
                 // This clears isGroundDestroyCars later. Each collision adds its own pending call,
                 // and the earliest one to fire clears the flag for all of them.
-                Invoke("waitforSeconds", 4f);
+                Invoke("ClearGroundDestroyCars", 4f);
                 blastParticle.Play();
                 getBigFoot++;
                Invoke("Monster",0.2f);
@@ -292,7 +292,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 SpecialCars[1].SetActive(true);
                 specialCarActivated = true;
 
-            Invoke("waitforSeconds", 4f);
+            Invoke("ClearGroundDestroyCars", 4f);
 
                 getTank++;
            backColllsion = true;
@@ -325,7 +325,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 blastParticle.Play();
                 
             CarControlNew.Instance.ResetValueForSecondLane();
-            Invoke("waitforSeconds", 4f);
+            Invoke("ClearGroundDestroyCars", 4f);
             backColllsion = true;
             Invoke("Fire",0.2f);
                 specialCarActivated = true;
@@ -344,7 +344,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 col.gameObject.transform.root.transform.GetChild(4).gameObject.SetActive(false);
                 swapSound.Play();
                 SpecialCars[3].SetActive(true);
-                Invoke("waitforSeconds", 4f);
+                Invoke("ClearGroundDestroyCars", 4f);
                 CarControlNew.isGrounded = false;
                 CarControlNew.Instance.ResetValueForSecondLane();
             backColllsion = true;
@@ -369,7 +369,7 @@ public class ActivatePlayerCar : MonoBehaviour
                 SpecialCars[4].SetActive(true);
                 CarControlNew.isGrounded = false;
                 Triggerrr.Landungg = true;
-                Invoke("waitforSeconds", 4f);
+                Invoke("ClearGroundDestroyCars", 4f);
                 CarControlNew.Instance.ResetValueForSecondLane();
             backColllsion = true;
                 getUFO++;
@@ -385,12 +385,12 @@ public class ActivatePlayerCar : MonoBehaviour
                     jumpSound.Play();
                 }
             }
-            // oncerss blocks repeat hits from the same ramp. jumpBoolean re-arms it after 0.2 s.
-            if(col.gameObject.tag == "TruckTurbo" && oncerss)
+            // rampJumpOnce blocks repeat hits from the same ramp. RearmRampJump re-arms it after 0.2 s.
+            if(col.gameObject.tag == "TruckTurbo" && rampJumpOnce)
             { 
                 Triggerrr.Landungg = true;
-                   oncerss = false;
-             Invoke("jumpBoolean",0.2f);
+                   rampJumpOnce = false;
+             Invoke("RearmRampJump",0.2f);
                 if (!jumpSound.isPlaying)
                 {
                     jumpSound.Play();
@@ -401,10 +401,10 @@ public class ActivatePlayerCar : MonoBehaviour
                 CarControlNew.Instance.ResetValueForSecondLane();
                 // Ramp jumps keep isGroundDestroyCars set for 6 s unless an earlier pending clear
                 // fires first. A Ground hit queues a 1 s clear.
-                Invoke("waitforSeconds", 6f);
+                Invoke("ClearGroundDestroyCars", 6f);
                 jumps++;
                 isGroundDestroyCars = true;
-                Invoke("JumppSound",0.2f);
+                Invoke("RampJumpSound",0.2f);
                 jumpsCounter++;
                 // The running total is saved on every ramp jump. jumpsCounter counts only the
                 // jumps in this run.
@@ -419,13 +419,13 @@ public class ActivatePlayerCar : MonoBehaviour
             if (col.gameObject.tag == "jump")
             {
                 CarControlNew.isGrounded = false;
-                Invoke("waitforSeconds", 8f);
+                Invoke("ClearGroundDestroyCars", 8f);
                 isGroundDestroyCars = true;
             }
             if (col.gameObject.tag == "Ground")
             {
                 CarControlNew.isGrounded = true;
-                Invoke("waitforSeconds", 1f);
+                Invoke("ClearGroundDestroyCars", 1f);
             }
             if (col.gameObject.tag == "BacCollider")
             {
@@ -451,11 +451,11 @@ public class ActivatePlayerCar : MonoBehaviour
             }
 
     }
-    void waitforSeconds()
+    void ClearGroundDestroyCars()
     {
         isGroundDestroyCars = false;
     }
-    void returssss()
+    void ResetBackCollision()
     {
             backColllsion = false;
     }
@@ -537,7 +537,7 @@ public class ActivatePlayerCar : MonoBehaviour
     /// Three hide and show cycles of 0.5 s each, 1.5 s in total. After that it restores the player
     /// car and hides every special car, whatever the remaining timer is.
     /// </summary>
-    IEnumerator BlinkingFunctionddd()
+    IEnumerator BlinkBeforeSwapBack()
     {
         for (int i = 0; i <= 2; i++)
         {
@@ -616,7 +616,7 @@ public class ActivatePlayerCar : MonoBehaviour
         }
 
     }
-    public void invokeBoossterSetZero()
+    public void ResetBoostersCount()
     {
         boostersCount = 0;
     }
@@ -625,7 +625,7 @@ public class ActivatePlayerCar : MonoBehaviour
         gamePlayCanvas.SetActive(false);
     }
 
-    void boosteredsSound()
+    void PlayBoosteredSound()
     {
         // The integer Random.Range(0, 6) returns 0 to 5, so boosteredSound needs at least six
         // entries.
@@ -730,7 +730,7 @@ public class ActivatePlayerCar : MonoBehaviour
             {
                 boltOnce = false;
                 boltEffect[CarSelection.carcounter].SetActive(true);
-                   Invoke("boosteredsSound",UnityEngine.Random.Range(1f,3f));
+                   Invoke("PlayBoosteredSound",UnityEngine.Random.Range(1f,3f));
                 isShieldEnabled = false;
                 shieldEffect[CarSelection.carcounter].SetActive(false);
                 boostersss.SetActive(true);
@@ -754,7 +754,7 @@ public class ActivatePlayerCar : MonoBehaviour
                     boosterPowerUp.GetComponent<Animator>().speed = 0.4f;
 
                 }
-                Invoke("invokeBoossterSetZero", 0.1f);
+                Invoke("ResetBoostersCount", 0.1f);
             }
             if (isBoosterEnabled)
             {
@@ -795,14 +795,14 @@ public class ActivatePlayerCar : MonoBehaviour
                 {
                     isBlinking = false;
                     isBlinkingOnce = true;
-                    StartCoroutine("BlinkingFunctionddd");
+                    StartCoroutine("BlinkBeforeSwapBack");
                 }
                 if (specialCarActiveTimerr <= 0)
                 {
                     specialCarActivated = false;
                     isBlinking = false;
                     isBlinkingOnce = false;
-                    StopCoroutine("BlinkingFunctionddd");
+                    StopCoroutine("BlinkBeforeSwapBack");
                     // The timer is left at 10 so the blink check above does not fire again until a
                     // new activation sets it.
                     specialCarActiveTimerr = 10;
@@ -816,9 +816,9 @@ public class ActivatePlayerCar : MonoBehaviour
                 }
 
 
-            if (StartingManager.isGameStarted == true && once == true)
+            if (StartingManager.isGameStarted == true && raceStartOnce == true)
             {
-                once = false;
+                raceStartOnce = false;
 
 
                 lastPosition = transform.position;
