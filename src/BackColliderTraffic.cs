@@ -109,11 +109,11 @@ public class BackColliderTraffic : MonoBehaviour
                 GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RFX4_CameraShake>().enabled = false;
                 GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RFX4_CameraShake>().enabled = true;
 
-                // Cancels a pending SppedAdjust on the player's car so it cannot overwrite the
+                // Cancels a pending RaiseSpeed on the player's car so it cannot overwrite the
                 // speed set below.
-                if (col.gameObject.transform.root.GetComponent<CarControlNew>().IsInvoking("SppedAdjust"))
+                if (col.gameObject.transform.root.GetComponent<CarControlNew>().IsInvoking("RaiseSpeed"))
                 {
-                    col.gameObject.transform.root.GetComponent<CarControlNew>().CancelInvoke("SppedAdjust");
+                    col.gameObject.transform.root.GetComponent<CarControlNew>().CancelInvoke("RaiseSpeed");
                 }
                 roots.transform.GetChild(3).gameObject.GetComponent<ParticleSystem>().Play();
 
@@ -471,9 +471,9 @@ public class BackColliderTraffic : MonoBehaviour
                 GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RFX4_CameraShake>().enabled = false;
                 GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RFX4_CameraShake>().enabled = true;
 
-                if (col.gameObject.transform.root.GetComponent<CarControlNew>().IsInvoking("SppedAdjust"))
+                if (col.gameObject.transform.root.GetComponent<CarControlNew>().IsInvoking("RaiseSpeed"))
                 {
-                    col.gameObject.transform.root.GetComponent<CarControlNew>().CancelInvoke("SppedAdjust");
+                    col.gameObject.transform.root.GetComponent<CarControlNew>().CancelInvoke("RaiseSpeed");
                 }
                 roots.transform.GetChild(3).gameObject.GetComponent<ParticleSystem>().Play();
 

@@ -278,7 +278,7 @@ public class CarControlNew : MonoBehaviour
 		CarControlNew.carSpeed = this.carSppedLimits[PlayerPrefs.GetInt("CarSpeed" + CarSelection.carcounter)];
 	}
 
-	public void SppedAdjust()
+	public void RaiseSpeed()
 	{
 		// Each call raises speed by 0.4 only while below maxSpeed. A call made at 79.9 with max 80
 		// ends at 80.3.
@@ -779,7 +779,7 @@ public class CarControlNew : MonoBehaviour
 			// adds 0.4, so speed can overshoot maxSpeed by the number of calls still pending.
 			if (CarControlNew.carSpeed < this.maxSpeed)
 			{
-				base.Invoke("SppedAdjust", 2.5f);
+				base.Invoke("RaiseSpeed", 2.5f);
 			}
 			if (!StartingManager.isGameStarted)
 			{

@@ -95,9 +95,9 @@ public class PoliceCarBackColliders : MonoBehaviour {
 				GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RFX4_CameraShake>().enabled = false;
 				GameObject.FindGameObjectWithTag("MainCamera").GetComponent<RFX4_CameraShake>().enabled = true;
 
-				if((col.gameObject.transform.root).GetComponent<CarControlNew>().IsInvoking("SppedAdjust"))
+				if((col.gameObject.transform.root).GetComponent<CarControlNew>().IsInvoking("RaiseSpeed"))
 				{
-					(col.gameObject.transform.root).GetComponent<CarControlNew>().CancelInvoke("SppedAdjust");
+					(col.gameObject.transform.root).GetComponent<CarControlNew>().CancelInvoke("RaiseSpeed");
 				}
 
 				roots.transform.GetChild(2).gameObject.GetComponent<ParticleSystem>().Play();
