@@ -314,21 +314,21 @@ public class CarControlNew : MonoBehaviour
 			}
 		}
 		// The tank fires instead of changing lanes. The left collider and instsaaa stay on for 0.1
-		// s, until ResetTrrigersss turns them off and clears the trigger.
+		// s, until ResetLeftTriggers turns them off and clears the trigger.
 		if (ActivatePlayerCar.specialNumber == 2)
 		{
 			this.anim.enabled = true;
 			this.tankCannon.Play();
 			this.anim.SetTrigger("TankLeft");
 			this.instsaaa.SetActive(true);
-			base.Invoke("ResetTrrigersss", 0.1f);
+			base.Invoke("ResetLeftTriggers", 0.1f);
 			this.tankBoxCollLeft.enabled = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 3)
 		{
 			this.anim.enabled = true;
 			this.anim.SetTrigger("FireTruckLeft");
-			base.Invoke("ResetTrrigersss", 0.1f);
+			base.Invoke("ResetLeftTriggers", 0.1f);
 		}
 		// Types 4 and 5 steer through animator bools and the index-based lane stepping in
 		// LateUpdate.
@@ -408,7 +408,7 @@ public class CarControlNew : MonoBehaviour
 			this.tankCannon.Play();
 			this.anim.enabled = true;
 			this.anim.SetTrigger("TankRight");
-			base.Invoke("ResetTrrigers", 0.1f);
+			base.Invoke("ResetRightTriggers", 0.1f);
 			this.instsaaa.SetActive(true);
 			this.tankBoxCollRight.enabled = true;
 		}
@@ -416,7 +416,7 @@ public class CarControlNew : MonoBehaviour
 		{
 			this.anim.enabled = true;
 			this.anim.SetTrigger("FireTruckRight");
-			base.Invoke("ResetTrrigers", 0.1f);
+			base.Invoke("ResetRightTriggers", 0.1f);
 		}
 		if (ActivatePlayerCar.specialNumber == 4 || ActivatePlayerCar.specialNumber == 5)
 		{
@@ -572,22 +572,22 @@ public class CarControlNew : MonoBehaviour
 		{
 			this.tankCannon.Play();
 			this.anim.SetTrigger("TankRight");
-			base.Invoke("ResetTrrigers", 0.1f);
+			base.Invoke("ResetRightTriggers", 0.1f);
 			this.instsaaa.SetActive(true);
 			this.tankBoxCollRight.enabled = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 3)
 		{
 			this.anim.SetTrigger("FireTruckRight");
-			base.Invoke("ResetTrrigers", 0.1f);
+			base.Invoke("ResetRightTriggers", 0.1f);
 		}
 	}
 
 	/// <summary>
-	/// These are the right-side counterparts of ResetTrrigersss, undoing what a right tank shot
+	/// These are the right-side counterparts of ResetLeftTriggers, undoing what a right tank shot
 	/// enabled.
 	/// </summary>
-	public void ResetTrrigers()
+	public void ResetRightTriggers()
 	{
 		this.instsaaa.SetActive(false);
 		this.tankBoxCollRight.enabled = false;
@@ -595,7 +595,7 @@ public class CarControlNew : MonoBehaviour
 		this.anim.ResetTrigger("FireTruckRight");
 	}
 
-	public void ResetTrrigersss()
+	public void ResetLeftTriggers()
 	{
 		this.instsaaa.SetActive(false);
 		this.tankBoxCollLeft.enabled = false;
@@ -616,13 +616,13 @@ public class CarControlNew : MonoBehaviour
 			this.tankCannon.Play();
 			this.anim.SetTrigger("TankLeft");
 			this.instsaaa.SetActive(true);
-			base.Invoke("ResetTrrigersss", 0.1f);
+			base.Invoke("ResetLeftTriggers", 0.1f);
 			this.tankBoxCollLeft.enabled = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 3)
 		{
 			this.anim.SetTrigger("FireTruckLeft");
-			base.Invoke("ResetTrrigersss", 0.1f);
+			base.Invoke("ResetLeftTriggers", 0.1f);
 		}
 	}
 
