@@ -109,7 +109,7 @@ public class CarControlNew : MonoBehaviour
 
 	public GameObject[] carsss;
 
-	private bool comppllete;
+	private bool isRunComplete;
 
 	public AudioSource tankCannon;
 
@@ -146,10 +146,10 @@ public class CarControlNew : MonoBehaviour
 	private void Awake()
 	{
 		CarControlNew.Instance = this;
-		this.comppllete = false;
-		// This drops any Invokesss still pending, so comppllete does not flip on right after a
+		this.isRunComplete = false;
+		// This drops any CompleteRun still pending, so isRunComplete does not flip on right after a
 		// restart.
-		base.CancelInvoke("Invokesss");
+		base.CancelInvoke("CompleteRun");
 		this.boosterDestroysCar = 0;
 		this.testingJump = false;
 		this.isRight = false;
@@ -288,9 +288,9 @@ public class CarControlNew : MonoBehaviour
 		}
 	}
 
-	private void Invokesss()
+	private void CompleteRun()
 	{
-		this.comppllete = true;
+		this.isRunComplete = true;
 	}
 
 	public void IsFucntionLeft(bool isLfetss)
@@ -451,7 +451,7 @@ public class CarControlNew : MonoBehaviour
 		{
 			base.transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
 		}
-		if (StartingManager.isGameStarted && !GamePlayManager.isPaused && !ActivatePlayerCar.isGameOver && !this.comppllete)
+		if (StartingManager.isGameStarted && !GamePlayManager.isPaused && !ActivatePlayerCar.isGameOver && !this.isRunComplete)
 		{
 			if (ActivatePlayerCar.isBoosterEnabled && !this.once)
 			{
@@ -672,11 +672,11 @@ public class CarControlNew : MonoBehaviour
 			base.Invoke("HideAnimator", 0.1f);
 		}
 		// This runs every frame while the flag is 1. Each frame restarts the booster state and
-		// queues another Invokesss. After the first one fires, comppllete stops forward movement
+		// queues another CompleteRun. After the first one fires, isRunComplete stops forward movement
 		// in FixedUpdate.
 		if (PlayerPrefs.GetInt("isGoalTimeCompleted") == 1)
 		{
-			base.Invoke("Invokesss", 4f);
+			base.Invoke("CompleteRun", 4f);
 			// The goal speed is 3 above the car's selected maximum. For example, with maxSpeed 80
 			// it becomes 83.
 			CarControlNew.carSpeed = this.maxSpeed + 3f;
