@@ -41,7 +41,7 @@ public class CarControlNew : MonoBehaviour
 
 	public float maxSpeed;
 
-	private bool once;
+	private bool isSpeedAdjusted;
 
 	private bool isOnAir;
 
@@ -124,19 +124,19 @@ public class CarControlNew : MonoBehaviour
 
 	public GameObject FirstChildern;
 
-	private float speeed;
+	private float settleSpeed;
 
 	private bool rightBoolean;
 
-	private float speeed1;
+	private float steerSpeed;
 
-	private bool testingJump;
+	private bool isRecentring;
 
-	private bool isrighttttt;
+	private bool isRightPressed;
 
-	private bool isleftttttt;
+	private bool isLeftPressed;
 
-	private bool ispresedddd;
+	private bool isSidePressed;
 
 	public static CarControlNew Instance = null;
 
@@ -151,12 +151,12 @@ public class CarControlNew : MonoBehaviour
 		// restart.
 		base.CancelInvoke("CompleteRun");
 		this.boosterDestroysCar = 0;
-		this.testingJump = false;
+		this.isRecentring = false;
 		this.isRight = false;
 		this.isLeft = false;
 		this.isLastPressedRight = false;
-		this.speeed = 10f;
-		this.speeed1 = 15f;
+		this.settleSpeed = 10f;
+		this.steerSpeed = 15f;
 		this.rightBoolean = false;
 	}
 
@@ -170,7 +170,7 @@ public class CarControlNew : MonoBehaviour
 		this.tankBoxCollLeft.enabled = false;
 		this.tankBoxCollRight.enabled = false;
 		this.instsaaa.SetActive(false);
-		this.once = false;
+		this.isSpeedAdjusted = false;
 		ActivatePlayerCar.boostersCount = 0;
 		ActivatePlayerCar.isBoosterEnabled = false;
 		// The current-run counters start at zero on every run, while the lifetime totals below
@@ -273,8 +273,8 @@ public class CarControlNew : MonoBehaviour
 
 	public void SppedAdjustmennt()
 	{
-		// Setting once makes the booster stop adding the extra +23 in FixedUpdate.
-		this.once = true;
+		// Setting isSpeedAdjusted makes the booster stop adding the extra +23 in FixedUpdate.
+		this.isSpeedAdjusted = true;
 		CarControlNew.carSpeed = this.carSppedLimits[PlayerPrefs.GetInt("CarSpeed" + CarSelection.carcounter)];
 	}
 
@@ -293,14 +293,14 @@ public class CarControlNew : MonoBehaviour
 		this.isRunComplete = true;
 	}
 
-	public void IsFucntionLeft(bool isLfetss)
+	public void IsFucntionLeft(bool pressed)
 	{
 		// Regular cars steer by flags. The tank (2), fire truck (3), and types 4 and 5 are handled
 		// by the blocks below instead. At speed 0, regular cars ignore input.
 		if (CarControlNew.carSpeed > 0f && ActivatePlayerCar.specialNumber != 2 && ActivatePlayerCar.specialNumber != 4 && ActivatePlayerCar.specialNumber != 5 && ActivatePlayerCar.specialNumber != 3)
 		{
 			this.anim.enabled = false;
-			if (!isLfetss)
+			if (!pressed)
 			{
 				// On release, the flag is cleared after 0.03 s, so a short tap still moves the car
 				// for a few physics steps.
@@ -310,7 +310,7 @@ public class CarControlNew : MonoBehaviour
 			{
 				// isLastPressedRight decides which lane the car settles into after release.
 				this.isLastPressedRight = false;
-				this.isLeft = isLfetss;
+				this.isLeft = pressed;
 			}
 		}
 		// The tank fires instead of changing lanes. The left collider and instsaaa stay on for 0.1
@@ -335,9 +335,9 @@ public class CarControlNew : MonoBehaviour
 		if (ActivatePlayerCar.specialNumber == 4 || ActivatePlayerCar.specialNumber == 5)
 		{
 			this.anim.enabled = true;
-			this.isleftttttt = isLfetss;
-			this.ispresedddd = isLfetss;
-			this.anim.SetBool("_left", isLfetss);
+			this.isLeftPressed = pressed;
+			this.isSidePressed = pressed;
+			this.anim.SetBool("_left", pressed);
 			this.leftMovementRotation = true;
 		}
 	}
@@ -366,8 +366,8 @@ public class CarControlNew : MonoBehaviour
 
 	public IEnumerator coRoutineResetValue()
 	{
-		// testingJump pauses normal lane steering until recentring finishes.
-		this.testingJump = true;
+		// isRecentring pauses normal lane steering until recentring finishes.
+		this.isRecentring = true;
 		yield return new WaitForSeconds(0.001f);
 		while (true)
 		{
@@ -380,7 +380,7 @@ public class CarControlNew : MonoBehaviour
 			}
 			else
 			{
-				this.testingJump = false;
+				this.isRecentring = false;
 				this.FirstChildern.transform.position = new Vector3(0f, this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 				break;
 			}
@@ -388,18 +388,18 @@ public class CarControlNew : MonoBehaviour
 		yield break;
 	}
 
-	public void IsFucntionRightt(bool isRightttsss)
+	public void IsFucntionRightt(bool pressed)
 	{
 		if (CarControlNew.carSpeed > 0f && ActivatePlayerCar.specialNumber != 2 && ActivatePlayerCar.specialNumber != 4 && ActivatePlayerCar.specialNumber != 5 && ActivatePlayerCar.specialNumber != 3)
 		{
 			this.anim.enabled = false;
-			if (!isRightttsss)
+			if (!pressed)
 			{
-				base.StartCoroutine(this.righttFalse());
+				base.StartCoroutine(this.rightFalse());
 			}
 			else
 			{
-				this.isRight = isRightttsss;
+				this.isRight = pressed;
 				this.isLastPressedRight = true;
 			}
 		}
@@ -421,9 +421,9 @@ public class CarControlNew : MonoBehaviour
 		if (ActivatePlayerCar.specialNumber == 4 || ActivatePlayerCar.specialNumber == 5)
 		{
 			this.anim.enabled = true;
-			this.isrighttttt = isRightttsss;
-			this.ispresedddd = this.isrighttttt;
-			this.anim.SetBool("_right", isRightttsss);
+			this.isRightPressed = pressed;
+			this.isSidePressed = this.isRightPressed;
+			this.anim.SetBool("_right", pressed);
 			this.rightMovementRotation = true;
 		}
 	}
@@ -435,7 +435,7 @@ public class CarControlNew : MonoBehaviour
 		yield break;
 	}
 
-	private IEnumerator righttFalse()
+	private IEnumerator rightFalse()
 	{
 		yield return new WaitForSeconds(0.03f);
 		this.isRight = false;
@@ -453,13 +453,13 @@ public class CarControlNew : MonoBehaviour
 		}
 		if (StartingManager.isGameStarted && !GamePlayManager.isPaused && !ActivatePlayerCar.isGameOver && !this.isRunComplete)
 		{
-			if (ActivatePlayerCar.isBoosterEnabled && !this.once)
+			if (ActivatePlayerCar.isBoosterEnabled && !this.isSpeedAdjusted)
 			{
 				// While the booster is on and SppedAdjustmennt has not run, the car moves 23
 				// faster than carSpeed. For example, 80 becomes 103 units per second.
 				base.transform.Translate(0f, 0f, (CarControlNew.carSpeed + 23f) * Time.deltaTime);
 			}
-			if (ActivatePlayerCar.isBoosterEnabled && this.once)
+			if (ActivatePlayerCar.isBoosterEnabled && this.isSpeedAdjusted)
 			{
 				base.transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
 			}
@@ -469,7 +469,7 @@ public class CarControlNew : MonoBehaviour
 			}
 			// Lateral lane movement applies only to regular cars (specialNumber 0 or 1), and not
 			// while coRoutineResetValue is recentring the car.
-			if (!this.testingJump && ActivatePlayerCar.specialNumber < 2)
+			if (!this.isRecentring && ActivatePlayerCar.specialNumber < 2)
 			{
 				if (this.isLeft)
 				{
@@ -478,7 +478,7 @@ public class CarControlNew : MonoBehaviour
 					{
 						// Each step moves the target 0.8 further along, so the car drifts at a
 						// roughly steady rate while the input is held, instead of settling.
-						this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, this.FirstChildern.transform.position.x - 0.8f, 2f * this.speeed1 * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+						this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, this.FirstChildern.transform.position.x - 0.8f, 2f * this.steerSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						this.childd[CarSelection.carcounter].transform.eulerAngles = new Vector3(0f, Mathf.Lerp(this.childd[CarSelection.carcounter].transform.rotation.y, -10f, 40f), 0f);
 						this.childd[16].transform.eulerAngles = new Vector3(0f, Mathf.Lerp(this.childd[16].transform.rotation.y, -10f, 40f), 0f);
 					}
@@ -492,7 +492,7 @@ public class CarControlNew : MonoBehaviour
 				{
 					if (this.FirstChildern.transform.position.x <= 11f)
 					{
-						this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, this.FirstChildern.transform.position.x + 0.8f, 2f * this.speeed1 * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+						this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, this.FirstChildern.transform.position.x + 0.8f, 2f * this.steerSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						this.childd[CarSelection.carcounter].transform.eulerAngles = new Vector3(0f, Mathf.Lerp(0f, 10f, 40f), 0f);
 						this.childd[16].transform.eulerAngles = new Vector3(0f, Mathf.Lerp(0f, 10f, 40f), 0f);
 					}
@@ -514,44 +514,44 @@ public class CarControlNew : MonoBehaviour
 					{
 						if (!this.isLastPressedRight)
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, -5.8f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, -5.8f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 						else
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 0f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 0f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 					}
 					else if (this.FirstChildern.transform.position.x < -5.8f && this.FirstChildern.transform.position.x >= -11f)
 					{
 						if (!this.isLastPressedRight)
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, -11f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, -11f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 						else
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, -5.8f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, -5.8f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 					}
 					else if (this.FirstChildern.transform.position.x > 0f && this.FirstChildern.transform.position.x < 5.8f)
 					{
 						if (!this.isLastPressedRight)
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 0f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 0f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 						else
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 5.8f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 5.8f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 					}
 					else if (this.FirstChildern.transform.position.x > 5.8f && this.FirstChildern.transform.position.x <= 11f)
 					{
 						if (!this.isLastPressedRight)
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 5.8f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 5.8f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 						else
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 11f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 11f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 					}
 				}
@@ -559,13 +559,13 @@ public class CarControlNew : MonoBehaviour
 		}
 	}
 
-	public void Right(bool isRighttt)
+	public void Right(bool pressed)
 	{
 		// Types 4 and 5 take this path too. Only the tank and fire truck are excluded here.
 		if (CarControlNew.carSpeed > 0f && ActivatePlayerCar.specialNumber != 2 && ActivatePlayerCar.specialNumber != 3)
 		{
-			this.isrighttttt = isRighttt;
-			this.ispresedddd = this.isrighttttt;
+			this.isRightPressed = pressed;
+			this.isSidePressed = this.isRightPressed;
 			this.rightMovementRotation = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 2)
@@ -603,12 +603,12 @@ public class CarControlNew : MonoBehaviour
 		this.anim.ResetTrigger("TankLeft");
 	}
 
-	public void Left(bool islefttttsss)
+	public void Left(bool pressed)
 	{
 		if (CarControlNew.carSpeed > 0f && ActivatePlayerCar.specialNumber != 2 && ActivatePlayerCar.specialNumber != 3)
 		{
-			this.isleftttttt = islefttttsss;
-			this.ispresedddd = islefttttsss;
+			this.isLeftPressed = pressed;
+			this.isSidePressed = pressed;
 			this.leftMovementRotation = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 2)
@@ -687,11 +687,11 @@ public class CarControlNew : MonoBehaviour
 		{
 			// Touch mode steps index one lane at a time, and only once the car is within 1 unit of
 			// the current target lane. index stays within 0..moveObjects.Length-1.
-			if (base.transform.position.x >= this.moveObjects[this.index].transform.position.x - 1f && this.isrighttttt && this.ispresedddd && this.index < this.moveObjects.Length - 1)
+			if (base.transform.position.x >= this.moveObjects[this.index].transform.position.x - 1f && this.isRightPressed && this.isSidePressed && this.index < this.moveObjects.Length - 1)
 			{
 				this.index++;
 			}
-			else if (base.transform.position.x <= this.moveObjects[this.index].transform.position.x + 1f && this.isleftttttt && this.ispresedddd && this.index > 0)
+			else if (base.transform.position.x <= this.moveObjects[this.index].transform.position.x + 1f && this.isLeftPressed && this.isSidePressed && this.index > 0)
 			{
 				this.index--;
 			}
@@ -854,7 +854,7 @@ public class CarControlNew : MonoBehaviour
 				if (MobileInputScript.instance.SwipeRight)
 				{
 					this.IsFucntionRightt(true);
-					base.StartCoroutine(this.righttFalse());
+					base.StartCoroutine(this.rightFalse());
 					this.IsFucntionLeft(false);
 				}
 			}
