@@ -149,7 +149,7 @@ public class CarControlNew : MonoBehaviour
 		this.isRunComplete = false;
 		// This drops any CompleteRun still pending, so isRunComplete does not flip on right after a
 		// restart.
-		base.CancelInvoke("CompleteRun");
+		CancelInvoke("CompleteRun");
 		this.boosterDestroysCar = 0;
 		this.isRecentring = false;
 		this.isRight = false;
@@ -164,7 +164,7 @@ public class CarControlNew : MonoBehaviour
 	{
 		this.isOnAir = false;
 		this.onAirCounter = 0;
-		this.rb = base.gameObject.GetComponent<Rigidbody>();
+		this.rb = gameObject.GetComponent<Rigidbody>();
 		this.isCollidingTruck = false;
 		this.index = 2;
 		this.tankBoxCollLeft.enabled = false;
@@ -256,12 +256,12 @@ public class CarControlNew : MonoBehaviour
 		// or this throws.
 		CarControlNew.carSpeed = this.carSppedLimits[PlayerPrefs.GetInt("CarSpeed" + CarSelection.carcounter)];
 		this.maxSpeed = CarControlNew.carSpeed;
-		base.gameObject.transform.eulerAngles = Vector3.zero;
+		gameObject.transform.eulerAngles = Vector3.zero;
 		this.anim.SetBool("jump", false);
 		this.anim.SetBool("Falling", false);
 		this.anim.SetBool("isNormalState", false);
 		this.anim.enabled = false;
-		this.boxCol = base.transform.GetChild(0).GetComponent<BoxCollider>();
+		this.boxCol = transform.GetChild(0).GetComponent<BoxCollider>();
 		this.ParticleFly.GetComponent<Animator>().enabled = false;
 		this.ParticleFly.SetActive(false);
 		CarControlNew.isGrounded = true;
@@ -304,7 +304,7 @@ public class CarControlNew : MonoBehaviour
 			{
 				// On release, the flag is cleared after 0.03 s, so a short tap still moves the car
 				// for a few physics steps.
-				base.StartCoroutine(this.leftFalse());
+				StartCoroutine(this.leftFalse());
 			}
 			else
 			{
@@ -321,14 +321,14 @@ public class CarControlNew : MonoBehaviour
 			this.tankCannon.Play();
 			this.anim.SetTrigger("TankLeft");
 			this.instsaaa.SetActive(true);
-			base.Invoke("ResetLeftTriggers", 0.1f);
+			Invoke("ResetLeftTriggers", 0.1f);
 			this.tankBoxCollLeft.enabled = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 3)
 		{
 			this.anim.enabled = true;
 			this.anim.SetTrigger("FireTruckLeft");
-			base.Invoke("ResetLeftTriggers", 0.1f);
+			Invoke("ResetLeftTriggers", 0.1f);
 		}
 		// Types 4 and 5 steer through animator bools and the index-based lane stepping in
 		// LateUpdate.
@@ -344,7 +344,7 @@ public class CarControlNew : MonoBehaviour
 
 	public void ResetValueForJump()
 	{
-		base.StartCoroutine(this.JumpPosition());
+		StartCoroutine(this.JumpPosition());
 	}
 
 	public IEnumerator JumpPosition()
@@ -361,7 +361,7 @@ public class CarControlNew : MonoBehaviour
 
 	public void ResetValueForSecondLane()
 	{
-		base.StartCoroutine(this.coRoutineResetValue());
+		StartCoroutine(this.coRoutineResetValue());
 	}
 
 	public IEnumerator coRoutineResetValue()
@@ -395,7 +395,7 @@ public class CarControlNew : MonoBehaviour
 			this.anim.enabled = false;
 			if (!pressed)
 			{
-				base.StartCoroutine(this.rightFalse());
+				StartCoroutine(this.rightFalse());
 			}
 			else
 			{
@@ -408,7 +408,7 @@ public class CarControlNew : MonoBehaviour
 			this.tankCannon.Play();
 			this.anim.enabled = true;
 			this.anim.SetTrigger("TankRight");
-			base.Invoke("ResetRightTriggers", 0.1f);
+			Invoke("ResetRightTriggers", 0.1f);
 			this.instsaaa.SetActive(true);
 			this.tankBoxCollRight.enabled = true;
 		}
@@ -416,7 +416,7 @@ public class CarControlNew : MonoBehaviour
 		{
 			this.anim.enabled = true;
 			this.anim.SetTrigger("FireTruckRight");
-			base.Invoke("ResetRightTriggers", 0.1f);
+			Invoke("ResetRightTriggers", 0.1f);
 		}
 		if (ActivatePlayerCar.specialNumber == 4 || ActivatePlayerCar.specialNumber == 5)
 		{
@@ -449,7 +449,7 @@ public class CarControlNew : MonoBehaviour
 		this.rb.AddForce(Vector3.down * Time.deltaTime * 200000f);
 		if (!StartingManager.isGameStarted)
 		{
-			base.transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
+			transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
 		}
 		if (StartingManager.isGameStarted && !GamePlayManager.isPaused && !ActivatePlayerCar.isGameOver && !this.isRunComplete)
 		{
@@ -457,15 +457,15 @@ public class CarControlNew : MonoBehaviour
 			{
 				// While the booster is on and SppedAdjustmennt has not run, the car moves 23
 				// faster than carSpeed. For example, 80 becomes 103 units per second.
-				base.transform.Translate(0f, 0f, (CarControlNew.carSpeed + 23f) * Time.deltaTime);
+				transform.Translate(0f, 0f, (CarControlNew.carSpeed + 23f) * Time.deltaTime);
 			}
 			if (ActivatePlayerCar.isBoosterEnabled && this.isSpeedAdjusted)
 			{
-				base.transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
+				transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
 			}
 			if (!ActivatePlayerCar.isBoosterEnabled)
 			{
-				base.transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
+				transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
 			}
 			// Lateral lane movement applies only to regular cars (specialNumber 0 or 1), and not
 			// while coRoutineResetValue is recentring the car.
@@ -572,14 +572,14 @@ public class CarControlNew : MonoBehaviour
 		{
 			this.tankCannon.Play();
 			this.anim.SetTrigger("TankRight");
-			base.Invoke("ResetRightTriggers", 0.1f);
+			Invoke("ResetRightTriggers", 0.1f);
 			this.instsaaa.SetActive(true);
 			this.tankBoxCollRight.enabled = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 3)
 		{
 			this.anim.SetTrigger("FireTruckRight");
-			base.Invoke("ResetRightTriggers", 0.1f);
+			Invoke("ResetRightTriggers", 0.1f);
 		}
 	}
 
@@ -616,13 +616,13 @@ public class CarControlNew : MonoBehaviour
 			this.tankCannon.Play();
 			this.anim.SetTrigger("TankLeft");
 			this.instsaaa.SetActive(true);
-			base.Invoke("ResetLeftTriggers", 0.1f);
+			Invoke("ResetLeftTriggers", 0.1f);
 			this.tankBoxCollLeft.enabled = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 3)
 		{
 			this.anim.SetTrigger("FireTruckLeft");
-			base.Invoke("ResetLeftTriggers", 0.1f);
+			Invoke("ResetLeftTriggers", 0.1f);
 		}
 	}
 
@@ -644,13 +644,13 @@ public class CarControlNew : MonoBehaviour
 	{
 		this.layerWeightOne = Mathf.Lerp(this.layerWeightOne, 0f, 0.061f);
 		this.anim.SetLayerWeight(1, this.layerWeightOne);
-		base.Invoke("HideZeroAnimator", 0.9f);
+		Invoke("HideZeroAnimator", 0.9f);
 		this.anim.SetBool("isNormalState", false);
 	}
 
 	public void HideZeroAnimator()
 	{
-		base.Invoke("EnableAnimator", 0.2f);
+		Invoke("EnableAnimator", 0.2f);
 		Triggerrr.Landungg = false;
 		this.anim.SetBool("isNormalState", true);
 	}
@@ -669,14 +669,14 @@ public class CarControlNew : MonoBehaviour
 		// a later step clears the flag.
 		if (Triggerrr.Landungg)
 		{
-			base.Invoke("HideAnimator", 0.1f);
+			Invoke("HideAnimator", 0.1f);
 		}
 		// This runs every frame while the flag is 1. Each frame restarts the booster state and
 		// queues another CompleteRun. After the first one fires, isRunComplete stops forward movement
 		// in FixedUpdate.
 		if (PlayerPrefs.GetInt("isGoalTimeCompleted") == 1)
 		{
-			base.Invoke("CompleteRun", 4f);
+			Invoke("CompleteRun", 4f);
 			// The goal speed is 3 above the car's selected maximum. For example, with maxSpeed 80
 			// it becomes 83.
 			CarControlNew.carSpeed = this.maxSpeed + 3f;
@@ -687,11 +687,11 @@ public class CarControlNew : MonoBehaviour
 		{
 			// Touch mode steps index one lane at a time, and only once the car is within 1 unit of
 			// the current target lane. index stays within 0..moveObjects.Length-1.
-			if (base.transform.position.x >= this.moveObjects[this.index].transform.position.x - 1f && this.isRightPressed && this.isSidePressed && this.index < this.moveObjects.Length - 1)
+			if (transform.position.x >= this.moveObjects[this.index].transform.position.x - 1f && this.isRightPressed && this.isSidePressed && this.index < this.moveObjects.Length - 1)
 			{
 				this.index++;
 			}
-			else if (base.transform.position.x <= this.moveObjects[this.index].transform.position.x + 1f && this.isLeftPressed && this.isSidePressed && this.index > 0)
+			else if (transform.position.x <= this.moveObjects[this.index].transform.position.x + 1f && this.isLeftPressed && this.isSidePressed && this.index > 0)
 			{
 				this.index--;
 			}
@@ -720,7 +720,7 @@ public class CarControlNew : MonoBehaviour
 			this.isCollidingTruck = true;
 			this.anim.SetBool("jump", true);
 			this.anim.SetBool("Falling", false);
-			base.Invoke("AirFeatureBalancedOnAir", 0.05f);
+			Invoke("AirFeatureBalancedOnAir", 0.05f);
 		}
 	}
 
@@ -759,7 +759,7 @@ public class CarControlNew : MonoBehaviour
 				{
 					this.boxCol.material = this.PlayerDifferentMaterials[2];
 				}
-				base.Invoke("AirFeature", 0f);
+				Invoke("AirFeature", 0f);
 			}
 			// isOnce makes the first grounded frame after start only reset the state, without
 			// playing landing effects.
@@ -779,7 +779,7 @@ public class CarControlNew : MonoBehaviour
 			// adds 0.4, so speed can overshoot maxSpeed by the number of calls still pending.
 			if (CarControlNew.carSpeed < this.maxSpeed)
 			{
-				base.Invoke("RaiseSpeed", 2.5f);
+				Invoke("RaiseSpeed", 2.5f);
 			}
 			if (!StartingManager.isGameStarted)
 			{
@@ -796,9 +796,9 @@ public class CarControlNew : MonoBehaviour
 				this.index = 2;
 				this.LandingEffect[0].SetActive(true);
 				this.ParticleFly.SetActive(true);
-				UnityEngine.Object.Instantiate(this.plane, new Vector3(-1.49f, 0.06f, base.gameObject.transform.position.z + 15f), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.plane, new Vector3(-1.49f, 0.06f, gameObject.transform.position.z + 15f), Quaternion.identity);
 				this.ParticleFly.GetComponent<Animator>().enabled = true;
-				base.Invoke("HideLandingEffects", 0.9f);
+				Invoke("HideLandingEffects", 0.9f);
 				this.Cameraaa.GetComponent<RFX4_CameraShake>().enabled = true;
 				if (ActivatePlayerCar.specialNumber == 0)
 				{
@@ -849,12 +849,12 @@ public class CarControlNew : MonoBehaviour
 				{
 					this.IsFucntionRightt(false);
 					this.IsFucntionLeft(true);
-					base.StartCoroutine(this.leftFalse());
+					StartCoroutine(this.leftFalse());
 				}
 				if (MobileInputScript.instance.SwipeRight)
 				{
 					this.IsFucntionRightt(true);
-					base.StartCoroutine(this.rightFalse());
+					StartCoroutine(this.rightFalse());
 					this.IsFucntionLeft(false);
 				}
 			}
