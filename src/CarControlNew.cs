@@ -41,7 +41,7 @@ public class CarControlNew : MonoBehaviour
 
 	public float maxSpeed;
 
-	private bool once;
+	private bool isSpeedAdjusted;
 
 	private bool isOnAir;
 
@@ -109,7 +109,7 @@ public class CarControlNew : MonoBehaviour
 
 	public GameObject[] carsss;
 
-	private bool comppllete;
+	private bool isRunComplete;
 
 	public AudioSource tankCannon;
 
@@ -124,19 +124,19 @@ public class CarControlNew : MonoBehaviour
 
 	public GameObject FirstChildern;
 
-	private float speeed;
+	private float settleSpeed;
 
 	private bool rightBoolean;
 
-	private float speeed1;
+	private float steerSpeed;
 
-	private bool testingJump;
+	private bool isRecentring;
 
-	private bool isrighttttt;
+	private bool isRightPressed;
 
-	private bool isleftttttt;
+	private bool isLeftPressed;
 
-	private bool ispresedddd;
+	private bool isSidePressed;
 
 	public static CarControlNew Instance = null;
 
@@ -146,17 +146,17 @@ public class CarControlNew : MonoBehaviour
 	private void Awake()
 	{
 		CarControlNew.Instance = this;
-		this.comppllete = false;
-		// This drops any Invokesss still pending, so comppllete does not flip on right after a
+		this.isRunComplete = false;
+		// This drops any CompleteRun still pending, so isRunComplete does not flip on right after a
 		// restart.
-		base.CancelInvoke("Invokesss");
+		CancelInvoke("CompleteRun");
 		this.boosterDestroysCar = 0;
-		this.testingJump = false;
+		this.isRecentring = false;
 		this.isRight = false;
 		this.isLeft = false;
 		this.isLastPressedRight = false;
-		this.speeed = 10f;
-		this.speeed1 = 15f;
+		this.settleSpeed = 10f;
+		this.steerSpeed = 15f;
 		this.rightBoolean = false;
 	}
 
@@ -164,13 +164,13 @@ public class CarControlNew : MonoBehaviour
 	{
 		this.isOnAir = false;
 		this.onAirCounter = 0;
-		this.rb = base.gameObject.GetComponent<Rigidbody>();
+		this.rb = gameObject.GetComponent<Rigidbody>();
 		this.isCollidingTruck = false;
 		this.index = 2;
 		this.tankBoxCollLeft.enabled = false;
 		this.tankBoxCollRight.enabled = false;
 		this.instsaaa.SetActive(false);
-		this.once = false;
+		this.isSpeedAdjusted = false;
 		ActivatePlayerCar.boostersCount = 0;
 		ActivatePlayerCar.isBoosterEnabled = false;
 		// The current-run counters start at zero on every run, while the lifetime totals below
@@ -256,12 +256,12 @@ public class CarControlNew : MonoBehaviour
 		// or this throws.
 		CarControlNew.carSpeed = this.carSppedLimits[PlayerPrefs.GetInt("CarSpeed" + CarSelection.carcounter)];
 		this.maxSpeed = CarControlNew.carSpeed;
-		base.gameObject.transform.eulerAngles = Vector3.zero;
+		gameObject.transform.eulerAngles = Vector3.zero;
 		this.anim.SetBool("jump", false);
 		this.anim.SetBool("Falling", false);
 		this.anim.SetBool("isNormalState", false);
 		this.anim.enabled = false;
-		this.boxCol = base.transform.GetChild(0).GetComponent<BoxCollider>();
+		this.boxCol = transform.GetChild(0).GetComponent<BoxCollider>();
 		this.ParticleFly.GetComponent<Animator>().enabled = false;
 		this.ParticleFly.SetActive(false);
 		CarControlNew.isGrounded = true;
@@ -273,12 +273,12 @@ public class CarControlNew : MonoBehaviour
 
 	public void SppedAdjustmennt()
 	{
-		// Setting once makes the booster stop adding the extra +23 in FixedUpdate.
-		this.once = true;
+		// Setting isSpeedAdjusted makes the booster stop adding the extra +23 in FixedUpdate.
+		this.isSpeedAdjusted = true;
 		CarControlNew.carSpeed = this.carSppedLimits[PlayerPrefs.GetInt("CarSpeed" + CarSelection.carcounter)];
 	}
 
-	public void SppedAdjust()
+	public void RaiseSpeed()
 	{
 		// Each call raises speed by 0.4 only while below maxSpeed. A call made at 79.9 with max 80
 		// ends at 80.3.
@@ -288,63 +288,63 @@ public class CarControlNew : MonoBehaviour
 		}
 	}
 
-	private void Invokesss()
+	private void CompleteRun()
 	{
-		this.comppllete = true;
+		this.isRunComplete = true;
 	}
 
-	public void IsFucntionLeft(bool isLfetss)
+	public void IsFucntionLeft(bool pressed)
 	{
 		// Regular cars steer by flags. The tank (2), fire truck (3), and types 4 and 5 are handled
 		// by the blocks below instead. At speed 0, regular cars ignore input.
 		if (CarControlNew.carSpeed > 0f && ActivatePlayerCar.specialNumber != 2 && ActivatePlayerCar.specialNumber != 4 && ActivatePlayerCar.specialNumber != 5 && ActivatePlayerCar.specialNumber != 3)
 		{
 			this.anim.enabled = false;
-			if (!isLfetss)
+			if (!pressed)
 			{
 				// On release, the flag is cleared after 0.03 s, so a short tap still moves the car
 				// for a few physics steps.
-				base.StartCoroutine(this.leftFalse());
+				StartCoroutine(this.leftFalse());
 			}
 			else
 			{
 				// isLastPressedRight decides which lane the car settles into after release.
 				this.isLastPressedRight = false;
-				this.isLeft = isLfetss;
+				this.isLeft = pressed;
 			}
 		}
 		// The tank fires instead of changing lanes. The left collider and instsaaa stay on for 0.1
-		// s, until ResetTrrigersss turns them off and clears the trigger.
+		// s, until ResetLeftTriggers turns them off and clears the trigger.
 		if (ActivatePlayerCar.specialNumber == 2)
 		{
 			this.anim.enabled = true;
 			this.tankCannon.Play();
 			this.anim.SetTrigger("TankLeft");
 			this.instsaaa.SetActive(true);
-			base.Invoke("ResetTrrigersss", 0.1f);
+			Invoke("ResetLeftTriggers", 0.1f);
 			this.tankBoxCollLeft.enabled = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 3)
 		{
 			this.anim.enabled = true;
 			this.anim.SetTrigger("FireTruckLeft");
-			base.Invoke("ResetTrrigersss", 0.1f);
+			Invoke("ResetLeftTriggers", 0.1f);
 		}
 		// Types 4 and 5 steer through animator bools and the index-based lane stepping in
 		// LateUpdate.
 		if (ActivatePlayerCar.specialNumber == 4 || ActivatePlayerCar.specialNumber == 5)
 		{
 			this.anim.enabled = true;
-			this.isleftttttt = isLfetss;
-			this.ispresedddd = isLfetss;
-			this.anim.SetBool("_left", isLfetss);
+			this.isLeftPressed = pressed;
+			this.isSidePressed = pressed;
+			this.anim.SetBool("_left", pressed);
 			this.leftMovementRotation = true;
 		}
 	}
 
 	public void ResetValueForJump()
 	{
-		base.StartCoroutine(this.JumpPosition());
+		StartCoroutine(this.JumpPosition());
 	}
 
 	public IEnumerator JumpPosition()
@@ -361,13 +361,13 @@ public class CarControlNew : MonoBehaviour
 
 	public void ResetValueForSecondLane()
 	{
-		base.StartCoroutine(this.coRoutineResetValue());
+		StartCoroutine(this.coRoutineResetValue());
 	}
 
 	public IEnumerator coRoutineResetValue()
 	{
-		// testingJump pauses normal lane steering until recentring finishes.
-		this.testingJump = true;
+		// isRecentring pauses normal lane steering until recentring finishes.
+		this.isRecentring = true;
 		yield return new WaitForSeconds(0.001f);
 		while (true)
 		{
@@ -380,7 +380,7 @@ public class CarControlNew : MonoBehaviour
 			}
 			else
 			{
-				this.testingJump = false;
+				this.isRecentring = false;
 				this.FirstChildern.transform.position = new Vector3(0f, this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 				break;
 			}
@@ -388,18 +388,18 @@ public class CarControlNew : MonoBehaviour
 		yield break;
 	}
 
-	public void IsFucntionRightt(bool isRightttsss)
+	public void IsFucntionRightt(bool pressed)
 	{
 		if (CarControlNew.carSpeed > 0f && ActivatePlayerCar.specialNumber != 2 && ActivatePlayerCar.specialNumber != 4 && ActivatePlayerCar.specialNumber != 5 && ActivatePlayerCar.specialNumber != 3)
 		{
 			this.anim.enabled = false;
-			if (!isRightttsss)
+			if (!pressed)
 			{
-				base.StartCoroutine(this.righttFalse());
+				StartCoroutine(this.rightFalse());
 			}
 			else
 			{
-				this.isRight = isRightttsss;
+				this.isRight = pressed;
 				this.isLastPressedRight = true;
 			}
 		}
@@ -408,7 +408,7 @@ public class CarControlNew : MonoBehaviour
 			this.tankCannon.Play();
 			this.anim.enabled = true;
 			this.anim.SetTrigger("TankRight");
-			base.Invoke("ResetTrrigers", 0.1f);
+			Invoke("ResetRightTriggers", 0.1f);
 			this.instsaaa.SetActive(true);
 			this.tankBoxCollRight.enabled = true;
 		}
@@ -416,14 +416,14 @@ public class CarControlNew : MonoBehaviour
 		{
 			this.anim.enabled = true;
 			this.anim.SetTrigger("FireTruckRight");
-			base.Invoke("ResetTrrigers", 0.1f);
+			Invoke("ResetRightTriggers", 0.1f);
 		}
 		if (ActivatePlayerCar.specialNumber == 4 || ActivatePlayerCar.specialNumber == 5)
 		{
 			this.anim.enabled = true;
-			this.isrighttttt = isRightttsss;
-			this.ispresedddd = this.isrighttttt;
-			this.anim.SetBool("_right", isRightttsss);
+			this.isRightPressed = pressed;
+			this.isSidePressed = this.isRightPressed;
+			this.anim.SetBool("_right", pressed);
 			this.rightMovementRotation = true;
 		}
 	}
@@ -435,7 +435,7 @@ public class CarControlNew : MonoBehaviour
 		yield break;
 	}
 
-	private IEnumerator righttFalse()
+	private IEnumerator rightFalse()
 	{
 		yield return new WaitForSeconds(0.03f);
 		this.isRight = false;
@@ -449,27 +449,27 @@ public class CarControlNew : MonoBehaviour
 		this.rb.AddForce(Vector3.down * Time.deltaTime * 200000f);
 		if (!StartingManager.isGameStarted)
 		{
-			base.transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
+			transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
 		}
-		if (StartingManager.isGameStarted && !GamePlayManager.isPaused && !ActivatePlayerCar.isGameOver && !this.comppllete)
+		if (StartingManager.isGameStarted && !GamePlayManager.isPaused && !ActivatePlayerCar.isGameOver && !this.isRunComplete)
 		{
-			if (ActivatePlayerCar.isBoosterEnabled && !this.once)
+			if (ActivatePlayerCar.isBoosterEnabled && !this.isSpeedAdjusted)
 			{
 				// While the booster is on and SppedAdjustmennt has not run, the car moves 23
 				// faster than carSpeed. For example, 80 becomes 103 units per second.
-				base.transform.Translate(0f, 0f, (CarControlNew.carSpeed + 23f) * Time.deltaTime);
+				transform.Translate(0f, 0f, (CarControlNew.carSpeed + 23f) * Time.deltaTime);
 			}
-			if (ActivatePlayerCar.isBoosterEnabled && this.once)
+			if (ActivatePlayerCar.isBoosterEnabled && this.isSpeedAdjusted)
 			{
-				base.transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
+				transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
 			}
 			if (!ActivatePlayerCar.isBoosterEnabled)
 			{
-				base.transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
+				transform.Translate(0f, 0f, CarControlNew.carSpeed * Time.deltaTime);
 			}
 			// Lateral lane movement applies only to regular cars (specialNumber 0 or 1), and not
 			// while coRoutineResetValue is recentring the car.
-			if (!this.testingJump && ActivatePlayerCar.specialNumber < 2)
+			if (!this.isRecentring && ActivatePlayerCar.specialNumber < 2)
 			{
 				if (this.isLeft)
 				{
@@ -478,7 +478,7 @@ public class CarControlNew : MonoBehaviour
 					{
 						// Each step moves the target 0.8 further along, so the car drifts at a
 						// roughly steady rate while the input is held, instead of settling.
-						this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, this.FirstChildern.transform.position.x - 0.8f, 2f * this.speeed1 * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+						this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, this.FirstChildern.transform.position.x - 0.8f, 2f * this.steerSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						this.childd[CarSelection.carcounter].transform.eulerAngles = new Vector3(0f, Mathf.Lerp(this.childd[CarSelection.carcounter].transform.rotation.y, -10f, 40f), 0f);
 						this.childd[16].transform.eulerAngles = new Vector3(0f, Mathf.Lerp(this.childd[16].transform.rotation.y, -10f, 40f), 0f);
 					}
@@ -492,7 +492,7 @@ public class CarControlNew : MonoBehaviour
 				{
 					if (this.FirstChildern.transform.position.x <= 11f)
 					{
-						this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, this.FirstChildern.transform.position.x + 0.8f, 2f * this.speeed1 * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+						this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, this.FirstChildern.transform.position.x + 0.8f, 2f * this.steerSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						this.childd[CarSelection.carcounter].transform.eulerAngles = new Vector3(0f, Mathf.Lerp(0f, 10f, 40f), 0f);
 						this.childd[16].transform.eulerAngles = new Vector3(0f, Mathf.Lerp(0f, 10f, 40f), 0f);
 					}
@@ -514,44 +514,44 @@ public class CarControlNew : MonoBehaviour
 					{
 						if (!this.isLastPressedRight)
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, -5.8f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, -5.8f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 						else
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 0f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 0f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 					}
 					else if (this.FirstChildern.transform.position.x < -5.8f && this.FirstChildern.transform.position.x >= -11f)
 					{
 						if (!this.isLastPressedRight)
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, -11f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, -11f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 						else
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, -5.8f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, -5.8f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 					}
 					else if (this.FirstChildern.transform.position.x > 0f && this.FirstChildern.transform.position.x < 5.8f)
 					{
 						if (!this.isLastPressedRight)
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 0f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 0f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 						else
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 5.8f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 5.8f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 					}
 					else if (this.FirstChildern.transform.position.x > 5.8f && this.FirstChildern.transform.position.x <= 11f)
 					{
 						if (!this.isLastPressedRight)
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 5.8f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 5.8f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 						else
 						{
-							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 11f, this.speeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
+							this.FirstChildern.transform.position = new Vector3(Mathf.Lerp(this.FirstChildern.transform.position.x, 11f, this.settleSpeed * Time.deltaTime), this.FirstChildern.transform.position.y, this.FirstChildern.transform.position.z);
 						}
 					}
 				}
@@ -559,35 +559,35 @@ public class CarControlNew : MonoBehaviour
 		}
 	}
 
-	public void Right(bool isRighttt)
+	public void Right(bool pressed)
 	{
 		// Types 4 and 5 take this path too. Only the tank and fire truck are excluded here.
 		if (CarControlNew.carSpeed > 0f && ActivatePlayerCar.specialNumber != 2 && ActivatePlayerCar.specialNumber != 3)
 		{
-			this.isrighttttt = isRighttt;
-			this.ispresedddd = this.isrighttttt;
+			this.isRightPressed = pressed;
+			this.isSidePressed = this.isRightPressed;
 			this.rightMovementRotation = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 2)
 		{
 			this.tankCannon.Play();
 			this.anim.SetTrigger("TankRight");
-			base.Invoke("ResetTrrigers", 0.1f);
+			Invoke("ResetRightTriggers", 0.1f);
 			this.instsaaa.SetActive(true);
 			this.tankBoxCollRight.enabled = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 3)
 		{
 			this.anim.SetTrigger("FireTruckRight");
-			base.Invoke("ResetTrrigers", 0.1f);
+			Invoke("ResetRightTriggers", 0.1f);
 		}
 	}
 
 	/// <summary>
-	/// These are the right-side counterparts of ResetTrrigersss, undoing what a right tank shot
+	/// These are the right-side counterparts of ResetLeftTriggers, undoing what a right tank shot
 	/// enabled.
 	/// </summary>
-	public void ResetTrrigers()
+	public void ResetRightTriggers()
 	{
 		this.instsaaa.SetActive(false);
 		this.tankBoxCollRight.enabled = false;
@@ -595,7 +595,7 @@ public class CarControlNew : MonoBehaviour
 		this.anim.ResetTrigger("FireTruckRight");
 	}
 
-	public void ResetTrrigersss()
+	public void ResetLeftTriggers()
 	{
 		this.instsaaa.SetActive(false);
 		this.tankBoxCollLeft.enabled = false;
@@ -603,12 +603,12 @@ public class CarControlNew : MonoBehaviour
 		this.anim.ResetTrigger("TankLeft");
 	}
 
-	public void Left(bool islefttttsss)
+	public void Left(bool pressed)
 	{
 		if (CarControlNew.carSpeed > 0f && ActivatePlayerCar.specialNumber != 2 && ActivatePlayerCar.specialNumber != 3)
 		{
-			this.isleftttttt = islefttttsss;
-			this.ispresedddd = islefttttsss;
+			this.isLeftPressed = pressed;
+			this.isSidePressed = pressed;
 			this.leftMovementRotation = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 2)
@@ -616,13 +616,13 @@ public class CarControlNew : MonoBehaviour
 			this.tankCannon.Play();
 			this.anim.SetTrigger("TankLeft");
 			this.instsaaa.SetActive(true);
-			base.Invoke("ResetTrrigersss", 0.1f);
+			Invoke("ResetLeftTriggers", 0.1f);
 			this.tankBoxCollLeft.enabled = true;
 		}
 		if (ActivatePlayerCar.specialNumber == 3)
 		{
 			this.anim.SetTrigger("FireTruckLeft");
-			base.Invoke("ResetTrrigersss", 0.1f);
+			Invoke("ResetLeftTriggers", 0.1f);
 		}
 	}
 
@@ -644,13 +644,13 @@ public class CarControlNew : MonoBehaviour
 	{
 		this.layerWeightOne = Mathf.Lerp(this.layerWeightOne, 0f, 0.061f);
 		this.anim.SetLayerWeight(1, this.layerWeightOne);
-		base.Invoke("HideZeroAnimator", 0.9f);
+		Invoke("HideZeroAnimator", 0.9f);
 		this.anim.SetBool("isNormalState", false);
 	}
 
 	public void HideZeroAnimator()
 	{
-		base.Invoke("EnableAnimator", 0.2f);
+		Invoke("EnableAnimator", 0.2f);
 		Triggerrr.isLanding = false;
 		this.anim.SetBool("isNormalState", true);
 	}
@@ -669,14 +669,14 @@ public class CarControlNew : MonoBehaviour
 		// a later step clears the flag.
 		if (Triggerrr.isLanding)
 		{
-			base.Invoke("HideAnimator", 0.1f);
+			Invoke("HideAnimator", 0.1f);
 		}
 		// This runs every frame while the flag is 1. Each frame restarts the booster state and
-		// queues another Invokesss. After the first one fires, comppllete stops forward movement
+		// queues another CompleteRun. After the first one fires, isRunComplete stops forward movement
 		// in FixedUpdate.
 		if (PlayerPrefs.GetInt("isGoalTimeCompleted") == 1)
 		{
-			base.Invoke("Invokesss", 4f);
+			Invoke("CompleteRun", 4f);
 			// The goal speed is 3 above the car's selected maximum. For example, with maxSpeed 80
 			// it becomes 83.
 			CarControlNew.carSpeed = this.maxSpeed + 3f;
@@ -687,11 +687,11 @@ public class CarControlNew : MonoBehaviour
 		{
 			// Touch mode steps index one lane at a time, and only once the car is within 1 unit of
 			// the current target lane. index stays within 0..moveObjects.Length-1.
-			if (base.transform.position.x >= this.moveObjects[this.index].transform.position.x - 1f && this.isrighttttt && this.ispresedddd && this.index < this.moveObjects.Length - 1)
+			if (transform.position.x >= this.moveObjects[this.index].transform.position.x - 1f && this.isRightPressed && this.isSidePressed && this.index < this.moveObjects.Length - 1)
 			{
 				this.index++;
 			}
-			else if (base.transform.position.x <= this.moveObjects[this.index].transform.position.x + 1f && this.isleftttttt && this.ispresedddd && this.index > 0)
+			else if (transform.position.x <= this.moveObjects[this.index].transform.position.x + 1f && this.isLeftPressed && this.isSidePressed && this.index > 0)
 			{
 				this.index--;
 			}
@@ -720,7 +720,7 @@ public class CarControlNew : MonoBehaviour
 			this.isCollidingTruck = true;
 			this.anim.SetBool("jump", true);
 			this.anim.SetBool("Falling", false);
-			base.Invoke("AirFeatureBalancedOnAir", 0.05f);
+			Invoke("AirFeatureBalancedOnAir", 0.05f);
 		}
 	}
 
@@ -759,7 +759,7 @@ public class CarControlNew : MonoBehaviour
 				{
 					this.boxCol.material = this.PlayerDifferentMaterials[2];
 				}
-				base.Invoke("AirFeature", 0f);
+				Invoke("AirFeature", 0f);
 			}
 			// isOnce makes the first grounded frame after start only reset the state, without
 			// playing landing effects.
@@ -779,7 +779,7 @@ public class CarControlNew : MonoBehaviour
 			// adds 0.4, so speed can overshoot maxSpeed by the number of calls still pending.
 			if (CarControlNew.carSpeed < this.maxSpeed)
 			{
-				base.Invoke("SppedAdjust", 2.5f);
+				Invoke("RaiseSpeed", 2.5f);
 			}
 			if (!StartingManager.isGameStarted)
 			{
@@ -796,9 +796,9 @@ public class CarControlNew : MonoBehaviour
 				this.index = 2;
 				this.LandingEffect[0].SetActive(true);
 				this.ParticleFly.SetActive(true);
-				UnityEngine.Object.Instantiate(this.plane, new Vector3(-1.49f, 0.06f, base.gameObject.transform.position.z + 15f), Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.plane, new Vector3(-1.49f, 0.06f, gameObject.transform.position.z + 15f), Quaternion.identity);
 				this.ParticleFly.GetComponent<Animator>().enabled = true;
-				base.Invoke("HideLandingEffects", 0.9f);
+				Invoke("HideLandingEffects", 0.9f);
 				this.Cameraaa.GetComponent<RFX4_CameraShake>().enabled = true;
 				if (ActivatePlayerCar.specialNumber == 0)
 				{
@@ -849,12 +849,12 @@ public class CarControlNew : MonoBehaviour
 				{
 					this.IsFucntionRightt(false);
 					this.IsFucntionLeft(true);
-					base.StartCoroutine(this.leftFalse());
+					StartCoroutine(this.leftFalse());
 				}
 				if (MobileInputScript.instance.SwipeRight)
 				{
 					this.IsFucntionRightt(true);
-					base.StartCoroutine(this.righttFalse());
+					StartCoroutine(this.rightFalse());
 					this.IsFucntionLeft(false);
 				}
 			}
